@@ -1,0 +1,13 @@
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+namespace App.Holders
+{
+    public sealed class RequestState
+    {
+        private int value;
+
+        public RequestState()
+        {
+        }
+    }
+}

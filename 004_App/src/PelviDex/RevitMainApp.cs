@@ -1,0 +1,259 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Media.Imaging;
+using System.Drawing;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Events;
+using App.Holders;
+
+namespace PelviDex
+{
+  [Autodesk.Revit.Attributes.TransactionAttribute(Autodesk.Revit.Attributes.TransactionMode.Manual)]
+  [Autodesk.Revit.Attributes.RegenerationAttribute(Autodesk.Revit.Attributes.RegenerationOption.Manual)]
+  public partial class RevitMainApp : IExternalApplication
+  {
+    public static ExternalEvent LayoutEvent;
+    public static ExternalRequestHandler LayoutCache;
+    private static UIControlledApplication _application;
+    private const string AppTitle = "Autodesk Point Layout";
+
+    public static string scriptPath = Assembly.GetExecutingAssembly().Location;
+    public static string LayoutDataPath = "";
+    public static string ExportFolder = "";
+
+    public static update2018 LayoutSettings = new update2018();
+    public static List<LayoutPointData> PointItems = new List<LayoutPointData>();
+
+    public Autodesk.Revit.UI.Result OnStartup(UIControlledApplication application)
+    {
+      _application = application;
+
+      FileInfo fileInfo = new FileInfo(Assembly.GetExecutingAssembly().Location);
+      LayoutDataPath = Path.Combine(fileInfo.Directory.FullName, "UserData");
+      ExportFolder = Path.Combine(fileInfo.Directory.Parent.FullName, "UserData");
+
+      _application.ControlledApplication.FileExporting += new EventHandler<FileExportingEventArgs>(FileExportingEventHandler);
+
+      LayoutSettings.ExportVerNum = 16383;
+      LayoutSettings.scriptsDirectory = ExportFolder;      
+
+      addButtons(application);
+
+      LayoutCache = new ExternalRequestHandler();
+      LayoutEvent = ExternalEvent.Create(LayoutCache);
+
+      return Autodesk.Revit.UI.Result.Succeeded;
+    }
+
+    public Autodesk.Revit.UI.Result OnShutdown(UIControlledApplication application)
+    {
+      return Autodesk.Revit.UI.Result.Succeeded;
+    }
+
+    public static bool UpdateRibbonVisibility()
+    {
+      foreach (RibbonPanel current in _application.GetRibbonPanels("CALVETO"))
+      {
+        current.Enabled = current.Name == "GTS";
+        if (current.Name == "GTS")
+        {
+          foreach (RibbonItem current2 in current.GetItems())
+          {
+            if (current2.ItemText == "Create Elements from\rShared Parameter")
+            {
+              current2.Enabled = false;
+            }
+
+            if (current2.ItemText == "Create From Elements")
+            {
+              current2.Enabled = true;
+            }
+          }
+        }
+      }
+      return true;
+    }
+
+    public static bool RefreshRibbonStates()
+    {
+      foreach (RibbonPanel current in _application.GetRibbonPanels("CALVETO"))
+      {
+        string panelName = current.Name;
+        if (panelName == "GTS")
+        {
+          IList<RibbonItem> items = current.GetItems();
+          bool enableTools = !RevitMainApp.LayoutSettings.isLiteAPP() && !RevitMainApp.LayoutSettings.isFullAPP();
+
+          foreach (RibbonItem current2 in items)
+          {
+            if (current2.ItemText == "Create Elements from\rShared Parameter")
+            {
+              current2.Enabled = enableTools;
+            }
+            if (current2.ItemText == "Create From Elements")
+            {
+              current2.Enabled = false;
+            }
+          }
+          current.Enabled = true;
+          continue;
+        }
+        current.Enabled = true;
+      }
+      return true;
+    }
+
+    private BitmapSource bmp2bmpsrc(Bitmap bmp)
+    {
+      return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(bmp.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+    }
+
+    public static List<RevitEventData> pendingItems;
+    public static int processedCount;
+    private static bool refreshTasksRegistered;
+    public static RevitEventHandler currentLayout;
+
+    public static void StartIdleHandling()
+    {            
+      pendingItems = new List<RevitEventData>();
+      processedCount = 0;
+      if (refreshTasksRegistered == false)
+      {
+        _application.Idling += new EventHandler<IdlingEventArgs>(OnIdling);
+        refreshTasksRegistered = true;
+      }
+    }
+
+    public static void StopIdleHandling()
+    {
+      pendingItems = null;
+      currentLayout = null;
+      if (refreshTasksRegistered)
+      {
+        _application.Idling -= new EventHandler<IdlingEventArgs>(OnIdling);
+        refreshTasksRegistered = false;
+      }
+    }
+
+    private static void OnIdling(object sender, IdlingEventArgs args)
+    {
+      if (pendingItems.Count <= 0)
+      {
+        return;
+      }
+      if (processedCount >= pendingItems.Count)
+      {
+        return;
+      }
+      UIApplication uiApp = sender as UIApplication;
+      if (uiApp != null)
+      {
+        Document doc = uiApp.ActiveUIDocument.Document;
+        processedCount = pendingItems.Count;
+        currentLayout.revitEventDataList = pendingItems;
+        try
+        {
+          Transaction tr = new Transaction(doc);
+          TransactionStatus transStatus = tr.Start("VALRELIO_getAttributValues");
+
+          currentLayout.VALRELIO_getAttributValues(doc);
+
+          TransactionStatus transStatus2 = tr.Commit();
+        }
+        catch
+        {
+        }
+      }
+    }
+
+    public static void PlaceMarkersAtPoint(System.Drawing.Point point, IntPtr hWndLabel, UIApplication application = null, Action<List<Guid>> callback = null)
+    {          
+      if (application == null)
+      {
+        FieldInfo uiapp = _application.GetType().GetField("_adUIApp", BindingFlags.NonPublic | BindingFlags.Instance);
+        if (uiapp != null)
+        {
+          application = (UIApplication)uiapp.GetValue(_application);
+        }
+      }
+
+      UIDocument uidoc = application.ActiveUIDocument;
+
+      View V = uidoc.Document.ActiveView;
+      UIView uiView = PointLayoutUtils.getActiveUIView(uidoc);
+      Autodesk.Revit.DB.Rectangle ViewRect = uiView.GetWindowRectangle();
+      double prozX = (double)(point.X - ViewRect.Left) / (double)(ViewRect.Right - ViewRect.Left);
+      double prozY = (double)(point.Y - ViewRect.Top) / (double)(ViewRect.Bottom - ViewRect.Top);
+
+      IList<XYZ> viewPoint = uiView.GetZoomCorners();
+
+      XYZ menuRef1 = viewPoint[0];
+      XYZ diagonal = viewPoint[1] - menuRef1;
+
+      BoundingBoxXYZ cropOffsetBox = V.get_BoundingBox(V);
+      XYZ cropOffsetX = cropOffsetBox.Transform.BasisX.DotProduct(diagonal) * cropOffsetBox.Transform.BasisX;
+      XYZ cropOffsetY = cropOffsetBox.Transform.BasisY.DotProduct(diagonal) * cropOffsetBox.Transform.BasisY;
+
+      XYZ menuRef = menuRef1 + prozX * cropOffsetX + prozY * cropOffsetY;
+
+      double viewRange = cropOffsetBox.Max.DistanceTo(cropOffsetBox.Min);
+
+      XYZ viewDirection = V.ViewDirection;
+
+      if (LayoutCache.pickedElementIds != null)
+      {
+        if (LayoutCache.pickedElementIds.Count > 0)
+        {
+          List<Guid> pickedElementIdsGuid = new List<Guid>();
+
+          Line selLine = Line.CreateBound(menuRef + viewDirection.Normalize() * 10d, menuRef + (viewDirection.Normalize() * viewRange).Negate());
+          XYZ endPoint1 = selLine.GetEndPoint(0);
+          XYZ endPoint2 = selLine.GetEndPoint(1);
+          XYZ intersectionPoint = XYZ.Zero;
+
+          foreach (LayoutPointData pointData in LayoutCache.pickedElementIds)
+          {
+            Outline outline = pointData.getOutline(null);
+            if (PointLayoutUtils.clipLine(outline.MinimumPoint, outline.MaximumPoint, endPoint1, endPoint2, ref intersectionPoint))
+            {
+              pickedElementIdsGuid.Add(pointData.SharedParameterGuid);
+            }
+          }
+          if (pickedElementIdsGuid.Count > 0 && callback != null)
+          {
+            callback(pickedElementIdsGuid);
+          }
+        }
+      }
+    }
+
+    private void FileExportingEventHandler(object sender, FileExportingEventArgs e)
+    {
+      Transaction transaction = new Transaction(e.Document);
+      transaction.Start("VALRELIO_getAttributValuesPreEOF");
+
+      try
+      {
+        if (PointLayoutUtils.CalvetoGuidInUse(e.Document))
+        {
+          PointLayoutUtils.GTS_copySharedParaToSiteBasePoint(e.Document);
+        }
+      }
+      catch (Exception)
+      {
+      }
+
+      try
+      {
+        TransactionStatus transactionStatus = transaction.Commit();
+      }
+      catch
+      {
+      }
+    }
+  }
+}

@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using PelviDex;
+using JalreTec;
+
+namespace SingletonHolders
+{
+    [Regeneration(RegenerationOption.Manual), Transaction(TransactionMode.Manual)]
+    public sealed partial class GroupedCommand : IExternalCommand
+    {
+        ExternalCommandData commandData;
+
+        const double Tolerance = 1E-07;
+
+        string failureMessage = StringLookup.cvi(3005);
+
+        List<Element> elements = new List<Element>();
+
+        public Result Execute(ExternalCommandData cmdData, ref string msg, ElementSet elems)
+        {
+            Result result = Result.Succeeded;
+            commandData = cmdData;
+            if (!PelviDex.RevitMainApp.ToolSettings.duo())
+            {
+                if (!PelviDex.RevitMainApp.ToolSettings.duq())
+                {
+                    msg = StringLookup.cvi(1711);
+                    return Result.Failed;
+                }
+            }
+            TransactionGroup trgr = InstanceHolder030.jgu(InstanceHolder1882.mlm(InstanceHolder1012.meq(InstanceHolder2392.mpm(commandData))));
+            try
+            {
+                InstanceHolder217.jvu(trgr, StringLookup.cvi(13542));
+                try
+                {
+                    if (!dbk())
+                    {
+                        msg = failureMessage;
+                        result = Result.Failed;
+                    }
+                    result = Result.Succeeded;
+                }
+                catch (Exception ex)
+                {
+                    msg = ErrorFormatter.jce(ex);
+                    result = Result.Failed;
+                }
+                InstanceHolder392.kjv(trgr);
+            }
+            finally
+            {
+                if (trgr != null)
+                    Disposer.iyg(trgr);
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using PelviDex;
+
+namespace SingletonHolders
+{
+    [Regeneration(RegenerationOption.Manual), Transaction(TransactionMode.Manual)]
+    public sealed partial class RunValidationCommand : IExternalCommand
+    {
+        ExternalCommandData commandData;
+
+        string failureMessage = StringLookup.cvi(3005);
+
+        public Result Execute(ExternalCommandData cmdData, ref string msg, ElementSet elems)
+        {
+            if (!RevitMainApp.ToolSettings.duo())
+            {
+                if (!RevitMainApp.ToolSettings.duq())
+                {
+                    msg = StringLookup.cvi(1711);
+                    return Result.Failed;
+                }
+            }
+            commandData = cmdData;
+            Result result = Result.Succeeded;
+            Transaction tran = InstanceHolder2122.mni(InstanceHolder1882.mlm(InstanceHolder1012.meq(InstanceHolder2392.mpm(commandData))));
+            try
+            {
+                InstanceHolder2212.moc(tran, StringLookup.cvi(6624));
+                try
+                {
+                    if (!cwy())
+                    {
+                        msg = failureMessage;
+                        result = Result.Failed;
+                    }
+                    ElementRegenerator.oda(InstanceHolder1882.mlm(InstanceHolder1012.meq(InstanceHolder2392.mpm(commandData))));
+                }
+                catch (Exception ex)
+                {
+                    msg = ErrorFormatter.jce(ex);
+                    result = Result.Failed;
+                }
+                if (result != Result.Succeeded)
+                    StaticHolder106.hnt(tran);
+                else
+                    InstanceHolder1762.mko(tran);
+            }
+            finally
+            {
+                if (tran != null)
+                    Disposer.iyg(tran);
+            }
+            return result;
+        }
+    }
+}
