@@ -1,0 +1,25 @@
+// Stand-in for Revit's API (Autodesk.Revit.DB.BuiltInCategory, BuiltInParameter): the built-in categories and parameters
+// the code and the model files name. The stand-in numbers them itself.
+namespace Autodesk.Revit.DB
+{
+    public enum BuiltInCategory
+    {
+        INVALID = -1,
+        OST_GenericModel = -2000100,
+        OST_Walls,
+        OST_Levels,
+        OST_Grids,
+        OST_Topography,
+        OST_ProjectInformation,
+        OST_DuctCurves,
+        OST_PipeCurves,
+        OST_Conduit,
+        OST_CableTray,
+        OST_MechanicalEquipment,
+    }
+
+    public enum BuiltInParameter
+    {
+        INVALID = -1,
+    }
+}

@@ -1,0 +1,39 @@
+// Stand-in for Revit's API (Autodesk.Revit.DB.Reference, ElementSet, IntersectionResult): what a pick returns, the set of
+// elements a command is handed, and a point where curves meet.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Autodesk.Revit.DB
+{
+    public partial class Reference
+    {
+        internal Reference(Element element, XYZ globalPoint) { ElementId = element.Id; GlobalPoint = globalPoint; }
+
+        public ElementId ElementId { get; }
+
+        public XYZ GlobalPoint { get; }
+    }
+
+    public partial class ElementSet : IEnumerable
+    {
+        private readonly List<Element> items = new List<Element>();
+
+        public int Size => items.Count;
+
+        public bool IsEmpty => items.Count == 0;
+
+        public bool Insert(Element element)
+        {
+            if (items.Contains(element)) return false;
+            items.Add(element);
+            return true;
+        }
+
+        public IEnumerator GetEnumerator() => items.GetEnumerator();
+    }
+
+    public partial class IntersectionResult
+    {
+        public XYZ XYZPoint { get; internal set; }
+    }
+}
