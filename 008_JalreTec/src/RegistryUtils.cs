@@ -145,7 +145,7 @@ namespace JalreTec
                 {
                     if (MessageBox.Show("You are using Network licensing, however you do not have a LICPATH.lic file or ADSKFLEX_LICENSE_FILE environment variable setup indicating which network server to use.  Would you like to select a LICPATH.lic file from another location to be used?", "Network server Path", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
-                        OpenFileDialog loadFile = new OpenFileDialog();
+                        System.Windows.Forms.OpenFileDialog loadFile = new System.Windows.Forms.OpenFileDialog();
                         loadFile.Filter = "(*.lic)|*.lic";
                         loadFile.CheckFileExists = true;
                         loadFile.CheckPathExists = true;

@@ -23,24 +23,24 @@ namespace JalreTec
 
         static void LinkTFLAPI()
         {
-            _ = TFLFileAPI.TFLInit();
+            TFLFileAPI.TFLInit();
         }
 
         static void CloseTFLAPI(TFLFileAPI.H_TFLFILE hFile)
         {
-            _ = TFLFileAPI.TFLClose(ref hFile);
-            _ = TFLFileAPI.TFLExit();
+            TFLFileAPI.TFLClose(ref hFile);
+            TFLFileAPI.TFLExit();
         }
 
         static void LinkMEPAPI()
         {
-            _ = MEPFileAPI.TLInit();
+            MEPFileAPI.TLInit();
         }
 
         static void CloseMEPAPI(MEPFileAPI.H_TLFILE hFile)
         {
-            _ = MEPFileAPI.TLClose(ref hFile);
-            _ = MEPFileAPI.TLExit();
+            MEPFileAPI.TLClose(ref hFile);
+            MEPFileAPI.TLExit();
         }
 
         public static bool WriteTFL(string Filename, List<PointRec> PointList)
@@ -57,7 +57,7 @@ namespace JalreTec
                 return false;
             }
 
-            _ = TFLFileAPI.TFLSuspendWrite(hFile);
+            TFLFileAPI.TFLSuspendWrite(hFile);
             TFLFileAPI.TFL_COORD_SPACE_RECORD tDefCSpace = new TFLFileAPI.TFL_COORD_SPACE_RECORD();
             _ = TFLFileAPI.TFLGetDefaultCSpace(hFile, ref tDefCSpace, (UIntPtr)System.Runtime.InteropServices.Marshal.SizeOf(tDefCSpace));
 
@@ -108,7 +108,7 @@ namespace JalreTec
                 _ = TFLFileAPI.TFLAddDPoint(hFile, ref tTFLPointRecord, (UIntPtr)System.Runtime.InteropServices.Marshal.SizeOf(tTFLPointRecord));
             }
 
-            _ = TFLFileAPI.TFLResumeWrite(hFile);
+            TFLFileAPI.TFLResumeWrite(hFile);
             CloseTFLAPI(hFile);
 
             return true;
@@ -216,7 +216,7 @@ namespace JalreTec
             hFile = TFLFileAPI.TFLOpen(Filename, ref tTFLFileInfo, (UIntPtr)System.Runtime.InteropServices.Marshal.SizeOf(tTFLFileInfo));
             if (hFile.p != UIntPtr.Zero)
             {
-                int numDPoints = TFLFileAPI.TFLGetNumberDPoints(hFile);
+                uint numDPoints = TFLFileAPI.TFLGetNumberDPoints(hFile);
 
                 // Reserve memory for all design points
                 List<TFLFileAPI.TFL_DESIGN_POINT_RECORD> dList = new List<TFLFileAPI.TFL_DESIGN_POINT_RECORD>();
