@@ -744,7 +744,7 @@ namespace SingletonHolders
         NONE
     };
 
-    public static class PositionConstants
+    public static partial class PositionConstants
     {
         public enum OrdinalPosition
         {
@@ -764,14 +764,14 @@ namespace SingletonHolders
 
     public enum ColumnKind
     {
-        Column1,
-        Column2,
-        Column3,
-        Column4,
-        Column5,
-        Column6,
-        Column7,
-        Column8
+        None,
+        SelectMapped,
+        SelectHalfway,
+        SelectNearby,
+        SelectWider,
+        SelectWiderAndNearby,
+        SelectCollinear,
+        Idle
     }
 
     public struct LabelEntry

@@ -287,7 +287,7 @@ namespace SingletonHolders
             category = "";
             comment = "";
             IsReady = false;
-            unitMode = LevelKind.gyi;
+            unitMode = LevelKind.Primary;
             mode = 1;
             statusText = StringLookup.cvi(1543);
             IsValid = false;
@@ -424,7 +424,7 @@ namespace SingletonHolders
         }
     }
 
-    public sealed class EventHooks
+    public sealed partial class EventHooks
     {
         public EventHooks()
         {
@@ -447,7 +447,7 @@ namespace SingletonHolders
             if (RevitMainApp.ToolSettings.dut())
             {
                 RevitMainApp.ApplyRibbonStates();
-                RevitMainApp.ToolSettings.oeo += new EventHandler(EventHooks.OnRevitEvent);
+                RevitMainApp.ToolSettings.Changed += new EventHandler(EventHooks.OnRevitEvent);
             }
             return result;
         }
@@ -571,7 +571,7 @@ namespace SingletonHolders
         }
     }
 
-    internal sealed class StringLookup
+    internal sealed partial class StringLookup
     {
         static StringLookup()
         {
@@ -666,7 +666,7 @@ namespace SingletonHolders
         }
     }
 
-    internal sealed class ResourceCache
+    internal sealed partial class ResourceCache
     {
         private static readonly object syncRoot;
 

@@ -82,7 +82,7 @@ namespace SingletonHolders
         }
     }
 
-    public sealed class PlacementOptions
+    public sealed partial class PlacementOptions
     {
         public List<DevicePoint> faces;
         public Autodesk.Revit.DB.Level TargetLevel;
@@ -157,7 +157,7 @@ namespace SingletonHolders
         }
     }
 
-    public sealed class AppSettings
+    public sealed partial class AppSettings
     {
         private int revision;
         public string Title;

@@ -48,11 +48,14 @@ namespace Autodesk.Revit.UI
 
     public abstract partial class ButtonData : RibbonItemData
     {
+        // Held as objects: the images are WPF's, which Mono lacks; the button's data loads without them.
+        private object image, largeImage;
+
         protected ButtonData(string name, string text) : base(name) { Text = text; }
 
-        public ImageSource Image { get; set; }
+        public ImageSource Image { get => (ImageSource)image; set => image = value; }
 
-        public ImageSource LargeImage { get; set; }
+        public ImageSource LargeImage { get => (ImageSource)largeImage; set => largeImage = value; }
     }
 
     public partial class PushButtonData : ButtonData

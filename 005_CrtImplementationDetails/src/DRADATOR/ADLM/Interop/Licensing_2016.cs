@@ -128,7 +128,7 @@ namespace DRADATOR.ADLM.Interop
 			int iRetVal = (int) LicenseMode.STANDALONE_LICENSE;
 			String pCADPath = Licensing.Instance().getProductRegKey();
 
-            iRetVal = JalreTec.RegistryUtils.GetInt(JalreTec.RegistryUtils.Hive.LOCAL_MACHINE, pCADPath, "Config");
+            iRetVal = JalreTec.RegistryUtils.GetInt(JalreTec.RegistryUtils.Hive.LocalMachine, pCADPath, "Config");
 
             return (iRetVal == 0) ? (int)LicenseMode.STANDALONE_LICENSE : iRetVal;
         }
@@ -418,7 +418,7 @@ namespace DRADATOR.ADLM.Interop
             String strRegLoc = @"Software\Autodesk\Autodesk Point Layout\2021";
 			strRegLoc += "\\" + "Adlm";
 			String pLicensePath;
-            pLicensePath = JalreTec.RegistryUtils.GetString(JalreTec.RegistryUtils.Hive.LOCAL_MACHINE, strRegLoc, "LicFilePath");
+            pLicensePath = JalreTec.RegistryUtils.GetString(JalreTec.RegistryUtils.Hive.LocalMachine, strRegLoc, "LicFilePath");
 			if (!String.IsNullOrEmpty(pLicensePath))
 			{
                 // check if not set to ADSKFLEX_LICENSE_FILE
