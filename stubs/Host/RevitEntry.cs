@@ -47,7 +47,7 @@ namespace Host
             Assembly addin = Assembly.LoadFrom(addinPath);
             output.WriteLine("add-in: " + addin.Location);
 
-            List<IExternalApplication> started = addin.GetTypes()
+            List<IExternalApplication> started = LoadableTypes(addin)
                 .Where(t => Implements(t, typeof(IExternalApplication)))
                 .Select(t => (IExternalApplication)Activator.CreateInstance(t)).ToList();
             foreach (IExternalApplication app in started)
@@ -107,6 +107,19 @@ namespace Host
             output.WriteLine(className + ": " + outcome);
             output.WriteLine("message: " + message);
             return result == Result.Succeeded;
+        }
+
+        /// <summary>The add-in's classes, less those whose fields need WPF, which Mono lacks.</summary>
+        private static IEnumerable<Type> LoadableTypes(Assembly addin)
+        {
+            try
+            {
+                return addin.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                return e.Types.Where(t => t != null);
+            }
         }
 
         /// <summary>Whether the add-in's class implements the interface (a class whose fields need WPF does not load under Mono: not one).</summary>

@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using DRADATOR.ADLM.Interop;
+using Microsoft.Win32;
+using PelviDex;
+using SingletonHolders;
+using Xunit;
+
+namespace App.Tests
+{
+    /// <summary>The Revit add-in's start, its commands in SingletonHolders.cs and its licence, run through the host.</summary>
+    public class RevitStartTests : IDisposable
+    {
+        private static readonly string Project = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "Data", "Revit", "project.xml");
+
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "RevitStartTests-" + Guid.NewGuid().ToString("N"));
+
+        public RevitStartTests() => Directory.CreateDirectory(dir);
+
+        public void Dispose() => Directory.Delete(dir, true);
+
+        private static string RunHost(params string[] args)
+        {
+            var output = new StringWriter();
+            Host.RevitHost.Run(args, output);
+            return output.ToString();
+        }
+
+        /// <summary>The project model, as a family document or without its toposurface.</summary>
+        private string Variant(string name, string from, string to)
+        {
+            string path = Path.Combine(dir, name);
+            File.WriteAllText(path, File.ReadAllText(Project).Replace(from, to));
+            return path;
+        }
+
+        [Fact]
+        public void StartupSetsFoldersAndExportHandlerThenStopsWhereTheRibbonNeedsWpf()
+        {
+            string output = RunHost(Project);
+
+            string addin = Path.GetDirectoryName(typeof(RevitMainApp).Assembly.Location);
+            Assert.Equal(Path.Combine(addin, "1394"), RevitMainApp.SettingsFolder);
+            Assert.Equal(Path.Combine(Directory.GetParent(addin).FullName, "1394"), RevitMainApp.OutputFolder);
+            Assert.Equal(16383, RevitMainApp.ToolSettings.SelectedIndex);
+            Assert.Equal(RevitMainApp.OutputFolder, RevitMainApp.ToolSettings.Caption);
+            Assert.Contains("PelviDex.RevitMainApp.OnStartup: stopped by System.TypeLoadException", output);
+            Assert.DoesNotContain("ribbon tab", output);
+            Assert.Null(RevitMainApp.ExportEvent);
+            Assert.Contains("PelviDex.RevitMainApp.OnShutdown: Succeeded", output);
+        }
+
+        [Fact]
+        public void ExportingRegeneratesOnlyADocumentWithToposurfaces()
+        {
+            string output = RunHost(Project, "export", Path.Combine(dir, "out.ifc"));
+            Assert.Contains("FileExporting " + Path.Combine(dir, "out.ifc") + ": handled", output);
+            Assert.Contains("regenerated\ntransaction '32950' Committed (0 changes)", output.Replace("\r", ""));
+
+            output = RunHost(Variant("no-topo.xml", "class=\"TopographySurface\"", "class=\"Element\""), "export", Path.Combine(dir, "out.ifc"));
+            Assert.DoesNotContain("regenerated", output);
+            Assert.Contains("transaction '32950' Committed", output);
+        }
+
+        [Fact]
+        public void GatedCommandsAreRefusedByTheLicence()
+        {
+            foreach (string command in new[] { "ValidateAndLoadCommand", "TransactionGroupCommand", "GroupedOperationCommand", "ExportCommand", "ConditionalVerifyCommand" })
+            {
+                string output = RunHost(Project, "SingletonHolders." + command);
+                Assert.Contains("SingletonHolders." + command + ": Failed\nmessage: 1711\n", output.Replace("\r", ""));
+                Assert.DoesNotContain("transaction", output);
+            }
+        }
+
+        [Fact]
+        public void StartupCommandLeavesTheRibbonUnlicensedAndInitFindsNoTabWithoutWpf()
+        {
+            string output = RunHost(Project, "SingletonHolders.StartupCommand").Replace("\r", "");
+            Assert.Contains("SingletonHolders.StartupCommand: Succeeded\n", output);
+            Assert.Contains("model changes: 0", output);
+
+            output = RunHost(Project, "SingletonHolders.InitCommand").Replace("\r", "");
+            Assert.Contains("SingletonHolders.InitCommand: Failed\nmessage: Autodesk.Revit.Exceptions.ArgumentException: No tab with this name: 27110", output);
+        }
+
+        [Fact]
+        public void UnlicensedRibbonShowsOnlyTheSettingsPanelWithItsHelp()
+        {
+            var ui = new UIControlledApplication(new ControlledApplication());
+            ui.CreateRibbonTab("27110");
+            RibbonPanel tools = ui.CreateRibbonPanel("27110", "29443");
+            RibbonPanel settings = ui.CreateRibbonPanel("27110", "29366");
+            RibbonItem help = settings.AddItem(new PushButtonData("29412", "29590", "App.dll", "SingletonHolders.HelpCommand"));
+            RibbonItem preferences = settings.AddItem(new PushButtonData("29375", "29624", "App.dll", "SingletonHolders.SettingsCommand"));
+            help.Visible = false;
+            Assert.ThrowsAny<TypeLoadException>(() => new RevitMainApp().OnStartup(ui));
+
+            string message = "";
+            var app = new UIApplication(new Application(new ControlledApplication()));
+            app.OpenAndActivateDocument(Project);
+            Assert.Equal(Result.Succeeded, new InitCommand().Execute(new ExternalCommandData(app), ref message, new ElementSet()));
+
+            Assert.False(tools.Visible);
+            Assert.True(settings.Visible);
+            Assert.True(help.Visible);
+            Assert.False(preferences.Visible);
+        }
+
+        [Fact]
+        public void SettingsShowsTheAboutDialogAndHelpOpensItsPage()
+        {
+            string output = RunHost(Project, "SingletonHolders.SettingsCommand").Replace("\r", "");
+            Assert.Contains("-> OK\nSingletonHolders.SettingsCommand: Succeeded\n", output);
+
+            output = RunHost(Project, "SingletonHolders.HelpCommand").Replace("\r", "");
+            Assert.True(output.Contains("SingletonHolders.HelpCommand: Succeeded") || output.Contains("System.Diagnostics.Process.Start"), output);
+        }
+
+        [Fact]
+        public void DocumentCheckShowsItsDialogInAProjectAndWorksInAFamily()
+        {
+            string output = RunHost(Project, "SingletonHolders.ConditionalDialogCommand").Replace("\r", "");
+            Assert.Contains("dialog '': '4784' -> OK\nSingletonHolders.ConditionalDialogCommand: Succeeded", output);
+            output = RunHost(Project, "SingletonHolders.ConditionalCheckCommand").Replace("\r", "");
+            Assert.Contains("dialog '': '5424' -> OK\nSingletonHolders.ConditionalCheckCommand: Succeeded", output);
+
+            output = RunHost(Variant("family.xml", "<model ", "<model family=\"true\" "), "SingletonHolders.ConditionalDialogCommand").Replace("\r", "");
+            Assert.Contains("SingletonHolders.ConditionalDialogCommand: Failed\nmessage: System.NotImplementedException: its work is not in the code", output);
+            Assert.Contains("transaction '4934' Committed (0 changes)", output);
+        }
+
+        [Fact]
+        public void CommandsWhoseWorkIsNotInTheCodeSaySo()
+        {
+            foreach (string command in new[] { "LoadFamilyCommand", "SetupCommand", "LoadCommand", "PurgeCommand" })
+            {
+                string output = RunHost(Project, "SingletonHolders." + command).Replace("\r", "");
+                Assert.Contains("SingletonHolders." + command + ": Failed\nmessage: System.NotImplementedException: its work is not in the code", output);
+            }
+            Assert.Contains("transaction '1397' RolledBack (0 changes)", RunHost(Project, "SingletonHolders.LoadFamilyCommand"));
+        }
+
+        [Fact]
+        public void LicenceModeComesFromTheRegistryAndNoLicenceIsGranted()
+        {
+            const string key = @"Software\Autodesk\Autodesk Point Layout\2021\Adlm";
+            Licensing licensing = Licensing.Instance();
+            Assert.Equal((int)LicenseMode.STANDALONE_LICENSE, licensing.getLicenseMode());
+            bool existed = Registry.LocalMachine.OpenSubKey(key) != null;
+            try
+            {
+                JalreTec.RegistryUtils.SetInt(JalreTec.RegistryUtils.Hive.LocalMachine, key, "Config", (int)LicenseMode.NETWORK_LICENSE);
+                Assert.Equal((int)LicenseMode.NETWORK_LICENSE, licensing.getLicenseMode());
+                Assert.True(new AppSettings().IsLocked());
+            }
+            finally
+            {
+                if (existed) Registry.LocalMachine.OpenSubKey(key, true).DeleteValue("Config", false);
+                else Registry.LocalMachine.DeleteSubKeyTree(@"Software\Autodesk\Autodesk Point Layout", false);
+            }
+
+            Assert.Equal(16320, licensing.initLicense(IntPtr.Zero, ""));
+            Assert.False(licensing.checkLicenseStatus());
+            Assert.Equal((uint)adlmSTATUS.ADLM_INTERNAL_ERROR, licensing.validateSerialNumber("123", "12345678"));
+
+            var settings = new AppSettings();
+            var changes = new List<EventArgs>();
+            settings.Changed += (s, e) => changes.Add(e);
+            Assert.False(settings.duo() || settings.duq() || settings.GTPPro() || settings.GTPMax() || settings.IsRegistered() || settings.IsLocked());
+            licensing.adlmFlexServerQuit();
+            Assert.Single(changes);
+            Assert.False(settings.IsRegistered());
+        }
+    }
+}
