@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace Autodesk.Revit
 {
-    public enum HttpMethod { Get, Post, GET, POST }
+    public enum HttpMethod { Get, Post, POST }
 
     public enum ParsingMode { Default, Json }
 }

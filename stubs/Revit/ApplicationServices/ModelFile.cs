@@ -54,7 +54,6 @@ namespace Autodesk.Revit.ApplicationServices
             {
                 IsReadOnly = (bool?)p.Attribute("readOnly") ?? false,
             };
-            if (p.Attribute("builtIn") != null) parameter.BuiltIn = (BuiltInParameter)Enum.Parse(typeof(BuiltInParameter), (string)p.Attribute("builtIn"));
             return parameter;
         }
     }

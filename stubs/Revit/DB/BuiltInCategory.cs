@@ -1,5 +1,4 @@
-// Stand-in for Revit's API (Autodesk.Revit.DB.BuiltInCategory, BuiltInParameter): the built-in categories and parameters
-// the code and the model files name. The stand-in numbers them itself.
+// Stand-in for Revit's API (Autodesk.Revit.DB.BuiltInCategory): the built-in categories the code and the model files name. The stand-in numbers them itself.
 namespace Autodesk.Revit.DB
 {
     public enum BuiltInCategory
@@ -16,10 +15,5 @@ namespace Autodesk.Revit.DB
         OST_Conduit,
         OST_CableTray,
         OST_MechanicalEquipment,
-    }
-
-    public enum BuiltInParameter
-    {
-        INVALID = -1,
     }
 }

@@ -12,7 +12,5 @@ namespace Autodesk.Revit.DB
         public ElementId Id { get; }
 
         public string Name { get; }
-
-        public static Category GetCategory(Document document, BuiltInCategory categoryId) => document.GetCategory(categoryId);
     }
 }

@@ -6,7 +6,7 @@ using Autodesk.Revit.ApplicationServices;
 
 namespace Autodesk.Revit.DB
 {
-    public partial class Document : IDisposable
+    public partial class Document
     {
         internal readonly SortedDictionary<int, Element> elements = new SortedDictionary<int, Element>();
 
@@ -33,15 +33,11 @@ namespace Autodesk.Revit.DB
 
         public Element GetElement(ElementId id) => id != null && elements.TryGetValue(id.IntegerValue, out Element e) ? e : null;
 
-        public Element GetElement(Reference reference) => GetElement(reference.ElementId);
-
         public void Regenerate()
         {
             if (!IsModifiable) throw new Exceptions.ModificationOutsideTransactionException();
             Log.Add("regenerated");
         }
-
-        public void Dispose() { }
 
         internal Category GetCategory(BuiltInCategory builtIn)
         {

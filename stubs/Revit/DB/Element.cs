@@ -21,8 +21,6 @@ namespace Autodesk.Revit.DB
 
         public Document Document { get; internal set; }
 
-        public string UniqueId => "stand-in-" + Id;
-
         public virtual string Name { get; internal set; } = "";
 
         public Category Category { get; internal set; }
@@ -31,13 +29,9 @@ namespace Autodesk.Revit.DB
 
         public ElementId LevelId { get; internal set; } = ElementId.InvalidElementId;
 
-        public bool IsValidObject => Document != null && Document.GetElement(Id) == this;
-
         public ElementId GetTypeId() => typeId;
 
         public Parameter LookupParameter(string name) => parameters.FirstOrDefault(p => p.Definition.Name == name);
-
-        public Parameter get_Parameter(BuiltInParameter parameterId) => parameters.FirstOrDefault(p => p.BuiltIn == parameterId && p.BuiltIn != BuiltInParameter.INVALID);
 
         public void Dispose() { }
 

@@ -11,8 +11,6 @@ namespace Autodesk.Revit.DB
 
         public ElementId(BuiltInCategory category) : this((int)category) { }
 
-        public ElementId(BuiltInParameter parameter) : this((int)parameter) { }
-
         public int IntegerValue { get; }
 
         public bool Equals(ElementId other) => !ReferenceEquals(other, null) && other.IntegerValue == IntegerValue;

@@ -17,16 +17,6 @@ namespace Autodesk.Revit.DB
 
         public FilteredElementCollector OfCategory(BuiltInCategory category) => Where(e => e.Category != null && e.Category.Id.IntegerValue == (int)category);
 
-        public FilteredElementCollector WhereElementIsElementType() => Where(e => e is ElementType);
-
-        public FilteredElementCollector WhereElementIsNotElementType() => Where(e => !(e is ElementType));
-
-        public IList<Element> ToElements() => elements.ToList();
-
-        public ICollection<ElementId> ToElementIds() => elements.Select(e => e.Id).ToList();
-
-        public Element FirstElement() => elements.FirstOrDefault();
-
         public int GetElementCount() => elements.Count();
 
         public IEnumerator<Element> GetEnumerator() => elements.ToList().GetEnumerator();

@@ -29,8 +29,6 @@ namespace Autodesk.Revit.DB
             this.value = value;
         }
 
-        internal BuiltInParameter BuiltIn = BuiltInParameter.INVALID;
-
         public Definition Definition { get; }
 
         public Element Element { get; }

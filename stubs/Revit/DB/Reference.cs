@@ -18,22 +18,10 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<Element> items = new List<Element>();
 
-        public int Size => items.Count;
-
-        public bool IsEmpty => items.Count == 0;
-
-        public bool Insert(Element element)
-        {
-            if (items.Contains(element)) return false;
-            items.Add(element);
-            return true;
-        }
-
         public IEnumerator GetEnumerator() => items.GetEnumerator();
     }
 
     public partial class IntersectionResult
     {
-        public XYZ XYZPoint { get; internal set; }
     }
 }

@@ -43,14 +43,6 @@ namespace Autodesk.Revit.DB
             return Ended(TransactionStatus.RolledBack);
         }
 
-        public TransactionStatus GetStatus() => status;
-
-        public string GetName() => name;
-
-        public bool HasStarted() => status != TransactionStatus.Uninitialized;
-
-        public bool HasEnded() => status == TransactionStatus.Committed || status == TransactionStatus.RolledBack;
-
         public void Dispose()
         {
             if (status == TransactionStatus.Started) RollBack();
@@ -87,8 +79,6 @@ namespace Autodesk.Revit.DB
             return status = TransactionStatus.Started;
         }
 
-        public TransactionStatus Commit() => End(TransactionStatus.Committed, "committed");
-
         public TransactionStatus Assimilate() => End(TransactionStatus.Committed, "assimilated");
 
         public TransactionStatus RollBack()
@@ -96,8 +86,6 @@ namespace Autodesk.Revit.DB
             for (int i = undo.Count - 1; i >= 0; i--) undo[i]();
             return End(TransactionStatus.RolledBack, "rolled back");
         }
-
-        public TransactionStatus GetStatus() => status;
 
         public void Dispose()
         {

@@ -1,6 +1,5 @@
 // Stand-in for Revit's API (Autodesk.Revit.UI.IExternalCommand, IExternalApplication, ExternalCommandData, Result): how
 // Revit starts an add-in and runs its commands.
-using System.Collections.Generic;
 using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.UI
@@ -24,7 +23,5 @@ namespace Autodesk.Revit.UI
         internal ExternalCommandData(UIApplication application) { Application = application; }
 
         public UIApplication Application { get; }
-
-        public IDictionary<string, string> JournalData { get; } = new Dictionary<string, string>();
     }
 }

@@ -15,8 +15,6 @@ namespace Autodesk.Revit.UI
 
         public bool Visible { get; set; } = true;
 
-        public bool Enabled { get; set; } = true;
-
         public RibbonItem AddItem(RibbonItemData itemData) => Add(itemData);
 
         public IList<RibbonItem> AddStackedItems(RibbonItemData item1, RibbonItemData item2) => new List<RibbonItem> { Add(item1), Add(item2) };
@@ -76,26 +74,15 @@ namespace Autodesk.Revit.UI
         protected RibbonItem(RibbonItemData data)
         {
             Name = data.Name;
-            ItemText = data.Text;
-            ToolTip = data.ToolTip;
         }
 
         public string Name { get; }
 
-        public string ItemText { get; set; }
-
-        public string ToolTip { get; set; }
-
         public bool Visible { get; set; } = true;
-
-        public bool Enabled { get; set; } = true;
     }
 
     public partial class PushButton : RibbonItem
     {
-        internal PushButton(PushButtonData data) : base(data) { ClassName = data.ClassName; }
-
-        /// <summary>The command class the button runs.</summary>
-        public string ClassName { get; }
+        internal PushButton(PushButtonData data) : base(data) { }
     }
 }
