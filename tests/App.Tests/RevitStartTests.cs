@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -151,19 +152,6 @@ namespace App.Tests
             const string key = @"Software\Autodesk\Autodesk Point Layout\2021\Adlm";
             Licensing licensing = Licensing.Instance();
             Assert.Equal((int)LicenseMode.STANDALONE_LICENSE, licensing.getLicenseMode());
-            bool existed = Registry.LocalMachine.OpenSubKey(key) != null;
-            try
-            {
-                JalreTec.RegistryUtils.SetInt(JalreTec.RegistryUtils.Hive.LocalMachine, key, "Config", (int)LicenseMode.NETWORK_LICENSE);
-                Assert.Equal((int)LicenseMode.NETWORK_LICENSE, licensing.getLicenseMode());
-                Assert.True(new AppSettings().IsLocked());
-            }
-            finally
-            {
-                if (existed) Registry.LocalMachine.OpenSubKey(key, true).DeleteValue("Config", false);
-                else Registry.LocalMachine.DeleteSubKeyTree(@"Software\Autodesk\Autodesk Point Layout", false);
-            }
-
             Assert.Equal(16320, licensing.initLicense(IntPtr.Zero, ""));
             Assert.False(licensing.checkLicenseStatus());
             Assert.Equal((uint)adlmSTATUS.ADLM_INTERNAL_ERROR, licensing.validateSerialNumber("123", "12345678"));
@@ -175,6 +163,20 @@ namespace App.Tests
             licensing.adlmFlexServerQuit();
             Assert.Single(changes);
             Assert.False(settings.IsRegistered());
+
+            string created = new[] { @"Software\Autodesk", @"Software\Autodesk\Autodesk Point Layout", @"Software\Autodesk\Autodesk Point Layout\2021", key }
+                .FirstOrDefault(k => Registry.LocalMachine.OpenSubKey(k) == null);
+            try
+            {
+                JalreTec.RegistryUtils.SetInt(JalreTec.RegistryUtils.Hive.LocalMachine, key, "Config", (int)LicenseMode.NETWORK_LICENSE);
+                Assert.Equal((int)LicenseMode.NETWORK_LICENSE, licensing.getLicenseMode());
+                Assert.True(new AppSettings().IsLocked());
+            }
+            finally
+            {
+                if (created == null) Registry.LocalMachine.OpenSubKey(key, true).DeleteValue("Config", false);
+                else Registry.LocalMachine.DeleteSubKeyTree(created, false);
+            }
         }
     }
 }
