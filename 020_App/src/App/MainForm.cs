@@ -9,6 +9,7 @@ using Autodesk.Navisworks.Api.ComApi;
 using Autodesk.Navisworks.Api.Interop.ComApi;
 using System.Threading;
 using Autodesk.Navisworks.Api.DocumentParts;
+using PointItem = App.MepPoint;
 
 public sealed partial class MainForm2 : Form
 {

@@ -24,7 +24,7 @@ namespace App
         protected internal static readonly SingletonHolder04 Instance04;
     }
     
-    internal sealed class SingletonHolder05
+    internal sealed partial class SingletonHolder05
     {
         
         internal static readonly SingletonHolder05 Instance05;
@@ -620,7 +620,7 @@ namespace App
         internal static readonly SingletonHolder102 Instance102;
     }
 
-    internal sealed class SingletonHolder103
+    internal sealed partial class SingletonHolder103
     {
         
         internal static readonly SingletonHolder103 Instance103;
@@ -652,7 +652,7 @@ namespace App
         protected internal static readonly SingletonHolder107 Instance107;
     }
     
-    internal sealed class SingletonHolder108
+    internal sealed partial class SingletonHolder108
     {
         
         protected internal static readonly SingletonHolder108 Instance108;
