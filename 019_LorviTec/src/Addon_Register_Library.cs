@@ -83,11 +83,11 @@ namespace LorviTec
 
         // Path to CommonAppData folder
         static string EZ__rev24_addin_RegPathCommon =
-            Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Autodesk\\Revit\\Addins";
+            Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Autodesk\\Revit\\Addins\\";
 
         // Path to ApplicationData folder
         static string EZ__rev24_addin_RegPathUser =
-            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Autodesk\\Revit\\Addins";
+            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Autodesk\\Revit\\Addins\\";
 
         // Previous AutoCAD application key name
         static string ez__acad_app_reg_old = "DalroTec Tools";
@@ -136,6 +136,7 @@ namespace LorviTec
             {
                 Environment.Exit(1);
             }
+            ez__base_dir += "\\";
             EZ__rev24_app_reg_1 = ez__base_dir + EZ__rev24_app_reg_1;
             EZ__rev24_app_reg_2 = ez__base_dir + EZ__rev24_app_reg_2;
             EZ__rev24_app_reg_3 = ez__base_dir + EZ__rev24_app_reg_3;
@@ -182,7 +183,7 @@ namespace LorviTec
         /// <returns>The stored license mode.</returns>
         public static int GetLicenseModeOrig()
         {
-            return Convert.ToInt32(RegistryUtils.GetRegistryValue(RegistryUtils.Hive.LM, ez__rev_addin_name_LM, "1"));
+            return Convert.ToInt32(RegistryUtils.GetObject(RegistryUtils.Hive.LocalMachine, ez__rev_addin_name_LM, "1"));
         }
 
         /// <summary>
@@ -193,15 +194,15 @@ namespace LorviTec
         {
             if (lictyp.ToLower() == "full")
             {
-                bool retsts = RegistryUtils.SetRegistryValue(RegistryUtils.Hive.LM, ez__rev_addin_name_LM, "1", 42);
+                bool retsts = RegistryUtils.SetInt(RegistryUtils.Hive.LocalMachine, ez__rev_addin_name_LM, "1", 42);
             }
             else if (lictyp.ToLower() == "read")
             {
-                bool retsts = RegistryUtils.SetRegistryValue(RegistryUtils.Hive.LM, ez__rev_addin_name_LM, "1", 25);
+                bool retsts = RegistryUtils.SetInt(RegistryUtils.Hive.LocalMachine, ez__rev_addin_name_LM, "1", 25);
             }
             else if (lictyp.ToLower() == "server")
             {
-                bool retsts = RegistryUtils.SetRegistryValue(RegistryUtils.Hive.LM, ez__rev_addin_name_LM, "1", 195);
+                bool retsts = RegistryUtils.SetInt(RegistryUtils.Hive.LocalMachine, ez__rev_addin_name_LM, "1", 195);
             }			
         }
 
@@ -556,7 +557,7 @@ namespace LorviTec
                     testKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Autodesk\AutoCAD\R" + xAcadVersion, false);
                     if (testKey != null)
                     {
-                        foreach (string xRegPart_Loopct in testKey.GetSubKeyNames())
+                        foreach (string xRegPart_Loopct in Array.ConvertAll(testKey.GetSubKeyNames(), name => name.ToUpperInvariant()))
                         {
                             xRegPart = xRegPart_Loopct;
                             if (xRegPart_Loopct.StartsWith("ACAD-"))
