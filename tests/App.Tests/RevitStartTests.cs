@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using DRADATOR.ADLM.Interop;
-using Microsoft.Win32;
 using PelviDex;
 using SingletonHolders;
 using Xunit;
@@ -149,9 +147,7 @@ namespace App.Tests
         [Fact]
         public void LicenceModeComesFromTheRegistryAndNoLicenceIsGranted()
         {
-            const string key = @"Software\Autodesk\Autodesk Point Layout\2021\Adlm";
             Licensing licensing = Licensing.Instance();
-            Assert.Equal((int)LicenseMode.STANDALONE_LICENSE, licensing.getLicenseMode());
             Assert.Equal(16320, licensing.initLicense(IntPtr.Zero, ""));
             Assert.False(licensing.checkLicenseStatus());
             Assert.Equal((uint)adlmSTATUS.ADLM_INTERNAL_ERROR, licensing.validateSerialNumber("123", "12345678"));
@@ -164,19 +160,32 @@ namespace App.Tests
             Assert.Single(changes);
             Assert.False(settings.IsRegistered());
 
-            string created = new[] { @"Software\Autodesk", @"Software\Autodesk\Autodesk Point Layout", @"Software\Autodesk\Autodesk Point Layout\2021", key }
-                .FirstOrDefault(k => Registry.LocalMachine.OpenSubKey(k) == null);
+            // The mode, in a domain of its own: Mono reads MONO_REGISTRY_PATH (its LocalMachine hive) once per domain, here in this test's folder.
+            string registryPath = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
+            AppDomain domain = AppDomain.CreateDomain("licence", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
             try
             {
-                JalreTec.RegistryUtils.SetInt(JalreTec.RegistryUtils.Hive.LocalMachine, key, "Config", (int)LicenseMode.NETWORK_LICENSE);
-                Assert.Equal((int)LicenseMode.NETWORK_LICENSE, licensing.getLicenseMode());
-                Assert.True(new AppSettings().IsLocked());
+                var machine = (LicenceMachine)domain.CreateInstanceAndUnwrap(typeof(LicenceMachine).Assembly.FullName, typeof(LicenceMachine).FullName);
+                Assert.Equal((int)LicenseMode.STANDALONE_LICENSE, machine.Mode());
+                machine.SetMode((int)LicenseMode.NETWORK_LICENSE);
+                Assert.Equal((int)LicenseMode.NETWORK_LICENSE, machine.Mode());
+                Assert.True(machine.IsLocked());
             }
             finally
             {
-                if (created == null) Registry.LocalMachine.OpenSubKey(key, true).DeleteValue("Config", false);
-                else Registry.LocalMachine.DeleteSubKeyTree(created, false);
+                AppDomain.Unload(domain);
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryPath);
             }
+        }
+
+        public sealed class LicenceMachine : MarshalByRefObject
+        {
+            public int Mode() => Licensing.Instance().getLicenseMode();
+
+            public void SetMode(int mode) => JalreTec.RegistryUtils.SetInt(JalreTec.RegistryUtils.Hive.LocalMachine, @"Software\Autodesk\Autodesk Point Layout\2021\Adlm", "Config", mode);
+
+            public bool IsLocked() => new AppSettings().IsLocked();
         }
     }
 }
