@@ -42,7 +42,7 @@ namespace Host
             if (rest.Count < 1 || (rest.Count > 1 && rest[1] == "export" && rest.Count < 3)) return -1;
 
             var controlled = new ControlledApplication();
-            var application = new Autodesk.Revit.ApplicationServices.Application(controlled);
+            var application = new Autodesk.Revit.ApplicationServices.Application();
             var uiControlled = new UIControlledApplication(controlled);
             Assembly addin = Assembly.LoadFrom(addinPath);
             output.WriteLine("add-in: " + addin.Location);

@@ -100,7 +100,7 @@ namespace App.Tests
             Assert.ThrowsAny<TypeLoadException>(() => new RevitMainApp().OnStartup(ui));
 
             string message = "";
-            var app = new UIApplication(new Application(new ControlledApplication()));
+            var app = new UIApplication(new Application());
             app.OpenAndActivateDocument(Project);
             Assert.Equal(Result.Succeeded, new InitCommand().Execute(new ExternalCommandData(app), ref message, new ElementSet()));
 

@@ -18,9 +18,7 @@ namespace Autodesk.Revit.ApplicationServices
 
     public partial class Application
     {
-        internal Application(ControlledApplication controlled) { Controlled = controlled; }
-
-        internal ControlledApplication Controlled { get; }
+        internal Application() { }
 
         /// <summary>The script of answers that prompts and dialogs take, from the model file and the host's command line.</summary>
         internal readonly Answers Answers = new Answers();
