@@ -16,7 +16,7 @@ namespace ProjectRecords
         private string compositeImageNames;
         private string containerType;
         private string userId;
-        private string caption;
+        private string _caption;
         private string containerId;
         private string tags;
         /// <summary>
@@ -28,11 +28,11 @@ namespace ProjectRecords
         private string velaViewerImageNames;
         private string reportingImgTimestamp;
         private string documentId;
-        private Attachment document;
+        private Attachment _document;
         private string vvImgTimestamp;
         private string thumbImageName;
         private string path;
-        private object markup;
+        private object _markup;
         private string id;
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace ProjectRecords
         public string composite_image_names { get { return compositeImageNames; } set { compositeImageNames = value; } }
         public string container_type { get { return containerType; } set { containerType = value; } }
         public string user_id { get { return userId; } set { userId = value; } }
-        public string caption { get { return this.caption; } set { this.caption = value; } }
+        public string caption { get { return _caption; } set { _caption = value; } }
         public string container_id { get { return containerId; } set { containerId = value; } }
         public string Tags { get { return tags; } set { tags = value; } }
         public string updated_at { get { return updatedAt; } set { updatedAt = value; } }
@@ -52,7 +52,7 @@ namespace ProjectRecords
         public string vela_viewer_image_names { get { return velaViewerImageNames; } set { velaViewerImageNames = value; } }
         public string reporting_img_timestamp { get { return reportingImgTimestamp; } set { reportingImgTimestamp = value; } }
         public string document_id { get { return documentId; } set { documentId = value; } }
-        public Attachment document { get { return this.document; } set { this.document = value; } }
+        public Attachment document { get { return _document; } set { _document = value; } }
         public string vv_img_timestamp { get { return vvImgTimestamp; } set { vvImgTimestamp = value; } }
         public string thumb_image_name { get { return thumbImageName; } set { thumbImageName = value; } }
         public string Path { get { return path; } set { path = value; } }
@@ -61,7 +61,7 @@ namespace ProjectRecords
         /// arrive as JToken instances such as JObject or JArray, and plain values as primitives, so
         /// check the runtime type before use.
         /// </summary>
-        public object markup { get { return this.markup; } set { this.markup = value; } }
+        public object markup { get { return _markup; } set { _markup = value; } }
         public string Id { get { return id; } set { id = value; } }
         public string num_pages { get { return numPages; } set { numPages = value; } }
     }
@@ -76,7 +76,7 @@ namespace ProjectRecords
     public sealed class ProjectSettings
     {
         private string userRoles;
-        private List<PermissionGrant> permissions;
+        private List<PermissionGrant> _permissions;
         private bool needsDuns;
         private bool lockClosedChecklists;
         /// <summary>
@@ -94,14 +94,14 @@ namespace ProjectRecords
         private string brandColor;
         private List<FolderUsage> documentPaths;
         private bool isSub;
-        private List<FilterDefinition> filters;
+        private List<FilterDefinition> _filters;
         private string name;
-        private string brand;
+        private string _brand;
         private bool taskEditByAssigneeOnly;
         private bool alwaysAllowAttachments;
 
         public string user_roles { get { return userRoles; } set { userRoles = value; } }
-        public List<PermissionGrant> permissions { get { return this.permissions; } set { this.permissions = value; } }
+        public List<PermissionGrant> permissions { get { return _permissions; } set { _permissions = value; } }
         public bool needs_duns { get { return needsDuns; } set { needsDuns = value; } }
         public bool lock_closed_checklists { get { return lockClosedChecklists; } set { lockClosedChecklists = value; } }
         public System.Guid user_company_id { get { return userCompanyId; } set { userCompanyId = value; } }
@@ -115,19 +115,19 @@ namespace ProjectRecords
         public string brand_color { get { return brandColor; } set { brandColor = value; } }
         public List<FolderUsage> document_paths { get { return documentPaths; } set { documentPaths = value; } }
         public bool is_sub { get { return isSub; } set { isSub = value; } }
-        public List<FilterDefinition> filters { get { return this.filters; } set { this.filters = value; } }
+        public List<FilterDefinition> filters { get { return _filters; } set { _filters = value; } }
         public string Name { get { return name; } set { name = value; } }
-        public string brand { get { return this.brand; } set { this.brand = value; } }
+        public string brand { get { return _brand; } set { _brand = value; } }
         public bool task_edit_by_assignee_only { get { return taskEditByAssigneeOnly; } set { taskEditByAssigneeOnly = value; } }
         public bool always_allow_attachments { get { return alwaysAllowAttachments; } set { alwaysAllowAttachments = value; } }
 
         public sealed class PermissionGrant
         {
-            private string permission;
-            private string realm;
+            private string _permission;
+            private string _realm;
 
-            public string permission { get { return this.permission; } set { this.permission = value; } }
-            public string realm { get { return this.realm; } set { this.realm = value; } }
+            public string permission { get { return _permission; } set { _permission = value; } }
+            public string realm { get { return _realm; } set { _realm = value; } }
         }
 
         public sealed class IssueFilter
@@ -143,50 +143,50 @@ namespace ProjectRecords
 
         public sealed class FolderUsage
         {
-            private int count;
+            private int _count;
             private string dirSize;
             private string path;
 
-            public int count { get { return this.count; } set { this.count = value; } }
+            public int count { get { return _count; } set { _count = value; } }
             public string dir_size { get { return dirSize; } set { dirSize = value; } }
             public string Path { get { return path; } set { path = value; } }
         }
 
         public sealed class FilterDefinition
         {
-            private List<FilterCondition> conditions;
-            private string roles;
-            private int position;
+            private List<FilterCondition> _conditions;
+            private string _roles;
+            private int _position;
             private string name;
             private string updatedAt;
             private string createdBy;
             private string createdAt;
             private string updatedBy;
-            private string container;
+            private string _container;
             private System.Guid filterId;
 
-            public List<FilterCondition> conditions { get { return this.conditions; } set { this.conditions = value; } }
-            public string roles { get { return this.roles; } set { this.roles = value; } }
+            public List<FilterCondition> conditions { get { return _conditions; } set { _conditions = value; } }
+            public string roles { get { return _roles; } set { _roles = value; } }
             /// <summary>
             /// position is an int that defaults to 0 when the key is absent, so filters without it
             /// tie if ordered by it.
             /// </summary>
-            public int position { get { return this.position; } set { this.position = value; } }
+            public int position { get { return _position; } set { _position = value; } }
             public string Name { get { return name; } set { name = value; } }
             public string updated_at { get { return updatedAt; } set { updatedAt = value; } }
             public string created_by { get { return createdBy; } set { createdBy = value; } }
             public string created_at { get { return createdAt; } set { createdAt = value; } }
             public string updated_by { get { return updatedBy; } set { updatedBy = value; } }
-            public string container { get { return this.container; } set { this.container = value; } }
+            public string container { get { return _container; } set { _container = value; } }
             public System.Guid filter_id { get { return filterId; } set { filterId = value; } }
         }
 
         public sealed class FilterCondition
         {
             private bool sortField;
-            private object values;
-            private string identifier;
-            private string operation;
+            private object _values;
+            private string _identifier;
+            private string _operation;
             private string sortDirection;
 
             public bool sort_field { get { return sortField; } set { sortField = value; } }
@@ -194,9 +194,9 @@ namespace ProjectRecords
             /// Typed as object so any JSON value fits. Newtonsoft.Json leaves arrays and objects
             /// here as JToken instances.
             /// </summary>
-            public object values { get { return this.values; } set { this.values = value; } }
-            public string identifier { get { return this.identifier; } set { this.identifier = value; } }
-            public string operation { get { return this.operation; } set { this.operation = value; } }
+            public object values { get { return _values; } set { _values = value; } }
+            public string identifier { get { return _identifier; } set { _identifier = value; } }
+            public string operation { get { return _operation; } set { _operation = value; } }
             public string sort_direction { get { return sortDirection; } set { sortDirection = value; } }
         }
     }
