@@ -1,13 +1,13 @@
 namespace GlueAPLRESTAPIClient.Properties
 {
     /// <summary>
-    /// The client's error strings. Each returns its own name as its text.
+    /// The client's error strings (their resource file is missing: the texts are worked out from where each is set).
     /// </summary>
     internal static class Resources
     {
-        internal static string ERROR_EMPTY_RESPONSE { get { return "ERROR_EMPTY_RESPONSE"; } }
-        internal static string ERROR_INVALID_CALL_PARAMETERS { get { return "ERROR_INVALID_CALL_PARAMETERS"; } }
-        internal static string ERROR_PARSE { get { return "ERROR_PARSE"; } }
-        internal static string ERROR_UNABLE_TO_WRITE_FILE { get { return "ERROR_UNABLE_TO_WRITE_FILE"; } }
+        internal static string ERROR_EMPTY_RESPONSE { get { return "The service returned an empty response."; } }
+        internal static string ERROR_INVALID_CALL_PARAMETERS { get { return "The call is missing required parameters."; } }
+        internal static string ERROR_PARSE { get { return "The response could not be parsed: "; } }
+        internal static string ERROR_UNABLE_TO_WRITE_FILE { get { return "Unable to write the file"; } }
     }
 }
