@@ -1,3 +1,4 @@
+using System.IO;
 using Autodesk.Revit.DB;
 
 namespace SingletonHolders
@@ -17,7 +18,44 @@ namespace SingletonHolders
 
     public static partial class PositionConstants
     {
-        /// <summary>The element's parameter of this name, where ElementDataStore keeps its data.</summary>
-        public static Parameter GetParameter(Element element, string parameterName, string groupName, ParameterType type, bool isInstance, bool searchable) => element.LookupParameter(parameterName);
+        /// <summary>
+        /// The element's parameter of this name (or its type's), where ElementDataStore keeps its data. Where the element has
+        /// none, the parameter is made: a shared parameter of this type in the group of this name, bound to the element's
+        /// category, on its instances (or on its types: an element without a type holds it itself); the user's shared
+        /// parameter file is put back after.
+        /// </summary>
+        public static Parameter GetParameter(Element element, string parameterName, string groupName, ParameterType type, bool isInstance, bool searchable)
+        {
+            Parameter parameter = FindParameter(element, parameterName);
+            if (parameter != null)
+            {
+                return parameter;
+            }
+            Autodesk.Revit.ApplicationServices.Application application = element.Document.Application;
+            string userFile = application.SharedParametersFilename;
+            string file = Path.Combine(Path.GetTempPath(), groupName + ".txt");
+            if (!File.Exists(file))
+            {
+                File.WriteAllText(file, "");
+            }
+            try
+            {
+                application.SharedParametersFilename = file;
+                DefinitionFile definitions = application.OpenSharedParameterFile();
+                DefinitionGroup group = definitions.Groups.get_Item(groupName) ?? definitions.Groups.Create(groupName);
+                Definition definition = group.Definitions.get_Item(parameterName) ?? group.Definitions.Create(new ExternalDefinitionCreationOptions(parameterName, type) { Visible = searchable });
+                CategorySet categories = application.Create.NewCategorySet();
+                categories.Insert(element.Category);
+                Binding binding = isInstance || element.GetTypeId() == ElementId.InvalidElementId ? (Binding)application.Create.NewInstanceBinding(categories) : application.Create.NewTypeBinding(categories);
+                element.Document.ParameterBindings.Insert(definition, binding);
+            }
+            finally
+            {
+                application.SharedParametersFilename = userFile;
+            }
+            return FindParameter(element, parameterName);
+        }
+
+        private static Parameter FindParameter(Element element, string parameterName) => element.LookupParameter(parameterName) ?? element.Document.GetElement(element.GetTypeId())?.LookupParameter(parameterName);
     }
 }

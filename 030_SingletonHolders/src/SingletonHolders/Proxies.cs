@@ -31,5 +31,11 @@ namespace SingletonHolders
     internal static class StaticHolder118 { public static List<DevicePoint> GetPendingPoints() => new List<DevicePoint>(); }
     internal static class VectorFactory { public static XYZ Create() => new XYZ(); }
     internal static class PointSource { public static XYZ GetLocation(DevicePoint point) => point.Location; }
+    internal static class StaticHolder180 { public static List<FamilyPlacement> GetFamilyPlacements() => new List<FamilyPlacement>(); }
+    internal static class SingletonHolder178 { public static bool IsSupported(Category category) => category.AllowsBoundParameters; }
+    internal static class SingletonHolder037 { public static string DisplayValue(Parameter parameter) => parameter.AsValueString(); }
+    internal static class param_text { public static string text_paramvalue(Parameter parameter) => parameter.AsString(); }
+    internal static class Helper { public static List<string> GetStructureMepNames() => new List<string>(); }
+    internal static class FamilyInstanceState { public static bool IsActive(FamilyInstance instance) => instance.Symbol.IsActive; }
     internal static class ErrorFormatter { public static string jce(Exception exception) => exception.ToString(); }
 }

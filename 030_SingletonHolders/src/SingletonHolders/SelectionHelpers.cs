@@ -6,7 +6,7 @@ using Autodesk.Revit.DB.Architecture;
 namespace SingletonHolders
 {
     /// <summary>
-    /// The selection helpers the add-in's start and SingletonHolders.cs call (the rest of the class is in BasicOperations.cs).
+    /// The selection helpers the add-in's start and SingletonHolders.cs call and BasicOperations.cs's filters call (the rest of the class is in BasicOperations.cs).
     /// </summary>
     internal sealed partial class SelectionHelpers
     {
@@ -15,7 +15,9 @@ namespace SingletonHolders
         /// <summary>The element that stands for the document, where its data is stored.</summary>
         public static Element dhv(Document document) => document.ProjectInformation;
 
-        public static double dmg(XYZ point1, XYZ point2) => point1.DistanceTo(point2);
+        public static double PointDistance(XYZ point1, XYZ point2) => point1.DistanceTo(point2);
+
+        public static List<ElementId> GetElementIds(List<Element> elements) => elements.ConvertAll(e => e.Id);
 
         /// <summary>The family LoadFamilyCommand loads: its work is not in the code.</summary>
         public static Family dlh(Document document) => throw new NotImplementedException("its work is not in the code");

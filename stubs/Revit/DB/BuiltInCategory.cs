@@ -15,5 +15,11 @@ namespace Autodesk.Revit.DB
         OST_Conduit,
         OST_CableTray,
         OST_MechanicalEquipment,
+        OST_ConduitRun,
+        OST_Floors,
+        OST_StructuralFoundation,
+        OST_Parts,
+        OST_Rooms,
+        OST_Lines,
     }
 }
