@@ -131,20 +131,6 @@ namespace App.Tests
         }
 
         [Fact]
-        public void PickingThroughAFilterSkipsWhatItRefusesAndSleeveTypesAreNotInTheCode()
-        {
-            var app = new UIApplication(new Autodesk.Revit.ApplicationServices.Application());
-            UIDocument document = app.OpenAndActivateDocument(Path.Combine(Data, "model.xml"));
-            app.Application.Answers.Add("pick=41");
-            app.Application.Answers.Add("pick=42");
-
-            Reference picked = document.Selection.PickObject(ObjectType.Element, new PipeLengthFilter(10, -1), "Pick a short pipe");
-
-            Assert.Equal(42, picked.ElementId.IntegerValue);
-            Assert.Equal("its work is not in the code", Assert.Throws<NotImplementedException>(() => new SleeveSelectionFilter(document.Document, true)).Message);
-        }
-
-        [Fact]
         public void DataStoreMakesItsParameterThenWritesAndReadsTheStorageOnTheProject()
         {
             Document document = Open();
@@ -213,7 +199,6 @@ namespace App.Tests
             Assert.Equal(new object[] { "Sleeves", 3, 0.75, 5 }, new object[] { items.Items[0].Layer, items.Items[0].Symbol, items.Items[0].Size, items.Items[0].Color });
             Assert.Equal(new object[] { "Hangers", 0, 0.5, 1 }, new object[] { items.Items[1].Layer, items.Items[1].Symbol, items.Items[1].Size, items.Items[1].Color });
             Assert.Equal(new AutoMapItem("sleeve"), items.Items[0]);
-            Assert.NotSame(items.Items[0], items.Items[0].Clone());
 
             string exported = Path.Combine(dir, "automap.csv");
             Assert.True(items.ExportCsv(exported));

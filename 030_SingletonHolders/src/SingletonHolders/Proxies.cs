@@ -31,6 +31,7 @@ namespace SingletonHolders
     internal static class StaticHolder118 { public static List<DevicePoint> GetPendingPoints() => new List<DevicePoint>(); }
     internal static class VectorFactory { public static XYZ Create() => new XYZ(); }
     internal static class PointSource { public static XYZ GetLocation(DevicePoint point) => point.Location; }
+    // BasicOperations.cs's: what 004's repeats of its filters do at the same places (ElementFilter.cs, SelectionFilters.cs, PointLayoutUtils.Points).
     internal static class StaticHolder180 { public static List<FamilyPlacement> GetFamilyPlacements() => new List<FamilyPlacement>(); }
     internal static class SingletonHolder178 { public static bool IsSupported(Category category) => category.AllowsBoundParameters; }
     internal static class SingletonHolder037 { public static string DisplayValue(Parameter parameter) => parameter.AsValueString(); }
