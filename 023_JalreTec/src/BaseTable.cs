@@ -206,9 +206,9 @@ namespace JalreTec
                 newTable.Rows[2].Height = this.DataRowHt;
 
                 //Set text styles
-                newTable.Cells[0, -1].TextStyleId = CurrentDoc.GetTextStyleId("Standard");
-                newTable.Cells[1, -1].TextStyleId = CurrentDoc.GetTextStyleId("Standard");
-                newTable.Cells[2, -1].TextStyleId = CurrentDoc.GetTextStyleId("Standard_small");
+                newTable.Cells[0, -1].TextStyleId = DwgUtil.GetTextStyleId(CurrentDoc, "Standard");
+                newTable.Cells[1, -1].TextStyleId = DwgUtil.GetTextStyleId(CurrentDoc, "Standard");
+                newTable.Cells[2, -1].TextStyleId = DwgUtil.GetTextStyleId(CurrentDoc, "Standard_small");
 
                 //Set title
                 newTable.Cells[0, 0].TextString = this.Title;
@@ -262,9 +262,9 @@ namespace JalreTec
                     int HeaderCellStyle = 4;
                     int TitleCellStyle = 1;
 
-                    adoStyle.SetTextStyle(CurrentDoc.GetTextStyleId("Standard"), TitleCellStyle);
-                    adoStyle.SetTextStyle(CurrentDoc.GetTextStyleId("Standard"), HeaderCellStyle);
-                    adoStyle.SetTextStyle(CurrentDoc.GetTextStyleId("Standard"), DataCellStyle);
+                    adoStyle.SetTextStyle(DwgUtil.GetTextStyleId(CurrentDoc, "Standard"), TitleCellStyle);
+                    adoStyle.SetTextStyle(DwgUtil.GetTextStyleId(CurrentDoc, "Standard"), HeaderCellStyle);
+                    adoStyle.SetTextStyle(DwgUtil.GetTextStyleId(CurrentDoc, "Standard"), DataCellStyle);
 
                     adoStyle.SetAlignment(CellAlignment.MiddleCenter, TitleCellStyle);
                     adoStyle.SetAlignment(CellAlignment.MiddleCenter, HeaderCellStyle);

@@ -3,7 +3,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 
 namespace JalreTec
 {
-    public class BomList : List<DuctHangerItem>
+    public partial class BomList : List<DuctHangerItem>
     {
         public BomList() : base()
         {

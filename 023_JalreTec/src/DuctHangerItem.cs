@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace JalreTec
 {
-    public class DuctHangerItem : IPartRecord
+    public partial class DuctHangerItem : IPartRecord
     {
         private string _item;
         private double _itemWeight;

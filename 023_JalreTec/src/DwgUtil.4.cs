@@ -139,17 +139,17 @@ namespace JalreTec
 
                 if (blockTable.Has(blockName))
                 {
-                    if (!gtp.u.IsValidLayerName(layer))
+                    if (gtp.u.IsValidLayerName(layer))
                     {
-                        db.ObjectId lId = doc.CreateLayer(layer, 6);  //create the layer if it doesn't exist
+                        db.ObjectId lId = AddLayer(doc, layer, 6);  //create the layer if it doesn't exist
                     }
                     db.BlockTableRecord btr = (db.BlockTableRecord)transaction.GetObject(
                         blockTable[db.BlockTableRecord.ModelSpace], db.OpenMode.ForWrite, false);
                     db.BlockReference blkRef = new db.BlockReference(insPt, blockTable[blockName]);
                     blkRef.Rotation = rotation;
 
-                    blkRef.ScaleFactors = new Scale3d(gtp.u.ffi(scale), gtp.u.ffi(scale), gtp.u.ffi(scale));
-                    if (!gtp.u.IsValidLayerName(layer))
+                    blkRef.ScaleFactors = new Scale3d(MetricCheck(scale), MetricCheck(scale), MetricCheck(scale));
+                    if (gtp.u.IsValidLayerName(layer))
                     {
                         blkRef.Layer = layer;  //set the layer name for the block
                     }
@@ -191,13 +191,13 @@ namespace JalreTec
                 {
                     try
                     {
-                        if (!gtp.u.IsValidLayerName(layer))
+                        if (gtp.u.IsValidLayerName(layer))
                         {
-                            db.ObjectId lId = doc.CreateLayer(layer, 6);  //create the layer if it doesn't exist
+                            db.ObjectId lId = AddLayer(doc, layer, 6);  //create the layer if it doesn't exist
                         }
                         db.BlockReference blkrf = new db.BlockReference(ptPos, btr.ObjectId);
                         blkrf.ScaleFactors = scale;
-                        if (!gtp.u.IsValidLayerName(layer))
+                        if (gtp.u.IsValidLayerName(layer))
                         {
                             blkrf.Layer = layer;  //set the layer name for the block
                         }
@@ -388,15 +388,15 @@ namespace JalreTec
         {
             using (Transaction trans = Doc.Database.TransactionManager.StartTransaction())
             {
-                double dist = Math.Abs(pt1.DistanceTo(pt2)) + Math.Max(strutOffset, gtp.u.ffi(0.812)) * 2;
+                double dist = Math.Abs(pt1.DistanceTo(pt2)) + Math.Max(strutOffset, MetricCheck(0.812)) * 2;
                 double strutLength;
                 if (dist > 6.812)
                 {
-                    strutLength = gtp.u.ffi(6) - Math.Max(strutOffset, gtp.u.ffi(0.812));
+                    strutLength = MetricCheck(6) - Math.Max(strutOffset, MetricCheck(0.812));
                 }
                 else
                 {
-                    strutLength = dist - Math.Max(strutOffset, gtp.u.ffi(0.812)) - 6;
+                    strutLength = dist - Math.Max(strutOffset, MetricCheck(0.812)) - 6;
                 }
                 //Insert a new block reference
                 Point3d midPt = pt1;

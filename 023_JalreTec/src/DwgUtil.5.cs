@@ -22,20 +22,20 @@ namespace JalreTec
             Transaction tr = Doc.Database.TransactionManager.StartTransaction();
             try
             {
-                double length = new LineSegment3d(pt1, pt2).Length + Math.Max(strutOffset, JalreTec.Util.Feet(0.812)) * 2;
+                double length = new LineSegment3d(pt1, pt2).Length + Math.Max(strutOffset, MetricCheck(0.812)) * 2;
                 double adjust;
                 if (length <= 6.812)
                 {
-                    adjust = length - Math.Max(strutOffset, JalreTec.Util.Feet(0.812)) - 6;
+                    adjust = length - Math.Max(strutOffset, MetricCheck(0.812)) - 6;
                 }
                 else
                 {
-                    adjust = JalreTec.Util.Feet(6) - Math.Max(strutOffset, JalreTec.Util.Feet(0.812));
+                    adjust = MetricCheck(6) - Math.Max(strutOffset, MetricCheck(0.812));
                 }
                 Point3d ptStart = pt1;
                 Point3d ptEnd = ptStart + pt1.GetVectorTo(pt2).GetNormal() * adjust;
 
-                BlockReference brRodStrap = DwgUtil.AddBlock(Doc, ptEnd, blockName, dwgName, fRandomPos: false, rotation: 0.0, scale: 1.0, Layer: layer);
+                BlockReference brRodStrap = DwgUtil.InsertBlockModel(Doc, ptEnd, blockName, dwgName, false, 0.0, 1.0, layer);
 
                 if (brRodStrap != null)
                 {
@@ -173,8 +173,8 @@ namespace JalreTec
             {
                 Point3d ptStartStrut = pt1;
                 Vector3d vecStartToEnd = pt1.GetVectorTo(pt2);
-                ptStartStrut = ptStartStrut + vecStartToEnd.GetNormal() * (Util.Feet(6) - Math.Max(strutOffset, Util.Feet(0.812)));
-                BlockReference brStrut = DwgUtil.AddBlock(doc, ptStartStrut, blockName, dwgName, fRandomPos: false, rotation: 0.0, scale: 1.0, Layer: layer);
+                ptStartStrut = ptStartStrut + vecStartToEnd.GetNormal() * (MetricCheck(6) - Math.Max(strutOffset, MetricCheck(0.812)));
+                BlockReference brStrut = DwgUtil.InsertBlockModel(doc, ptStartStrut, blockName, dwgName, false, 0.0, 1.0, layer);
 
                 // adjust properties
                 double length = new LineSegment3d(pt1, pt2).Length;
@@ -189,7 +189,7 @@ namespace JalreTec
                             {
                                 try
                                 {
-                                    dbp.Value = length + Math.Max(strutOffset, Util.Feet(0.812)) * 2;
+                                    dbp.Value = length + Math.Max(strutOffset, MetricCheck(0.812)) * 2;
                                 }
                                 catch { }
                             }
@@ -309,7 +309,7 @@ namespace JalreTec
             Transaction tr = doc.Database.TransactionManager.StartTransaction();
             try
             {
-                BlockReference brClevis = DwgUtil.AddBlock(doc, pt1, blockName, dwgName, fRandomPos: false, rotation: 0.0, scale: 1.0, Layer: layer);
+                BlockReference brClevis = DwgUtil.InsertBlockModel(doc, pt1, blockName, dwgName, false, 0.0, 1.0, layer);
 
                 // adjust properties
                 if (brClevis != null)
@@ -363,7 +363,7 @@ namespace JalreTec
                             {
                                 try
                                 {
-                                    dbp.Value = Math.Max(0.0, size - Util.Feet(1.0625));
+                                    dbp.Value = Math.Max(0.0, size - MetricCheck(1.0625));
                                 }
                                 catch { }
                             }
@@ -374,7 +374,7 @@ namespace JalreTec
                                 {
                                     if (cElev > pt1.Z)
                                     {
-                                        double rodLength = cElev - pt1.Z - size - Util.Feet(1.0625);
+                                        double rodLength = cElev - pt1.Z - size - MetricCheck(1.0625);
                                         try
                                         {
                                             dbp.Value = rodLength;
@@ -429,7 +429,7 @@ namespace JalreTec
             Transaction tr = doc.Database.TransactionManager.StartTransaction();
             try
             {
-                BlockReference brStrap = DwgUtil.AddBlock(doc, pt1, blockName, dwgName, fRandomPos: false, rotation: 0.0, scale: 1.0, Layer: layer);
+                BlockReference brStrap = DwgUtil.InsertBlockModel(doc, pt1, blockName, dwgName, false, 0.0, 1.0, layer);
 
                 // adjust properties
                 if (brStrap != null)
@@ -466,7 +466,7 @@ namespace JalreTec
 
                                 try
                                 {
-                                    dbp.Value = Math.Max(0.0, width / 2 - Util.Feet(0.125));
+                                    dbp.Value = Math.Max(0.0, width / 2 - MetricCheck(0.125));
                                 }
                                 catch { }
 
@@ -497,7 +497,7 @@ namespace JalreTec
                                 }
                                 else
                                 {
-                                    dbp.Value = Util.Feet(60) + height;
+                                    dbp.Value = MetricCheck(60) + height;
                                 }
                             }
 
@@ -709,7 +709,7 @@ namespace JalreTec
                     using (Line ln = new Line(ptStart, ptEnd))
                     {
                         ln.Linetype = lineType;
-                        ln.LayerId = uty.GetLayerNameId(doc, layerName, 6);
+                        ln.LayerId = AddLayer(doc, layerName, 6);
                         // Add new object to block and transaction
                         ObjectId n = btrMain.AppendEntity(ln);
                         tr.AddNewlyCreatedDBObject(ln, true);

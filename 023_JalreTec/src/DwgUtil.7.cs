@@ -393,7 +393,7 @@ namespace JalreTec
                         if(doNotExp.Contains(objName)) {
                             subEn.Explode(g);
                         } else {
-                            Autodesk.AutoCAD.Runtime.ErrorStatus err = GetEntityVertices(Doc, subEn, v, 1, false);
+                            Autodesk.AutoCAD.Runtime.ErrorStatus err = GetEntityPts(Doc, subEn, v, 1, false);
                             for(int k = v.Count - 1; k >= 0; k--) {
                                 int indx = ptList.Add(v[k]);
                             }

@@ -46,28 +46,28 @@ namespace JalreTec
 
             UtilMisc.MyMessageBoxOk(LORLENEX_Utilities.Resources.strCreatingDXF); //Notify the user that we are now beginning the process
 
-            dwgUtils.sendCommand("OPTIONS" + '\x0003' + "4" + '\x0003' + "99" + '\x0003' + "0" + '\x0003', curDoc); //Change the save time to an outragous number
-            dwgUtils.sendCommand("XCLIPFRAME" + '\x0003' + "0" + '\x0003', curDoc); //Change the option for xclip objects
+            SendCommandLB("OPTIONS" + '\x0003' + "4" + '\x0003' + "99" + '\x0003' + "0" + '\x0003', curDoc); //Change the save time to an outragous number
+            SendCommandLB("XCLIPFRAME" + '\x0003' + "0" + '\x0003', curDoc); //Change the option for xclip objects
             Transaction tr = curDoc.Database.TransactionManager.StartTransaction();
 
             //Now begin by making any unsopperted objects standard...
             //First Remove any filled in hatches
             try
             {
-                dwgUtils.sendCommand("regen" + '\x0003', curDoc);
+                SendCommandLB("regen" + '\x0003', curDoc);
                 UtilMisc.MyMessageBoxOk(LORLENEX_Utilities.Resources.strHatchCleanup);
-                dwgUtils.sendCommand("-HATCHGENERATEBOUNDARY" + '\x0003' + "N" + '\x0003', curDoc); //The R12 DXF Commands will not support filled hatch patterns, so cleaning them up before copying.
+                SendCommandLB("-HATCHGENERATEBOUNDARY" + '\x0003' + "N" + '\x0003', curDoc); //The R12 DXF Commands will not support filled hatch patterns, so cleaning them up before copying.
                 ACAD_App.DocumentLock docLock = curDoc.LockDocument();
-                dwgUtils.SelectAll(curDoc.Database, true, true);
+                ScaleBase.ThawUnlockAllLayers(curDoc.Database, true, true);
                 docLock.Dispose();
 
-                dwgUtils.sendCommand("regen" + '\x0003', curDoc);
-                dwgUtils.sendCommand("explode" + '\x0003' + "all" + '\x0003' + '\x0003', curDoc);
-                dwgUtils.sendCommand("flattenwidth" + '\x0003' + "all" + '\x0003' + '\x0003', curDoc);
-                dwgUtils.sendCommand("pedit" + '\x0003' + "all" + '\x0003' + "J" + '\x0003' + "all" + '\x0003' + '\x0003', curDoc);
-                dwgUtils.sendCommand("pedit" + '\x0003' + "all" + '\x0003' + "J" + '\x0003' + "all" + '\x0003' + '\x0003', curDoc); //Just to make sure
-                ObjectIdCollection removeIds = dwgUtils.AddUnsupportedFill(curDoc);
-                dwgUtils.RemoveObjects(curDoc, removeIds);//Remove filled hatches 
+                SendCommandLB("regen" + '\x0003', curDoc);
+                SendCommandLB("explode" + '\x0003' + "all" + '\x0003' + '\x0003', curDoc);
+                SendCommandLB("flattenwidth" + '\x0003' + "all" + '\x0003' + '\x0003', curDoc);
+                SendCommandLB("pedit" + '\x0003' + "all" + '\x0003' + "J" + '\x0003' + "all" + '\x0003' + '\x0003', curDoc);
+                SendCommandLB("pedit" + '\x0003' + "all" + '\x0003' + "J" + '\x0003' + "all" + '\x0003' + '\x0003', curDoc); //Just to make sure
+                ObjectIdCollection removeIds = GetHatches(curDoc);
+                DeleteObjects(curDoc, removeIds);//Remove filled hatches 
                 bool removeShapes = UtilMisc.MyMessageBoxOkCancel(LORLENEX_Utilities.Resources.strRemoveShapes);
                 if (removeShapes)
                 {
@@ -80,46 +80,46 @@ namespace JalreTec
                     while (selResult != null && selResult.Value != null && selResult.Value.Count > 0 && shapeEraseTry < 5)
                     {
                         curDoc.Editor.Erase(selResult.Value.GetObjectIds());
-                        dwgUtils.sendCommand("Regen" + '\x0003', curDoc);
+                        SendCommandLB("Regen" + '\x0003', curDoc);
                         selResult = curDoc.Editor.SelectAll(new SelectionFilter(new TypedValue[] { new TypedValue((int)DxfCode.Start, LORLENEX_Utilities.Resources.strShapeFilter) }));
                         shapeEraseTry++;
                     }
 
                 }
-                dwgUtils.sendCommand("Zoom" + '\x0003' + "E" + '\x0003', curDoc);
-                dwgUtils.sendCommand(LORLENEX_Utilities.Resources.strCleanupCommand, curDoc);
-                removeIds = dwgUtils.AddUnsupportedFill(curDoc);
-                dwgUtils.RemoveObjects(curDoc, removeIds);
-                dwgUtils.sendCommand("Zoom" + '\x0003' + "E" + '\x0003', curDoc);
-                dwgUtils.sendCommand(LORLENEX_Utilities.Resources.strCleanupCommand, curDoc);
-                removeIds = dwgUtils.AddUnsupportedFill(curDoc);
-                dwgUtils.RemoveObjects(curDoc, removeIds);
-                dwgUtils.sendCommand("Zoom" + '\x0003' + "E" + '\x0003', curDoc);
-                dwgUtils.sendCommand(LORLENEX_Utilities.Resources.strCleanupCommand, curDoc);
-                removeIds = dwgUtils.AddUnsupportedFill(curDoc);
-                dwgUtils.RemoveObjects(curDoc, removeIds);
+                SendCommandLB("Zoom" + '\x0003' + "E" + '\x0003', curDoc);
+                SendCommandLB(LORLENEX_Utilities.Resources.strCleanupCommand, curDoc);
+                removeIds = GetHatches(curDoc);
+                DeleteObjects(curDoc, removeIds);
+                SendCommandLB("Zoom" + '\x0003' + "E" + '\x0003', curDoc);
+                SendCommandLB(LORLENEX_Utilities.Resources.strCleanupCommand, curDoc);
+                removeIds = GetHatches(curDoc);
+                DeleteObjects(curDoc, removeIds);
+                SendCommandLB("Zoom" + '\x0003' + "E" + '\x0003', curDoc);
+                SendCommandLB(LORLENEX_Utilities.Resources.strCleanupCommand, curDoc);
+                removeIds = GetHatches(curDoc);
+                DeleteObjects(curDoc, removeIds);
                 UtilMisc.MyMessageBoxOk(LORLENEX_Utilities.Resources.strPurgGrpDict);
                 DocumentLock purgeLock = curDoc.LockDocument();
                 ObjectIdCollection purgids = dwgUtils.GetIdForPurge(curDoc);
                 dwgUtils.PurgeObjects(curDoc, purgids);
                 purgeLock.Dispose();
-                dwgUtils.sendCommand("Zoom" + '\x0003' + "E" + '\x0003', curDoc);
-                dwgUtils.sendCommand("pedit" + '\x0003' + "all" + '\x0003' + "J" + '\x0003' + "all" + '\x0003' + '\x0003', curDoc);
-                dwgUtils.sendCommand("pedit" + '\x0003' + "all" + '\x0003' + "J" + '\x0003' + "all" + '\x0003' + '\x0003', curDoc);
+                SendCommandLB("Zoom" + '\x0003' + "E" + '\x0003', curDoc);
+                SendCommandLB("pedit" + '\x0003' + "all" + '\x0003' + "J" + '\x0003' + "all" + '\x0003' + '\x0003', curDoc);
+                SendCommandLB("pedit" + '\x0003' + "all" + '\x0003' + "J" + '\x0003' + "all" + '\x0003' + '\x0003', curDoc);
                 if (MessageBox.Show(LORLENEX_Utilities.Resources.strNotSurePurge, LORLENEX_Utilities.Resources.strPurgeAgain, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     //AutoCAD doesn't always purge the first time. Running it a second time removes any blocks that linger
-                    dwgUtils.sendCommand("Purge" + '\x0003' + "ALL" + '\x0003' + '\x0003', curDoc);
+                    SendCommandLB("Purge" + '\x0003' + "ALL" + '\x0003' + '\x0003', curDoc);
                 }
                 UtilMisc.MyMessageBoxOk(LORLENEX_Utilities.Resources.strSaveFileAct);
-                dwgUtils.sendCommand("Qsave" + '\x0003', curDoc);
-                dwgUtils.sendCommand("Zoom" + '\x0003' + "E" + '\x0003', curDoc);
+                SendCommandLB("Qsave" + '\x0003', curDoc);
+                SendCommandLB("Zoom" + '\x0003' + "E" + '\x0003', curDoc);
                 PromptSelectionResult proRes = null;
                 proRes = curDoc.Editor.SelectAll();
                 DocumentLock shpLock = curDoc.LockDocument();
-                int nChgs = dwgUtils.ChangeElevationsOrthogonal(proRes.Value, curDoc.Database, 0.083333333333333330, new ACAD_GE.Point3d(0, 0, 0), false, true);//Change any overbroken shapes into their correct orthogonal orientation
+                int nChgs = ScaleBase.ProcessSelSetScaleChange(proRes.Value, curDoc.Database, 0.083333333333333330, new ACAD_GE.Point3d(0, 0, 0), false, true);//Change any overbroken shapes into their correct orthogonal orientation
                 curDoc.Editor.WriteMessage(nChgs.ToString());
-                dwgUtils.sendCommand("XCLIPFRAME" + '\x0003' + "0" + '\x0003', curDoc);
+                SendCommandLB("XCLIPFRAME" + '\x0003' + "0" + '\x0003', curDoc);
                 shpLock.Dispose();
 
 
@@ -341,7 +341,7 @@ namespace JalreTec
                                 {
                                     //Parse any Arbitrary input
                                     Double ele;
-                                    if (UtilMisc.TryStringToDistance(res.StringResult, out ele))
+                                    if (TryStringToDistance(res.StringResult, out ele))
                                     {
                                         elev = ele;
                                     }
@@ -635,7 +635,7 @@ namespace JalreTec
 
                         //Get the entity, open write => modify it (this is why we want a write transaction)
                         Entity ent = (Entity)tr.GetObject(es, OpenMode.ForWrite);
-                        ent.LayerId = dwgUtils.LayerExists(doc, newLayer, 6); //Set the layer of the entity to the given layer
+                        ent.LayerId = AddLayer(doc, newLayer, 6); //Set the layer of the entity to the given layer
 
                     }
 

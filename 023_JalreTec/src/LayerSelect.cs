@@ -14,7 +14,7 @@ namespace JalreTec
     /// <summary>
     /// Dialogue to select and return one or more DWG layers
     /// </summary>
-    public class LayerSelect : Form
+    public partial class LayerSelect : Form
     {
         public bool MepMode;
         public int Mode;

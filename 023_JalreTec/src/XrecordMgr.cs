@@ -260,7 +260,7 @@ namespace JalreTec
             }
             catch (Exception ex)
             {
-                _errlog.WriteToIndependentErrorLog(ex);
+                _errlog.WriteLogEx(ex);
                 tr.Abort();
             }
         }
@@ -327,7 +327,7 @@ namespace JalreTec
             }
             catch (Exception ex)
             {
-                _errlog.WriteToIndependentErrorLog(ex);
+                _errlog.WriteLogEx(ex);
                 tr.Abort();
             }
         }
@@ -389,7 +389,7 @@ namespace JalreTec
             }
             catch (Exception ex)
             {
-                _errlog.WriteToIndependentErrorLog(ex);
+                _errlog.WriteLogEx(ex);
                 tr.Abort();
             }
         }
@@ -456,7 +456,7 @@ namespace JalreTec
             }
             catch (Exception ex)
             {
-                _errlog.WriteToIndependentErrorLog(ex);
+                _errlog.WriteLogEx(ex);
                 tr.Abort();
             }
         }
@@ -519,7 +519,7 @@ namespace JalreTec
             }
             catch (Exception ex)
             {
-                _errlog.WriteToIndependentErrorLog(ex);
+                _errlog.WriteLogEx(ex);
                 tr.Abort();
             }
         }
@@ -655,7 +655,7 @@ namespace JalreTec
             }
             catch (Exception ex)
             {
-                _errlog.WriteToIndependentErrorLog(ex);
+                _errlog.WriteLogEx(ex);
                 tr.Abort();
                 return ObjectId.Null;
             }
@@ -698,7 +698,7 @@ namespace JalreTec
             }
             catch (Exception ex)
             {
-                _errlog.WriteToIndependentErrorLog(ex);
+                _errlog.WriteLogEx(ex);
                 tr.Abort();
                 return ObjectId.Null;
             }
@@ -753,7 +753,7 @@ namespace JalreTec
             }
             catch (Exception ex)
             {
-                _errlog.WriteToIndependentErrorLog(ex);
+                _errlog.WriteLogEx(ex);
                 tr.Abort();
                 return rval;
             }
@@ -799,7 +799,7 @@ namespace JalreTec
             }
             catch (Exception ex)
             {
-                _errlog.WriteToIndependentErrorLog(ex);
+                _errlog.WriteLogEx(ex);
                 tr.Abort();
                 return bOptions;
             }
@@ -851,7 +851,7 @@ namespace JalreTec
             }
             catch (Exception ex)
             {
-                _errlog.WriteToIndependentErrorLog(ex);
+                _errlog.WriteLogEx(ex);
                 tr.Abort();
                 return rval;
             }
@@ -944,7 +944,7 @@ namespace JalreTec
             }
             catch (Exception ex)
             {
-                _errlog.WriteToIndependentErrorLog(ex);
+                _errlog.WriteLogEx(ex);
                 tr.Abort();
                 return;
             }
@@ -1138,7 +1138,7 @@ namespace JalreTec
             }
             catch (Exception ex)
             {
-                _errlog.WriteToIndependentErrorLog(ex);
+                _errlog.WriteLogEx(ex);
                 tr.Abort();
                 return rval;
             }
@@ -1219,7 +1219,7 @@ namespace JalreTec
             }
             catch (Exception ex)
             {
-                _errlog.WriteToIndependentErrorLog(ex);
+                _errlog.WriteLogEx(ex);
                 tr.Abort();
             }
         }

@@ -32,12 +32,12 @@ namespace Host
         private static readonly object Void = new object();
         private static readonly Dictionary<string, object> Variables = new Dictionary<string, object>();
         private static Document doc;
-        private static TextWriter output;
+        private static LineWriter output;
 
         internal static int Run(string[] args, TextWriter writer)
         {
             if (args.Length < 1) { writer.WriteLine("usage: Host acad <drawing> [-o <drawing to save>] (<script line> | @<script file>)..."); return 2; }
-            output = writer;
+            output = new LineWriter(writer);
             string saveTo = args[0];
             var lines = new List<string>();
             for (int i = 1; i < args.Length; i++)
@@ -47,7 +47,7 @@ namespace Host
                 else lines.Add(args[i]);
             }
             Assembly.Load("App");
-            Script.Out = writer;
+            Script.Out = output;
             Script.Load(lines);
             Script.Sent.Clear();
             Variables.Clear();
@@ -63,7 +63,7 @@ namespace Host
                 for (string line = Script.Next(); line != null; line = Script.Next())
                 {
                     if (line.Trim().Length == 0 || line.TrimStart().StartsWith("#")) continue;
-                    writer.WriteLine("Command: " + line);
+                    output.WriteLine(output.Fresh + "Command: " + line);
                     if (Script.IsDialog(line)) throw new InvalidOperationException("no dialog is open");
                     Application.CommandInProgress = line.Trim().Split(' ')[0];
                     Execute(Tokens(line));
@@ -71,15 +71,15 @@ namespace Host
                 }
                 db.SaveAs(saveTo, DwgVersion.Current);
                 List<string> after = DrawingFile.Lines(db).ToList();
-                writer.WriteLine("Changed in the drawing:");
-                foreach (string l in before.Except(after)) writer.WriteLine("- " + l);
-                foreach (string l in after.Except(before)) writer.WriteLine("+ " + l);
-                writer.WriteLine("Saved " + saveTo);
+                output.WriteLine(output.Fresh + "Changed in the drawing:");
+                foreach (string l in before.Except(after)) output.WriteLine("- " + l);
+                foreach (string l in after.Except(before)) output.WriteLine("+ " + l);
+                output.WriteLine("Saved " + saveTo);
             }
             catch (Exception e)
             {
                 while (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
-                writer.WriteLine("error: " + e.GetType().Name + ": " + e.Message);
+                output.WriteLine(output.Fresh + "error: " + e.GetType().Name + ": " + e.Message);
                 code = 1;
             }
             finally
@@ -118,7 +118,7 @@ namespace Host
                 ? Call(FindType(t[1]) ?? throw new ArgumentException("no type " + t[1]), null, null, t.Skip(2).ToList())
                 : Evaluate(t[0], t.Skip(1).ToList());
             if (name != null) Variables[name] = result;
-            if (result != Void) output.WriteLine("= " + Show(result));
+            if (result != Void) output.WriteLine(output.Fresh + "= " + Show(result));
         }
 
         private static Type FindType(string name) =>
@@ -146,7 +146,7 @@ namespace Host
         {
             BindingFlags flags = BindingFlags.Public | BindingFlags.FlattenHierarchy | (target == null ? BindingFlags.Static : BindingFlags.Instance);
             IEnumerable<MethodBase> candidates = name == null ? (IEnumerable<MethodBase>)type.GetConstructors() : type.GetMethods(flags).Where(m => m.Name == name);
-            foreach (MethodBase m in candidates.Where(m => m.GetParameters().Length == args.Count).OrderBy(m => m.GetParameters().Count(p => Loose(p.ParameterType))))
+            foreach (MethodBase m in candidates.Where(m => m.GetParameters().Length == args.Count).OrderBy(m => m.GetParameters().Sum(p => Loose(p.ParameterType))))
             {
                 ParameterInfo[] ps = m.GetParameters();
                 var values = new object[ps.Length];
@@ -167,7 +167,8 @@ namespace Host
             throw new ArgumentException("no " + (name ?? "constructor") + " of " + type.Name + " takes " + string.Join(" ", args));
         }
 
-        private static bool Loose(Type t) => t == typeof(string) || t == typeof(object) || t == typeof(ArrayList);
+        /// <summary>How much any word fits the type: strings take every word, objects and ArrayLists too (as text).</summary>
+        private static int Loose(Type t) => t == typeof(string) ? 1 : t == typeof(object) || t == typeof(ArrayList) ? 2 : 0;
 
         /// <summary>Reads an argument as the type: $name, doc, db, _ (nothing), (Type)value to pick an overload,
         /// numbers, true/false, enum names, handles for ids, "a|b" for lists and arrays, "x,y,z" for points and vectors.</summary>
@@ -176,7 +177,14 @@ namespace Host
             value = null;
             if (t.IsByRef) t = t.GetElementType();
             int close = s.StartsWith("(") ? s.IndexOf(')') : -1;
-            if (close > 0) { if (s.Substring(1, close - 1) != t.Name) return false; s = s.Substring(close + 1); }
+            if (close > 0)
+            {
+                string hint = s.Substring(1, close - 1);
+                s = s.Substring(close + 1);
+                if (t == typeof(object) && hint != "Object")
+                    return Convert(s, AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetExportedTypes()).FirstOrDefault(x => x.Name == hint) ?? t, out value);
+                if (hint != t.Name) return false;
+            }
             if (s == "_") { value = t.IsValueType ? Activator.CreateInstance(t) : null; return true; }
             if (s.StartsWith("$") && Variables.TryGetValue(s, out value)) return value == null ? !t.IsValueType : t.IsInstanceOfType(value);
             if (t == typeof(Document)) { value = doc; return s == "doc"; }
@@ -230,7 +238,7 @@ namespace Host
                 case IEnumerable e: return "[" + string.Join(", ", e.Cast<object>().Select(Show)) + "]";
             }
             if (v.ToString() != v.GetType().ToString()) return v.ToString();
-            var props = v.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0 && (p.PropertyType.IsPrimitive || p.PropertyType == typeof(string)))
+            var props = v.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0 && (p.PropertyType.IsPrimitive || p.PropertyType.IsEnum || p.PropertyType == typeof(string)))
                 .Select(p => new { p.Name, Value = p.GetValue(v) }).Where(p => p.Value != null && !Equals(p.Value, "") && !Equals(p.Value, 0) && !Equals(p.Value, 0.0));
             return v.GetType().Name + "{" + string.Join(", ", props.Select(p => p.Name + "=" + Show(p.Value))) + "}";
         }
@@ -242,7 +250,7 @@ namespace Host
             Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
             if (form == null) return;
             string message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as string;
-            string title = "dialog \"" + form.Text + "\"" + (message == null ? "" : " " + message.Replace("\n", " "));
+            string title = output.Fresh + "dialog \"" + form.Text + "\"" + (message == null ? "" : " " + message.Replace("\n", " "));
             if (!Script.IsDialog(Script.Peek()))
             {
                 output.WriteLine(title + ": (no answer, cancelled)");
@@ -279,5 +287,17 @@ namespace Host
                     break;
             }
         }
+    }
+
+    /// <summary>Passes text on and knows whether the last line was ended (messages of the code often are not).</summary>
+    internal sealed class LineWriter : TextWriter
+    {
+        private readonly TextWriter inner;
+        private char last = '\n';
+        internal LineWriter(TextWriter inner) { this.inner = inner; }
+        public override System.Text.Encoding Encoding => inner.Encoding;
+        public override void Write(char value) { inner.Write(value); last = value; }
+        public override void Write(string value) { if (string.IsNullOrEmpty(value)) return; inner.Write(value); last = value[value.Length - 1]; }
+        internal string Fresh => last == '\n' ? "" : Environment.NewLine;
     }
 }

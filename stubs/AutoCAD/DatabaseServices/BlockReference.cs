@@ -113,7 +113,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             base.WriteReferences(filer);
             filer.WriteHardPointerId(block);
-            foreach (ObjectId a in _attributes) filer.WriteHardOwnershipId(a);
+            foreach (AttributeReference a in Attributes) filer.WriteHardOwnershipId(a.ObjectId);
         }
     }
 

@@ -164,7 +164,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return block.ObjectId;
         }
 
-        /// <summary>Leaves in the collection only the objects that nothing refers to by a hard pointer.</summary>
+        /// <summary>Leaves in the collection only the objects that nothing refers to by a hard pointer (and no group with entities).</summary>
         public void Purge(ObjectIdCollection ids)
         {
             var filer = new AcadStandIn.ReferenceCollector();
@@ -172,7 +172,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
             for (int i = ids.Count - 1; i >= 0; i--)
             {
                 DBObject o = ids[i].Target;
-                if (o == null || o._handle < FirstFreeHandle || filer.HardPointers.Contains(ids[i]) || o is LayerTableRecord l && l.Name == clayer)
+                if (o == null || o._handle < FirstFreeHandle || filer.HardPointers.Contains(ids[i])
+                    || o is LayerTableRecord l && l.Name == clayer || o is Group g && g.NumEntities > 0)
                     ids.RemoveAt(i);
             }
         }

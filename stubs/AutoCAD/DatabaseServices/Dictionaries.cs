@@ -57,7 +57,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal override void RemoveChild(ObjectId id) { int i = _values.IndexOf(id); if (i >= 0) { _keys.RemoveAt(i); _values.RemoveAt(i); } }
         internal override string KeyOf(ObjectId id) { int i = _values.IndexOf(id); return i < 0 ? null : _keys[i]; }
         internal override IEnumerable<ObjectId> Children => _values;
-        internal override void WriteReferences(DwgFiler filer) { foreach (ObjectId id in _values) filer.WriteSoftOwnershipId(id); }
+        internal override void WriteReferences(DwgFiler filer) { foreach (ObjectId id in _values.Where(i => !i.IsErased)) filer.WriteSoftOwnershipId(id); }
 
         public IEnumerator<DBDictionaryEntry> GetEnumerator() =>
             _keys.Select((k, i) => new DBDictionaryEntry(k, _values[i])).Where(e => !e.Value.IsErased).ToList().GetEnumerator();
@@ -104,6 +104,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void Remove(ObjectId id) { Touch(); entities.Remove(id); }
         public ObjectId[] GetAllEntityIds() => entities.Where(id => id.IsValid && !id.IsErased).ToArray();
 
-        internal override void WriteReferences(DwgFiler filer) { foreach (ObjectId id in entities) filer.WriteHardPointerId(id); }
+        internal override void WriteReferences(DwgFiler filer) { foreach (ObjectId id in GetAllEntityIds()) filer.WriteHardPointerId(id); }
     }
 }

@@ -33,7 +33,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal override void AddChild(DBObject child, string key) => _records.Add(child.ObjectId);
         internal override void RemoveChild(ObjectId id) => _records.Remove(id);
         internal override IEnumerable<ObjectId> Children => _records;
-        internal override void WriteReferences(DwgFiler filer) { foreach (ObjectId id in _records) filer.WriteHardOwnershipId(id); }
+        internal override void WriteReferences(DwgFiler filer) { foreach (ObjectId id in _records.Where(i => !i.IsErased)) filer.WriteHardOwnershipId(id); }
 
         public SymbolTableEnumerator GetEnumerator() => new SymbolTableEnumerator(Live.Select(r => r.ObjectId).ToList());
         IEnumerator<ObjectId> IEnumerable<ObjectId>.GetEnumerator() => GetEnumerator();
@@ -108,7 +108,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal override void AddChild(DBObject child, string key) => _entities.Add(child.ObjectId);
         internal override void RemoveChild(ObjectId id) => _entities.Remove(id);
         internal override IEnumerable<ObjectId> Children => _entities;
-        internal override void WriteReferences(DwgFiler filer) { foreach (ObjectId id in _entities) filer.WriteHardOwnershipId(id); }
+        internal override void WriteReferences(DwgFiler filer) { foreach (ObjectId id in _entities.Where(i => !i.IsErased)) filer.WriteHardOwnershipId(id); }
 
         public BlockTableRecordEnumerator GetEnumerator() => new BlockTableRecordEnumerator(Entities.Select(e => e.ObjectId).ToList());
         IEnumerator<ObjectId> IEnumerable<ObjectId>.GetEnumerator() => GetEnumerator();

@@ -80,18 +80,18 @@ namespace Autodesk.AutoCAD.EditorInput
 
         public PromptResult GetKeywords(PromptKeywordOptions options) => Ask<PromptResult>(options, PromptStatus.OK, line => null);
 
-        public PromptDoubleResult GetDistance(PromptDistanceOptions options)
+        public PromptDistanceResult GetDistance(PromptDistanceOptions options)
         {
-            PromptDoubleResult r = Ask(options, PromptStatus.Keyword, line =>
+            PromptDistanceResult r = Ask(options, PromptStatus.Keyword, line =>
             {
                 try
                 {
                     double d = Converter.StringToDistance(line);
-                    return (d == 0 && !options.AllowZero) || (d < 0 && !options.AllowNegative) ? null : new PromptDoubleResult { Status = PromptStatus.OK, Value = d };
+                    return (d == 0 && !options.AllowZero) || (d < 0 && !options.AllowNegative) ? null : new PromptDistanceResult { Status = PromptStatus.OK, Value = d };
                 }
                 catch (Runtime.Exception) { return null; }
             });
-            if (r.Status == PromptStatus.None && options.UseDefaultValue) return new PromptDoubleResult { Status = PromptStatus.OK, Value = options.DefaultValue };
+            if (r.Status == PromptStatus.None && options.UseDefaultValue) return new PromptDistanceResult { Status = PromptStatus.OK, Value = options.DefaultValue };
             return r;
         }
 
