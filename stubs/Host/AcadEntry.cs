@@ -186,7 +186,7 @@ namespace Host
                 if (hint != t.Name) return false;
             }
             if (s == "_") { value = t.IsValueType ? Activator.CreateInstance(t) : null; return true; }
-            if (s.StartsWith("$") && Variables.TryGetValue(s, out value)) return value == null ? !t.IsValueType : t.IsInstanceOfType(value);
+            if (s.StartsWith("$") && Variables.TryGetValue(s, out value) && (value == null ? !t.IsValueType : t.IsInstanceOfType(value))) return true;
             if (t == typeof(Document)) { value = doc; return s == "doc"; }
             if (t == typeof(Database)) { value = doc.Database; return s == "db"; }
             if (t == typeof(string)) { value = s; return true; }
