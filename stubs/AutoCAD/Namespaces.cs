@@ -2,7 +2,7 @@
 // namespaces it imports but takes nothing from, an empty internal class so that the namespace exists.
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
-    public struct FontDescriptor
+    public partial struct FontDescriptor
     {
         public FontDescriptor(string typeFace, bool bold, bool italic, int characterSet, int pitchAndFamily)
         { TypeFace = typeFace ?? ""; Bold = bold; Italic = italic; CharacterSet = characterSet; PitchAndFamily = pitchAndFamily; }

@@ -9,7 +9,7 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.ApplicationServices
 {
-    public static class Application
+    public static partial class Application
     {
         private static readonly Dictionary<string, object> Variables = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
         {
@@ -28,7 +28,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
             Variables[name] = Convert.ChangeType(value, GetSystemVariable(name).GetType(), System.Globalization.CultureInfo.InvariantCulture);
     }
 
-    public sealed class DocumentCollection : IEnumerable<Document>
+    public sealed partial class DocumentCollection : IEnumerable<Document>
     {
         private readonly List<Document> documents = new List<Document>();
         private Document active;
@@ -68,7 +68,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public sealed class Document
+    public sealed partial class Document
     {
         internal Document(Database db, string name)
         {
@@ -98,7 +98,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
     }
 
     /// <summary>Only one command runs at a time here, so a lock has nothing to keep out.</summary>
-    public sealed class DocumentLock : IDisposable
+    public sealed partial class DocumentLock : IDisposable
     {
         public void Dispose() { }
     }
@@ -107,5 +107,5 @@ namespace Autodesk.AutoCAD.ApplicationServices
 namespace Autodesk.AutoCAD.ApplicationServices.Core
 {
     /// <summary>The code names this class (by an alias) and calls nothing on it.</summary>
-    public static class Application { }
+    public static partial class Application { }
 }

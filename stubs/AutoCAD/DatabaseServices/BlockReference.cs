@@ -10,7 +10,7 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public class BlockReference : Entity
+    public partial class BlockReference : Entity
     {
         internal ObjectId block;
         internal Point3d position;
@@ -117,7 +117,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
     }
 
-    public class AttributeCollection : IEnumerable<ObjectId>
+    public partial class AttributeCollection : IEnumerable<ObjectId>
     {
         private readonly BlockReference owner;
         internal AttributeCollection(BlockReference owner) { this.owner = owner; }
@@ -136,7 +136,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     }
 
     /// <summary>One property of a dynamic block: a number, or (when it has allowed values) one of them.</summary>
-    public class DynamicBlockReferenceProperty
+    public partial class DynamicBlockReferenceProperty
     {
         internal string name = "", value = "0", allowed = "";
         internal bool readOnly;
@@ -162,7 +162,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public override string ToString() => name + "=" + value;
     }
 
-    public class DynamicBlockReferencePropertyCollection : IEnumerable<DynamicBlockReferenceProperty>
+    public partial class DynamicBlockReferencePropertyCollection : IEnumerable<DynamicBlockReferenceProperty>
     {
         private readonly BlockReference owner;
         internal DynamicBlockReferencePropertyCollection(BlockReference owner) { this.owner = owner; }

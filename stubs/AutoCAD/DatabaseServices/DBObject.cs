@@ -9,7 +9,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public enum AnnotativeStates { NotApplicable = 0, False = 1, True = 2 }
 
-    public class DBObject : RXObject
+    public partial class DBObject : RXObject
     {
         internal Database _db;
         internal long _id;

@@ -11,7 +11,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public enum DwgVersion { Current = 0, AC1032 = 33, MC0To0 = 0, Newest = 33 }
 
-    public class Database : IDisposable
+    public partial class Database : IDisposable
     {
         /// <summary>Handles below this are the parts of every drawing; they cannot be erased or purged.</summary>
         public const long FirstFreeHandle = 0x20;
@@ -181,7 +181,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void Dispose() { }
     }
 
-    public static class HostApplicationServices
+    public static partial class HostApplicationServices
     {
         public static Database WorkingDatabase { get; set; }
     }

@@ -7,7 +7,7 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public struct DBDictionaryEntry
+    public partial struct DBDictionaryEntry
     {
         public DBDictionaryEntry(string key, ObjectId value) { Key = key; Value = value; }
         public string Key { get; }
@@ -15,7 +15,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     }
 
     /// <summary>Named entries without regard to case; an erased object leaves its dictionary.</summary>
-    public class DBDictionary : DBObject, IEnumerable<DBDictionaryEntry>
+    public partial class DBDictionary : DBObject, IEnumerable<DBDictionaryEntry>
     {
         internal List<string> _keys = new List<string>();
         internal List<ObjectId> _values = new List<ObjectId>();
@@ -64,7 +64,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class Xrecord : DBObject
+    public partial class Xrecord : DBObject
     {
         internal List<TypedValue> data = new List<TypedValue>();
         internal bool xlateReferences;
@@ -86,7 +86,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     }
 
     /// <summary>A named set of entities, kept in the group dictionary.</summary>
-    public class Group : DBObject
+    public partial class Group : DBObject
     {
         internal string description = "";
         internal bool selectable = true;

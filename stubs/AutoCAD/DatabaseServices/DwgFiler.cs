@@ -8,7 +8,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public enum FilerType { FileFiler = 0, CopyFiler, UndoFiler, BagFiler, IdXlateFiler, PageFiler, DeepCloneFiler, IdFiler, PurgeFiler, WblockCloneFiler }
 
-    public abstract class DwgFiler : RXObject
+    public abstract partial class DwgFiler : RXObject
     {
         public virtual ErrorStatus FilerStatus { get; set; }
         public virtual FilerType FilerType => FilerType.FileFiler;

@@ -8,7 +8,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public enum Poly3dType { SimplePoly = 0, QuadSplinePoly = 1, CubicSplinePoly = 2 }
 
-    public class Line : Entity
+    public partial class Line : Entity
     {
         internal Point3d start, end;
         public Line() { }
@@ -23,7 +23,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     }
 
     /// <summary>A circular arc, its angles counted about its normal from the x axis of its plane.</summary>
-    public class Arc : Entity
+    public partial class Arc : Entity
     {
         internal Point3d center;
         internal Vector3d normal = Vector3d.ZAxis;
@@ -78,7 +78,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private static double Angle(Vector3d v, Vector3d x, Vector3d y) { double a = Math.Atan2(v.DotProduct(y), v.DotProduct(x)); return a < 0 ? a + 2 * Math.PI : a; }
     }
 
-    public class Polyline3d : Entity
+    public partial class Polyline3d : Entity
     {
         internal List<Point3d> vertices = new List<Point3d>();
         internal bool closed;
@@ -96,7 +96,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
     }
 
-    public class Face : Entity
+    public partial class Face : Entity
     {
         internal List<Point3d> vertices = new List<Point3d>();
         internal List<bool> edgeVisible = new List<bool>();
@@ -114,7 +114,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     }
 
     /// <summary>A hatch kept as its pattern and one boundary loop.</summary>
-    public class Hatch : Entity
+    public partial class Hatch : Entity
     {
         internal string pattern = "SOLID";
         internal List<Point3d> boundary = new List<Point3d>();
@@ -124,7 +124,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal override void Transform(Matrix3d m) => boundary = boundary.Select(p => p.TransformBy(m)).ToList();
     }
 
-    public class Viewport : Entity
+    public partial class Viewport : Entity
     {
         internal Point3d centerPoint, viewTarget;
         internal double width = 10, height = 10, viewHeight = 10, twistAngle;

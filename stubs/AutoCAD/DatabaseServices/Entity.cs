@@ -16,7 +16,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         ModePerpendicular = 128, ModeTangent = 256, ModeNear = 512,
     }
 
-    public struct Extents3d
+    public partial struct Extents3d
     {
         public Extents3d(Point3d min, Point3d max) { MinPoint = min; MaxPoint = max; }
         public Point3d MinPoint { get; private set; }
@@ -48,7 +48,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public override string ToString() => "(" + MinPoint + "," + MaxPoint + ")";
     }
 
-    public abstract class Entity : DBObject
+    public abstract partial class Entity : DBObject
     {
         internal string layer = "0";
         internal Color color = Color.FromColorIndex(ColorMethod.ByLayer, 256);

@@ -6,7 +6,7 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public struct ObjectId : IEquatable<ObjectId>
+    public partial struct ObjectId : IEquatable<ObjectId>
     {
         internal static readonly Dictionary<long, DBObject> Objects = new Dictionary<long, DBObject>();
         internal static long LastId;
@@ -32,7 +32,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public override string ToString() => "(" + value + ")";
     }
 
-    public struct Handle
+    public partial struct Handle
     {
         public Handle(long value) { Value = value; }
         public long Value { get; }
@@ -42,11 +42,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public enum OpenMode { ForRead = 0, ForWrite = 1, ForNotify = 2 }
 
-    public class ObjectIdCollection : AcadStandIn.ItemCollection<ObjectId>
+    public partial class ObjectIdCollection : AcadStandIn.ItemCollection<ObjectId>
     {
         public ObjectIdCollection() { }
         public ObjectIdCollection(ObjectId[] ids) : base(ids) { }
     }
 
-    public class DBObjectCollection : AcadStandIn.ItemCollection<DBObject> { }
+    public partial class DBObjectCollection : AcadStandIn.ItemCollection<DBObject> { }
 }

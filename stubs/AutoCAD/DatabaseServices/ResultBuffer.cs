@@ -13,7 +13,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         ExtendedDataRegAppName = 1001, ExtendedDataAsciiString = 1000,
     }
 
-    public struct TypedValue
+    public partial struct TypedValue
     {
         public TypedValue(int typeCode) : this(typeCode, null) { }
         public TypedValue(int typeCode, object value) { TypeCode = (short)typeCode; Value = value; }
@@ -22,7 +22,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public override string ToString() => "(" + TypeCode + "," + Convert.ToString(Value, System.Globalization.CultureInfo.InvariantCulture) + ")";
     }
 
-    public sealed class ResultBuffer : Runtime.DisposableWrapper, IEnumerable<TypedValue>
+    public sealed partial class ResultBuffer : Runtime.DisposableWrapper, IEnumerable<TypedValue>
     {
         private readonly List<TypedValue> values = new List<TypedValue>();
         public ResultBuffer() { }

@@ -11,7 +11,7 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public abstract class SymbolTable : DBObject, IEnumerable<ObjectId>
+    public abstract partial class SymbolTable : DBObject, IEnumerable<ObjectId>
     {
         internal List<ObjectId> _records = new List<ObjectId>();
 
@@ -40,7 +40,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class SymbolTableEnumerator : IEnumerator<ObjectId>
+    public partial class SymbolTableEnumerator : IEnumerator<ObjectId>
     {
         private readonly List<ObjectId> ids;
         private int index = -1;
@@ -52,12 +52,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void Dispose() { }
     }
 
-    public sealed class BlockTableRecordEnumerator : SymbolTableEnumerator
+    public sealed partial class BlockTableRecordEnumerator : SymbolTableEnumerator
     {
         internal BlockTableRecordEnumerator(List<ObjectId> ids) : base(ids) { }
     }
 
-    public abstract class SymbolTableRecord : DBObject
+    public abstract partial class SymbolTableRecord : DBObject
     {
         internal string name = "";
         public string Name { get => name; set { Touch(); name = value; } }
@@ -67,17 +67,17 @@ namespace Autodesk.AutoCAD.DatabaseServices
             && (name.IndexOf('*') < 0 || name.StartsWith("*"));
     }
 
-    public sealed class BlockTable : SymbolTable { }
-    public sealed class LayerTable : SymbolTable { }
-    public sealed class TextStyleTable : SymbolTable { }
-    public sealed class LinetypeTable : SymbolTable { }
-    public sealed class RegAppTable : SymbolTable { }
-    public sealed class DimStyleTable : SymbolTable { }
-    public sealed class UcsTable : SymbolTable { }
-    public sealed class ViewTable : SymbolTable { }
-    public sealed class ViewportTable : SymbolTable { }
+    public sealed partial class BlockTable : SymbolTable { }
+    public sealed partial class LayerTable : SymbolTable { }
+    public sealed partial class TextStyleTable : SymbolTable { }
+    public sealed partial class LinetypeTable : SymbolTable { }
+    public sealed partial class RegAppTable : SymbolTable { }
+    public sealed partial class DimStyleTable : SymbolTable { }
+    public sealed partial class UcsTable : SymbolTable { }
+    public sealed partial class ViewTable : SymbolTable { }
+    public sealed partial class ViewportTable : SymbolTable { }
 
-    public class BlockTableRecord : SymbolTableRecord, IEnumerable<ObjectId>
+    public partial class BlockTableRecord : SymbolTableRecord, IEnumerable<ObjectId>
     {
         public const string ModelSpace = "*Model_Space";
         public const string PaperSpace = "*Paper_Space";
@@ -115,7 +115,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class LayerTableRecord : SymbolTableRecord
+    public partial class LayerTableRecord : SymbolTableRecord
     {
         internal Color color = Color.FromColorIndex(ColorMethod.ByAci, 7);
         internal bool off, frozen, locked, plottable = true;
@@ -132,7 +132,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
     }
 
-    public class TextStyleTableRecord : SymbolTableRecord
+    public partial class TextStyleTableRecord : SymbolTableRecord
     {
         internal string fileName = "txt";
         internal double textSize, obliquingAngle, xScale = 1, priorSize = 0.2;
@@ -148,12 +148,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public FontDescriptor Font { get => new FontDescriptor(fontName, false, false, 0, 0); set { Touch(); fontName = value.TypeFace; } }
     }
 
-    public class LinetypeTableRecord : SymbolTableRecord { }
-    public class RegAppTableRecord : SymbolTableRecord { }
-    public class DimStyleTableRecord : SymbolTableRecord { }
-    public class ViewportTableRecord : SymbolTableRecord { }
+    public partial class LinetypeTableRecord : SymbolTableRecord { }
+    public partial class RegAppTableRecord : SymbolTableRecord { }
+    public partial class DimStyleTableRecord : SymbolTableRecord { }
+    public partial class ViewportTableRecord : SymbolTableRecord { }
 
-    public class UcsTableRecord : SymbolTableRecord
+    public partial class UcsTableRecord : SymbolTableRecord
     {
         internal Point3d origin;
         internal Vector3d xAxis = Vector3d.XAxis, yAxis = Vector3d.YAxis;
@@ -162,7 +162,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Vector3d YAxis { get => yAxis; set { Touch(); yAxis = value; } }
     }
 
-    public class ViewTableRecord : SymbolTableRecord
+    public partial class ViewTableRecord : SymbolTableRecord
     {
         internal Point2d centerPoint;
         internal double height = 10, width = 10, viewTwist;

@@ -10,7 +10,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public enum CellAlignment { TopLeft = 1, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
 
-    public class TableCellData
+    public partial class TableCellData
     {
         internal string text = "";
         internal double textHeight = 0.18;
@@ -19,7 +19,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal CellAlignment alignment = CellAlignment.TopLeft;
     }
 
-    public class Table : BlockReference
+    public partial class Table : BlockReference
     {
         internal ObjectId tableStyle;
         internal int rows, columns;
@@ -71,7 +71,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
     }
 
-    public class CellRangeIndexer
+    public partial class CellRangeIndexer
     {
         private readonly Table table;
         internal CellRangeIndexer(Table table) { this.table = table; }
@@ -79,7 +79,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     }
 
     /// <summary>A cell, or a whole row or column: what is set goes to each cell of it, what is read comes from the first.</summary>
-    public class Cell
+    public partial class Cell
     {
         private readonly Table table;
         private readonly int row, column;
@@ -99,7 +99,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public CellContentsCollection Contents => new CellContentsCollection(this);
     }
 
-    public class CellContentsCollection
+    public partial class CellContentsCollection
     {
         private readonly Cell cell;
         internal CellContentsCollection(Cell cell) { this.cell = cell; }
@@ -107,28 +107,28 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public CellContent this[int index] => index == 0 ? new CellContent(cell) : throw new Runtime.Exception(Runtime.ErrorStatus.InvalidIndex);
     }
 
-    public class CellContent
+    public partial class CellContent
     {
         private readonly Cell cell;
         internal CellContent(Cell cell) { this.cell = cell; }
         public string TextString { get => cell.TextString; set => cell.TextString = value; }
     }
 
-    public class Row
+    public partial class Row
     {
         private readonly Table table; private readonly int index;
         internal Row(Table table, int index) { this.table = table; this.index = index; }
         public double Height { get => table.rowHeights[index]; set { table.Touch(); table.rowHeights[index] = value; } }
     }
 
-    public class Column
+    public partial class Column
     {
         private readonly Table table; private readonly int index;
         internal Column(Table table, int index) { this.table = table; this.index = index; }
         public double Width { get => table.columnWidths[index]; set { table.Touch(); table.columnWidths[index] = value; } }
     }
 
-    public class RowsCollection
+    public partial class RowsCollection
     {
         private readonly Table table;
         internal RowsCollection(Table table) { this.table = table; }
@@ -136,7 +136,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Row this[int index] => new Row(table, index);
     }
 
-    public class ColumnsCollection
+    public partial class ColumnsCollection
     {
         private readonly Table table;
         internal ColumnsCollection(Table table) { this.table = table; }
@@ -145,7 +145,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     }
 
     /// <summary>A table style: a text style and an alignment for each kind of row (1 title, 2 data, 4 header).</summary>
-    public class TableStyle : DBObject
+    public partial class TableStyle : DBObject
     {
         internal List<ObjectId> textStyles = new List<ObjectId>();
         internal List<CellAlignment> alignments = new List<CellAlignment>();

@@ -10,7 +10,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public enum AttachmentPoint { TopLeft = 1, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
     public enum FlowDirection { LeftToRight = 1, RightToLeft, TopToBottom, BottomToTop, ByStyle }
 
-    public abstract class TextEntity : Entity
+    public abstract partial class TextEntity : Entity
     {
         internal Point3d position;
         internal double height = 0.2, rotation;
@@ -53,7 +53,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
     }
 
-    public class DBText : TextEntity
+    public partial class DBText : TextEntity
     {
         internal string textString = "";
         public string TextString { get => textString; set { Touch(); textString = value ?? ""; } }
@@ -63,7 +63,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal override IEnumerable<Point3d> Outline() => Box(0, 0);
     }
 
-    public class AttributeDefinition : DBText
+    public partial class AttributeDefinition : DBText
     {
         internal string tag = "", prompt = "";
         internal bool constant;
@@ -74,7 +74,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public int FieldLength { get => fieldLength; set { Touch(); fieldLength = value; } }
     }
 
-    public class AttributeReference : DBText
+    public partial class AttributeReference : DBText
     {
         internal string tag = "";
         internal bool constant;
@@ -95,7 +95,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
     }
 
-    public class MText : TextEntity
+    public partial class MText : TextEntity
     {
         internal string contents = "";
         internal AttachmentPoint attachment = AttachmentPoint.TopLeft;

@@ -6,7 +6,7 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public class TransactionManager
+    public partial class TransactionManager
     {
         internal readonly Database _db;
         internal readonly List<Transaction> Active = new List<Transaction>();
@@ -35,7 +35,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private Transaction Top => TopTransaction ?? throw new Runtime.Exception(ErrorStatus.NoActiveTransactions);
     }
 
-    public class Transaction : IDisposable
+    public partial class Transaction : IDisposable
     {
         private readonly Dictionary<DBObject, object> saved = new Dictionary<DBObject, object>();
         private readonly List<DBObject> added = new List<DBObject>();

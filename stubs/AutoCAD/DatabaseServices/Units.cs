@@ -9,7 +9,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public enum UnitsValue { Undefined = 0, Inches = 1, Feet = 2, Miles = 3, Millimeters = 4, Centimeters = 5, Meters = 6, Kilometers = 7 }
 
-    public static class UnitsConverter
+    public static partial class UnitsConverter
     {
         private static double Meters(UnitsValue u)
         {
@@ -31,14 +31,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
     }
 
     /// <summary>An annotation scale; here it is also the object that keeps it in the drawing's scale list.</summary>
-    public class ObjectContext : DBObject
+    public partial class ObjectContext : DBObject
     {
         internal string name = "";
         public string Name { get => name; set { Touch(); name = value; } }
         public long UniqueIdentifier => ObjectId.OldId;
     }
 
-    public class AnnotationScale : ObjectContext
+    public partial class AnnotationScale : ObjectContext
     {
         internal double paperUnits = 1, drawingUnits = 1;
         public double PaperUnits { get => paperUnits; set { Touch(); paperUnits = value; } }
@@ -46,7 +46,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public double Scale => paperUnits / drawingUnits;
     }
 
-    public class ObjectContextManager
+    public partial class ObjectContextManager
     {
         private readonly Database db;
         internal ObjectContextManager(Database db) { this.db = db; }
@@ -56,7 +56,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     }
 
     /// <summary>The annotation scales of the drawing's scale list dictionary.</summary>
-    public class ObjectContextCollection : IEnumerable<ObjectContext>
+    public partial class ObjectContextCollection : IEnumerable<ObjectContext>
     {
         private readonly DBDictionary list;
         internal ObjectContextCollection(DBDictionary list) { this.list = list; }

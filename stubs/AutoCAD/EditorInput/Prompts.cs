@@ -10,7 +10,7 @@ namespace Autodesk.AutoCAD.EditorInput
 {
     public enum PromptStatus { None = 5000, Modeless = 5027, Other = 5028, OK = 5100, Keyword = -5005, Cancel = -5002, Error = -5001 }
 
-    public class Keyword
+    public partial class Keyword
     {
         internal Keyword(string global, string local, string display) { GlobalName = global; LocalName = local; DisplayName = display; }
         public string GlobalName { get; }
@@ -20,7 +20,7 @@ namespace Autodesk.AutoCAD.EditorInput
         public bool Enabled { get; set; } = true;
     }
 
-    public class KeywordCollection : IEnumerable<Keyword>
+    public partial class KeywordCollection : IEnumerable<Keyword>
     {
         private readonly List<Keyword> items = new List<Keyword>();
         public string Default { get; set; }
@@ -43,7 +43,7 @@ namespace Autodesk.AutoCAD.EditorInput
         public override string ToString() => items.Count == 0 ? "" : " [" + string.Join("/", items.Where(k => k.Visible).Select(k => k.DisplayName)) + "]";
     }
 
-    public abstract class PromptOptions
+    public abstract partial class PromptOptions
     {
         protected PromptOptions(string message) { Message = message; }
         public string Message { get; set; }
@@ -53,14 +53,14 @@ namespace Autodesk.AutoCAD.EditorInput
         internal virtual bool ArbitraryAllowed => false;
     }
 
-    public class PromptEntityOptions : PromptOptions
+    public partial class PromptEntityOptions : PromptOptions
     {
         public PromptEntityOptions(string message) : base(message) { }
         public bool AllowNone { get; set; }
         internal override bool NoneAllowed => AllowNone;
     }
 
-    public class PromptPointOptions : PromptOptions
+    public partial class PromptPointOptions : PromptOptions
     {
         public PromptPointOptions(string message) : base(message) { }
         public bool AllowNone { get; set; }
@@ -69,7 +69,7 @@ namespace Autodesk.AutoCAD.EditorInput
         internal override bool NoneAllowed => AllowNone;
     }
 
-    public class PromptKeywordOptions : PromptOptions
+    public partial class PromptKeywordOptions : PromptOptions
     {
         public PromptKeywordOptions(string message) : base(message) { }
         public bool AllowNone { get; set; }
@@ -78,7 +78,7 @@ namespace Autodesk.AutoCAD.EditorInput
         internal override bool ArbitraryAllowed => AllowArbitraryInput;
     }
 
-    public class PromptDoubleOptions : PromptOptions
+    public partial class PromptDoubleOptions : PromptOptions
     {
         public PromptDoubleOptions(string message) : base(message) { }
         public bool AllowNone { get; set; }
@@ -89,37 +89,37 @@ namespace Autodesk.AutoCAD.EditorInput
         internal override bool NoneAllowed => AllowNone || UseDefaultValue;
     }
 
-    public class PromptDistanceOptions : PromptDoubleOptions
+    public partial class PromptDistanceOptions : PromptDoubleOptions
     {
         public PromptDistanceOptions(string message) : base(message) { }
     }
 
-    public class PromptResult
+    public partial class PromptResult
     {
         public PromptStatus Status { get; internal set; }
         public string StringResult { get; internal set; } = "";
         public override string ToString() => Status + (StringResult.Length > 0 ? " " + StringResult : "");
     }
 
-    public class PromptEntityResult : PromptResult
+    public partial class PromptEntityResult : PromptResult
     {
         public ObjectId ObjectId { get; internal set; }
         public Point3d PickedPoint { get; internal set; }
     }
 
-    public class PromptPointResult : PromptResult
+    public partial class PromptPointResult : PromptResult
     {
         public Point3d Value { get; internal set; }
     }
 
-    public class PromptDoubleResult : PromptResult
+    public partial class PromptDoubleResult : PromptResult
     {
         public double Value { get; internal set; }
     }
 
-    public class PromptDistanceResult : PromptDoubleResult { }
+    public partial class PromptDistanceResult : PromptDoubleResult { }
 
-    public class PromptSelectionResult
+    public partial class PromptSelectionResult
     {
         public PromptStatus Status { get; internal set; }
         public SelectionSet Value { get; internal set; }

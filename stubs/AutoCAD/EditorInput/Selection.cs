@@ -10,7 +10,7 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.EditorInput
 {
-    public class SelectionSet
+    public partial class SelectionSet
     {
         private readonly ObjectId[] ids;
         internal SelectionSet(IEnumerable<ObjectId> ids) { this.ids = ids.ToArray(); }
@@ -18,7 +18,7 @@ namespace Autodesk.AutoCAD.EditorInput
         public ObjectId[] GetObjectIds() => (ObjectId[])ids.Clone();
     }
 
-    public class SelectionFilter
+    public partial class SelectionFilter
     {
         private readonly TypedValue[] values;
         public SelectionFilter(TypedValue[] value) { values = value ?? new TypedValue[0]; }

@@ -3,9 +3,9 @@ using System;
 
 namespace Autodesk.AutoCAD.Geometry
 {
-    public abstract class Curve3d { }
+    public abstract partial class Curve3d { }
 
-    public class LineSegment3d : Curve3d
+    public partial class LineSegment3d : Curve3d
     {
         public LineSegment3d(Point3d start, Point3d end) { StartPoint = start; EndPoint = end; }
         public Point3d StartPoint { get; }
@@ -13,7 +13,7 @@ namespace Autodesk.AutoCAD.Geometry
         public double Length => StartPoint.DistanceTo(EndPoint);
     }
 
-    public class Ray3d : Curve3d
+    public partial class Ray3d : Curve3d
     {
         public Ray3d(Point3d origin, Point3d through) { BasePoint = origin; Direction = (through - origin).GetNormal(); }
         public Point3d BasePoint { get; }
@@ -31,7 +31,7 @@ namespace Autodesk.AutoCAD.Geometry
         }
     }
 
-    public class CircularArc3d : Curve3d
+    public partial class CircularArc3d : Curve3d
     {
         public CircularArc3d(Point3d center, Vector3d normal, Vector3d referenceVector, double radius, double startAngle, double endAngle)
         {

@@ -3,7 +3,7 @@ using System;
 
 namespace Autodesk.AutoCAD.Geometry
 {
-    public struct Matrix3d
+    public partial struct Matrix3d
     {
         private readonly double[] m;   // null stands for the identity (a default-constructed matrix)
 
@@ -102,7 +102,7 @@ namespace Autodesk.AutoCAD.Geometry
         private static void Swap(double[] a, int i, int j) { double t = a[i]; a[i] = a[j]; a[j] = t; }
     }
 
-    public struct CoordinateSystem3d
+    public partial struct CoordinateSystem3d
     {
         public CoordinateSystem3d(Point3d origin, Vector3d xAxis, Vector3d yAxis, Vector3d zAxis) { Origin = origin; Xaxis = xAxis; Yaxis = yAxis; Zaxis = zAxis; }
         public Point3d Origin { get; }

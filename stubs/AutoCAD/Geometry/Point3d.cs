@@ -4,7 +4,7 @@ using System.Globalization;
 
 namespace Autodesk.AutoCAD.Geometry
 {
-    public struct Point3d : IEquatable<Point3d>
+    public partial struct Point3d : IEquatable<Point3d>
     {
         public Point3d(double x, double y, double z) { X = x; Y = y; Z = z; }
         public double X { get; }
@@ -31,7 +31,7 @@ namespace Autodesk.AutoCAD.Geometry
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0},{1},{2})", X, Y, Z);
     }
 
-    public struct Point2d
+    public partial struct Point2d
     {
         public Point2d(double x, double y) { X = x; Y = y; }
         public double X { get; }
@@ -47,7 +47,7 @@ namespace Autodesk.AutoCAD.Geometry
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0},{1})", X, Y);
     }
 
-    public struct Tolerance
+    public partial struct Tolerance
     {
         public Tolerance(double equalVector, double equalPoint) { EqualVector = equalVector; EqualPoint = equalPoint; }
         public double EqualVector { get; }
@@ -55,7 +55,7 @@ namespace Autodesk.AutoCAD.Geometry
         public static Tolerance Global => new Tolerance(1e-10, 1e-10);
     }
 
-    public struct Scale3d
+    public partial struct Scale3d
     {
         public Scale3d(double factor) : this(factor, factor, factor) { }
         public Scale3d(double x, double y, double z) { X = x; Y = y; Z = z; }

@@ -4,7 +4,7 @@ using System.Globalization;
 
 namespace Autodesk.AutoCAD.Geometry
 {
-    public struct Vector3d
+    public partial struct Vector3d
     {
         public Vector3d(double x, double y, double z) { X = x; Y = y; Z = z; }
         public double X { get; }
@@ -48,7 +48,7 @@ namespace Autodesk.AutoCAD.Geometry
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0},{1},{2})", X, Y, Z);
     }
 
-    public struct Vector2d
+    public partial struct Vector2d
     {
         public Vector2d(double x, double y) { X = x; Y = y; }
         public double X { get; }
@@ -64,7 +64,7 @@ namespace Autodesk.AutoCAD.Geometry
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0},{1})", X, Y);
     }
 
-    public class Plane
+    public partial class Plane
     {
         public Plane(Point3d origin, Vector3d normal) { PointOnPlane = origin; Normal = normal.GetNormal(); }
         public Point3d PointOnPlane { get; }

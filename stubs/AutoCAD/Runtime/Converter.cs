@@ -4,7 +4,7 @@ using System.Globalization;
 
 namespace Autodesk.AutoCAD.Runtime
 {
-    public static class Converter
+    public static partial class Converter
     {
         private static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 

@@ -12,7 +12,7 @@ namespace Autodesk.AutoCAD.Runtime
         NoDatabase, FileNotFound, NotInDatabase, InvalidIndex, NoActiveTransactions, BadDxfFile,
     }
 
-    public class Exception : System.Exception
+    public partial class Exception : System.Exception
     {
         public Exception(ErrorStatus status) : this(status, null) { }
         public Exception(ErrorStatus status, string message) : base(message == null ? "e" + status : "e" + status + ": " + message) { ErrorStatus = status; }
@@ -20,7 +20,7 @@ namespace Autodesk.AutoCAD.Runtime
     }
 
     /// <summary>Wraps a managed object; its "unmanaged" pointer is a GC handle that the native stand-ins hand back.</summary>
-    public abstract class DisposableWrapper : IDisposable
+    public abstract partial class DisposableWrapper : IDisposable
     {
         private GCHandle handle;
         public IntPtr UnmanagedObject
@@ -45,12 +45,12 @@ namespace Autodesk.AutoCAD.Runtime
         protected virtual bool DeleteUnmanagedObject() => true;
     }
 
-    public class RXObject : DisposableWrapper
+    public partial class RXObject : DisposableWrapper
     {
         public RXClass GetRXClass() => RXClass.GetClass(GetType());
     }
 
-    public sealed class RXClass
+    public sealed partial class RXClass
     {
         // The DXF names that the code selects by, where they are not the class name in capitals.
         private static readonly Dictionary<string, string[]> Names = new Dictionary<string, string[]>

@@ -18,7 +18,7 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace AcadStandIn
 {
-    public static class DrawingFile
+    public static partial class DrawingFile
     {
         private static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
         private const string Escaped = "% |;=#\r\n\t";

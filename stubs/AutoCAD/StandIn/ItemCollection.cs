@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace AcadStandIn
 {
-    public class ItemCollection<T> : IEnumerable<T>, IDisposable
+    public partial class ItemCollection<T> : IEnumerable<T>, IDisposable
     {
         protected readonly List<T> Items = new List<T>();
 
@@ -31,17 +31,17 @@ namespace AcadStandIn
 
 namespace Autodesk.AutoCAD.Geometry
 {
-    public class Point3dCollection : AcadStandIn.ItemCollection<Point3d>
+    public partial class Point3dCollection : AcadStandIn.ItemCollection<Point3d>
     {
         public Point3dCollection() { }
         public Point3dCollection(Point3d[] points) : base(points) { }
     }
 
-    public class Point2dCollection : AcadStandIn.ItemCollection<Point2d> { }
-    public class Curve3dCollection : AcadStandIn.ItemCollection<Curve3d> { }
-    public class DoubleCollection : AcadStandIn.ItemCollection<double> { }
+    public partial class Point2dCollection : AcadStandIn.ItemCollection<Point2d> { }
+    public partial class Curve3dCollection : AcadStandIn.ItemCollection<Curve3d> { }
+    public partial class DoubleCollection : AcadStandIn.ItemCollection<double> { }
 
-    public class IntegerCollection : AcadStandIn.ItemCollection<int>
+    public partial class IntegerCollection : AcadStandIn.ItemCollection<int>
     {
         public IntegerCollection() { }
         public IntegerCollection(int capacity) { }

@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace AcadStandIn
 {
-    public static class Script
+    public static partial class Script
     {
         private static readonly LinkedList<string> Lines = new LinkedList<string>();
         public static TextWriter Out { get; set; } = Console.Out;
@@ -40,7 +40,7 @@ namespace AcadStandIn
     }
 
     /// <summary>The automation object of a document: its SendCommandLB takes a string for the command line.</summary>
-    public sealed class AcadDocument
+    public sealed partial class AcadDocument
     {
         private readonly Autodesk.AutoCAD.ApplicationServices.Document doc;
         internal AcadDocument(Autodesk.AutoCAD.ApplicationServices.Document doc) { this.doc = doc; }
