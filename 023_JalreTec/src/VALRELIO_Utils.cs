@@ -56,13 +56,11 @@ namespace VALRELIO_Utils
         }
 
         /// <summary>
-        /// The hanger layers the active drawing keeps in its dictionaries.
+        /// The drawing keeps no list of MEP spool layers: none.
         /// </summary>
         public static void GetMepSpoolLayers(ref List<string> layers)
         {
-            XrecordMgr mgr = new XrecordMgr(Application.DocumentManager.MdiActiveDocument);
-            mgr.GetHangerLayers();
-            layers = mgr.HangerLayers;
+            layers = new List<string>();
         }
     }
 }
