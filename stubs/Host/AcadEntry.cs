@@ -182,7 +182,7 @@ namespace Host
                 string hint = s.Substring(1, close - 1);
                 s = s.Substring(close + 1);
                 if (t == typeof(object) && hint != "Object")
-                    return Convert(s, AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetExportedTypes()).FirstOrDefault(x => x.Name == hint) ?? t, out value);
+                    return Convert(s, AppDomain.CurrentDomain.GetAssemblies().SelectMany(Exported).FirstOrDefault(x => x.Name == hint) ?? t, out value);
                 if (hint != t.Name) return false;
             }
             if (s == "_") { value = t.IsValueType ? Activator.CreateInstance(t) : null; return true; }
@@ -222,6 +222,13 @@ namespace Host
             if (ctor == null || !numbers.All(x => double.TryParse(x, NumberStyles.Float, Inv, out _))) return false;
             value = ctor.Invoke(numbers.Select(x => (object)double.Parse(x, Inv)).ToArray());
             return true;
+        }
+
+        /// <summary>The public types of an assembly that load (some of App's need WPF, which Mono lacks).</summary>
+        private static IEnumerable<Type> Exported(Assembly a)
+        {
+            try { return a.IsDynamic ? Type.EmptyTypes : a.GetExportedTypes(); }
+            catch (ReflectionTypeLoadException e) { return e.Types.Where(x => x != null && x.IsPublic); }
         }
 
         private static string Show(object v)
