@@ -21,5 +21,10 @@ namespace Autodesk.Revit.DB
         OST_Parts,
         OST_Rooms,
         OST_Lines,
+        OST_FabricationDuctwork,
+        OST_FabricationHangers,
+        OST_FabricationPipework,
+        OST_FabricationHangerAccessories,
+        OST_FabricationContainment,
     }
 }

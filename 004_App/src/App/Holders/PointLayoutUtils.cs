@@ -56,7 +56,7 @@ namespace App.Holders
 
     public static string LastMessage = "";
 
-    public static List<PointInstance> Points = new List<PointInstance>();
+    public static List<SingletonHolders.FamilyPlacement> Points = new List<SingletonHolders.FamilyPlacement>();
 
     public static double LinearTolerance
     {
