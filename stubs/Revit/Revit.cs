@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace Autodesk.Revit
 {
-    public enum HttpMethod { Get, Post, POST }
+    public enum HttpMethod { Get, Post, POST = Post, GET = Get }
 
-    public enum ParsingMode { Default, Json }
+    public enum ParsingMode { Default, Json, JSON = Json, Nested, Normal, Parsed, STREAM, AUTO, INDENT }
 }
