@@ -3,7 +3,7 @@ namespace Autodesk.AutoCAD.Colors
 {
     public enum ColorMethod { ByBlock = 0xC1, ByLayer = 0xC0, ByColor = 0xC2, ByAci = 0xC3, None = 0xC8 }
 
-    public sealed class Color
+    public sealed partial class Color
     {
         private Color(short index) { ColorIndex = index; }
         public short ColorIndex { get; }

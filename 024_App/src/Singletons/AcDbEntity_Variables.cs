@@ -12,7 +12,8 @@ namespace App.Singletons
     {
         Option0 = 0,
         Option1 = 1,
-        Option2 = 2
+        Option2 = 2,
+        Standard = Option0
     }
 
 
@@ -37,6 +38,7 @@ namespace App.Singletons
         Anchor1 = 1,
         Anchor2 = 2,
         Anchor3 = 3,
+        Standard = Anchor0, Extended = Anchor1, Pattern = Anchor2, Hanger = Anchor3,
 
     }
 

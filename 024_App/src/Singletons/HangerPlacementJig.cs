@@ -185,11 +185,11 @@ namespace App.Singletons
                 case 2:
                     selectedPoints.Clear();
                     double steps = new LineSegment3d(m_basePoint, m_pt2).Length / diameter;
-                    Point3d newPoint = m_basePoint + (m_basePoint.GetVectorTo(m_pt2) * rebar_Angle);
+                    Point3d newPoint = m_basePoint + (m_basePoint.GetVectorTo(m_pt2).GetNormal() * rebar_Angle);
                     selectedPoints.Add(newPoint);
                     for (int i = 0; i < steps; i++)
                     {
-                        Point3d nextPoint = newPoint + (m_basePoint.GetVectorTo(m_pt2) * diameter);
+                        Point3d nextPoint = newPoint + (m_basePoint.GetVectorTo(m_pt2).GetNormal() * diameter);
                         selectedPoints.Add(nextPoint);
                         newPoint = nextPoint;
                     }

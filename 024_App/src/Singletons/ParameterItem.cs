@@ -1,6 +1,6 @@
 namespace App.Singletons
 {
-    public sealed class ParameterItem : HangerSpec
+    public sealed partial class ParameterItem : HangerSpec
     {
         private bool isEnabled;
 

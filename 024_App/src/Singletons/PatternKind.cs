@@ -17,7 +17,8 @@ namespace App.Singletons
         PatternTwo = 2,
         PatternThree = 3,
         PatternFour = 4,
-        PatternNone = 0
+        PatternNone = 0,
+        XgEndToEnd = PatternOne, XgOuterToInner = PatternTwo, HgEndToEnd = PatternThree, HgOuterToInner = PatternFour, None = PatternNone
     }
     #endregion  Enums
 }

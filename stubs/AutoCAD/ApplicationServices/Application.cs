@@ -68,7 +68,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public sealed class Document
+    public sealed partial class Document
     {
         internal Document(Database db, string name)
         {

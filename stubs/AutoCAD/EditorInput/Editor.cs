@@ -12,7 +12,7 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.EditorInput
 {
-    public class Editor
+    public partial class Editor
     {
         private ViewTableRecord view = new ViewTableRecord();
 

@@ -5,7 +5,7 @@ namespace Autodesk.AutoCAD.Geometry
 {
     public abstract class Curve3d { }
 
-    public class LineSegment3d : Curve3d
+    public partial class LineSegment3d : Curve3d
     {
         public LineSegment3d(Point3d start, Point3d end) { StartPoint = start; EndPoint = end; }
         public Point3d StartPoint { get; }

@@ -31,7 +31,7 @@ namespace Autodesk.AutoCAD.Geometry
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0},{1},{2})", X, Y, Z);
     }
 
-    public struct Point2d
+    public partial struct Point2d
     {
         public Point2d(double x, double y) { X = x; Y = y; }
         public double X { get; }

@@ -64,7 +64,7 @@ namespace Autodesk.AutoCAD.Geometry
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0},{1})", X, Y);
     }
 
-    public class Plane
+    public partial class Plane
     {
         public Plane(Point3d origin, Vector3d normal) { PointOnPlane = origin; Normal = normal.GetNormal(); }
         public Point3d PointOnPlane { get; }
