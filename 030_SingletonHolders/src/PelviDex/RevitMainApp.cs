@@ -17,7 +17,7 @@ namespace PelviDex
 {
     [Regeneration(RegenerationOption.Manual)]
     [Transaction(TransactionMode.Manual)]
-    public class RevitMainApp : IExternalApplication
+    public partial class RevitMainApp : IExternalApplication
     {
         public static ExternalEvent ExportEvent;
         public static PointLayoutEventHandler RequestHandler;

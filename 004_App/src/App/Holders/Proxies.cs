@@ -17,6 +17,9 @@ namespace App.Holders
 
     // One-line proxies of App.Holders, each doing what its call site does.
     internal static class InstanceHolder384 { public static DialogResult Show(string text) => MessageBox.Show(text); }
+    internal static class Holder422 { public static System.Drawing.Point GetHitPoint(ExternalRequestHandler handler) => handler.hitPoint; }
+    internal static class Sentinel48 { public static IntPtr GetHitHwnd(ExternalRequestHandler handler) => handler.hitHwnd; }
+    internal static class Sentinel326 { public static Action<List<Guid>> GetCallback(ExternalRequestHandler handler) => handler.callback; }
     internal static class InstanceHolder300 { public static void kqn(TextBox textBox, string text) => textBox.Text = text; }
     internal static class SingletonHolder249 { public static Process jco() => Process.GetCurrentProcess(); }
     internal static class Sentinel366 { public static ProcessModule owp(Process process) => process.MainModule; }

@@ -2,7 +2,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 namespace App.Holders
 {
-    public sealed class RequestState
+    public sealed partial class RequestState
     {
         private int value;
 
