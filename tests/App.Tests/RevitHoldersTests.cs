@@ -114,6 +114,42 @@ namespace App.Tests
         }
 
         [Fact]
+        public void RaisedRequestPlacesMarkersOnThePickedPointsUnderTheCursor()
+        {
+            UIApplication ui = Open(out Document document);
+            RevitMainApp.LayoutCache = new ExternalRequestHandler();
+            ExternalEvent layoutEvent = ExternalEvent.Create(RevitMainApp.LayoutCache);
+
+            // Nothing in the code sets a request: raised as it stands, the handler does nothing.
+            Assert.Equal(ExternalEventRequest.Accepted, layoutEvent.Raise());
+            Assert.Equal(new[] { "40058" }, ExternalEvent.RunPending(ui));
+
+            // As the caller that is not in the code would: the picked points, the click on the view, the request.
+            Guid duct = Guid.NewGuid(), pipe = Guid.NewGuid(), conduit = Guid.NewGuid();
+            ExternalRequestHandler handler = RevitMainApp.LayoutCache;
+            handler.pickedElementIds = new List<LayoutPointData>
+            {
+                new LayoutPointData { Element = document.GetElement(new ElementId(40)), SharedParameterGuid = duct },
+                new LayoutPointData { Element = document.GetElement(new ElementId(41)), SharedParameterGuid = pipe },
+                new LayoutPointData { Element = document.GetElement(new ElementId(42)), SharedParameterGuid = conduit },
+            };
+            var found = new List<List<Guid>>();
+            handler.callback = found.Add;
+            typeof(RequestState).GetField("value", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(handler.State, (int)RequestKind.PlaceMarkers);
+
+            foreach (var click in new[] { new System.Drawing.Point(200, 100), new System.Drawing.Point(300, 300), new System.Drawing.Point(700, 200) })
+            {
+                handler.hitPoint = click;   // (10, 15) ft: the duct; (15, 5) ft: the pipe; (35, 10) ft: nothing
+                layoutEvent.Raise();
+                ExternalEvent.RunPending(ui);
+            }
+
+            Assert.Equal(2, found.Count);
+            Assert.Equal(new[] { duct }, found[0]);
+            Assert.Equal(new[] { pipe }, found[1]);
+        }
+
+        [Fact]
         public void MouseHookNeedsWindowsHooksAndTellsItsListenersWhatTheMouseDid()
         {
             Exception hook = Assert.ThrowsAny<Exception>(() => new MouseHook());

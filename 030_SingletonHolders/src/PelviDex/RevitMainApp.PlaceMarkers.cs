@@ -34,7 +34,7 @@ namespace PelviDex
       UIView uiView = PointLayoutUtils.getActiveUIView(uidoc);
       Autodesk.Revit.DB.Rectangle ViewRect = uiView.GetWindowRectangle();
       double prozX = (double)(point.X - ViewRect.Left) / (double)(ViewRect.Right - ViewRect.Left);
-      double prozY = (double)(point.Y - ViewRect.Top) / (double)(ViewRect.Bottom - ViewRect.Top);
+      double prozY = (double)(ViewRect.Bottom - point.Y) / (double)(ViewRect.Bottom - ViewRect.Top);
 
       IList<XYZ> viewPoint = uiView.GetZoomCorners();
 
