@@ -7,7 +7,8 @@ using App.Holders;
 
 namespace PelviDex
 {
-  // PlaceMarkersAtPoint, moved from 004's RevitMainApp (004_App/src/PelviDex/RevitMainApp.cs, out of the build) as it stands there.
+  // PlaceMarkersAtPoint, moved as it was from 004's RevitMainApp (004_App/src/PelviDex/RevitMainApp.cs, out of the build), but for the
+  // clicked pixel's height, since measured from the window's bottom (README).
   public partial class RevitMainApp
   {
     // 004's names for what it reads: the controlled application (this class holds it as m_uiApp), and the request
