@@ -154,6 +154,13 @@ namespace App.Tests
                 Assert.Equal(7, read.PointNumDict_["Sleeves"]);
                 Assert.Equal(0.25, read.dictDouble_["tolerance"]);
                 Assert.Equal(StorageType.String, project.LookupParameter("183").StorageType);
+
+                foreach (int id in new[] { 40, 31 })
+                {
+                    data.PointNumDict_["Sleeves"] = id;
+                    store.Save(document.GetElement(new ElementId(id)), data);
+                }
+                Assert.Equal(new[] { 7, 40, 31 }, new[] { 1, 40, 31 }.Select(id => store.Load(document.GetElement(new ElementId(id)), false).PointNumDict_["Sleeves"]));
                 transaction.Commit();
             }
             Assert.Equal("", document.Application.SharedParametersFilename);

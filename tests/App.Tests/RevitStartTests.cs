@@ -65,15 +65,47 @@ namespace App.Tests
             Assert.Contains("transaction '32950' Committed", output);
         }
 
-        [Fact]
-        public void GatedCommandsAreRefusedByTheLicence()
+        [Theory]
+        [InlineData("SingletonHolders.ValidateAndLoadCommand", "1711")]
+        [InlineData("SingletonHolders.TransactionGroupCommand", "1711")]
+        [InlineData("SingletonHolders.GroupedOperationCommand", "1711")]
+        [InlineData("SingletonHolders.ExportCommand", "1711")]
+        [InlineData("SingletonHolders.ConditionalVerifyCommand", "1711")]
+        [InlineData("SingletonHolders.AlwaysRunCommand", "1711")]
+        [InlineData("SingletonHolders.CollectElementsCommand", "1711")]
+        [InlineData("SingletonHolders.CollectElementsPassCommand", "1711")]
+        [InlineData("SingletonHolders.ElementCheckCommand", "1711")]
+        [InlineData("SingletonHolders.ElementUpdateCommand", "1711")]
+        [InlineData("SingletonHolders.GroupedCommand", "1711")]
+        [InlineData("SingletonHolders.GroupedRunCommand", "1711")]
+        [InlineData("SingletonHolders.RefreshCommand", "1711")]
+        [InlineData("SingletonHolders.RunNamedCheckCommand", "1711")]
+        [InlineData("SingletonHolders.RunValidationCommand", "1711")]
+        [InlineData("SingletonHolders.SilentCheckCommand", "1711")]
+        [InlineData("SingletonHolders.ToleranceElementCommand", "1711")]
+        [InlineData("SingletonHolders.ToleranceMarkCommand", "1711")]
+        [InlineData("SingletonHolders.ValueAssignCommand", "1711")]
+        [InlineData("SingletonHolders.GroupedCheckCommand", "restric")]
+        [InlineData("SingletonHolders.LicensedCheckCommand", "restric")]
+        [InlineData("SingletonHolders.ValidatedCommand", "restric")]
+        [InlineData("SingletonHolders.ModelCheckCommand", "restric")]
+        [InlineData("SingletonHolders.GroupedModelCheckCommand", "restric")]
+        [InlineData("SingletonHolders.SingleTransactionCommand", "restric")]
+        [InlineData("SingletonHolders.FilteredCheckCommand", "restric")]
+        [InlineData("SingletonHolders.GuardedCheckCommand", "restric")]
+        [InlineData("SingletonHolders.ParameterUpdateCommand", "restric")]
+        [InlineData("SingletonHolders.ParameterSyncCommand", "restric")]
+        [InlineData("SingletonHolders.ElementCleanupCommand", "restric")]
+        [InlineData("SingletonHolders.ValueApplyCommand", "restric")]
+        [InlineData("SingletonHolders.ExportCommand2", "restric")]
+        [InlineData("SingletonHolders.ParameterSortCommand", "restric")]
+        [InlineData("SingletonHolders.ParameterCheckCommand", "restric")]
+        [InlineData("App.Holders.LayoutCommand", "ERROR - CALVETO is not licensed for GTS")]
+        public void GatedCommandsAreRefusedByTheLicence(string command, string message)
         {
-            foreach (string command in new[] { "ValidateAndLoadCommand", "TransactionGroupCommand", "GroupedOperationCommand", "ExportCommand", "ConditionalVerifyCommand" })
-            {
-                string output = RunHost(Project, "SingletonHolders." + command);
-                Assert.Contains("SingletonHolders." + command + ": Failed\nmessage: 1711\n", output.Replace("\r", ""));
-                Assert.DoesNotContain("transaction", output);
-            }
+            string output = RunHost(Project, command).Replace("\r", "");
+            Assert.Contains(command + ": Failed\nmessage: " + (message == "restric" ? strings.restric : message) + "\nmodel changes: 0\n", output);
+            Assert.DoesNotContain("transaction", output);
         }
 
         [Fact]

@@ -21,8 +21,8 @@ namespace SingletonHolders
         /// <summary>
         /// The element's parameter of this name (or its type's), where ElementDataStore keeps its data. Where the element has
         /// none, the parameter is made: a shared parameter of this type in the group of this name, bound to the element's
-        /// category, on its instances (or on its types: an element without a type holds it itself); the user's shared
-        /// parameter file is put back after.
+        /// category, on its instances (or on its types: an element without a type holds it itself); where the parameter is
+        /// bound already, the element's category is added to its binding. The user's shared parameter file is put back after.
         /// </summary>
         public static Parameter GetParameter(Element element, string parameterName, string groupName, ParameterType type, bool isInstance, bool searchable)
         {
@@ -44,6 +44,13 @@ namespace SingletonHolders
                 DefinitionFile definitions = application.OpenSharedParameterFile();
                 DefinitionGroup group = definitions.Groups.get_Item(groupName) ?? definitions.Groups.Create(groupName);
                 Definition definition = group.Definitions.get_Item(parameterName) ?? group.Definitions.Create(new ExternalDefinitionCreationOptions(parameterName, type) { Visible = searchable });
+                ElementBinding bound = element.Document.ParameterBindings.get_Item(definition) as ElementBinding;
+                if (bound != null)
+                {
+                    bound.Categories.Insert(element.Category);
+                    element.Document.ParameterBindings.ReInsert(definition, bound);
+                    return FindParameter(element, parameterName);
+                }
                 CategorySet categories = application.Create.NewCategorySet();
                 categories.Insert(element.Category);
                 Binding binding = isInstance || element.GetTypeId() == ElementId.InvalidElementId ? (Binding)application.Create.NewInstanceBinding(categories) : application.Create.NewTypeBinding(categories);

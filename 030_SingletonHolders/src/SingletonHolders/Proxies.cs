@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
 
 namespace SingletonHolders
 {
@@ -39,4 +40,13 @@ namespace SingletonHolders
     internal static class Helper { public static List<string> GetStructureMepNames() => new List<string>(); }
     internal static class FamilyInstanceState { public static bool IsActive(FamilyInstance instance) => instance.Symbol.IsActive; }
     internal static class ErrorFormatter { public static string jce(Exception exception) => exception.ToString(); }
+    // The single-file commands': the command data's application, its active document, a transaction or group on it, dispose.
+    internal static class InstanceHolder2392 { public static UIApplication mpm(ExternalCommandData commandData) => commandData.Application; }
+    internal static class InstanceHolder1012 { public static UIDocument meq(UIApplication application) => application.ActiveUIDocument; }
+    internal static class InstanceHolder1882 { public static Document mlm(UIDocument document) => document.Document; }
+    internal static class InstanceHolder2122 { public static Transaction mni(Document document) => new Transaction(document); }
+    internal static class InstanceHolder030 { public static TransactionGroup jgu(Document document) => new TransactionGroup(document); }
+    internal static class InstanceHolder217 { public static TransactionStatus jvu(TransactionGroup group, string name) => group.Start(name); }
+    internal static class InstanceHolder392 { public static TransactionStatus kjv(TransactionGroup group) => group.Assimilate(); }
+    internal static class Disposer { public static void iyg(IDisposable disposable) => disposable.Dispose(); }
 }

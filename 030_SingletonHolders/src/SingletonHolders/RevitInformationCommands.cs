@@ -468,7 +468,7 @@ namespace SingletonHolders
                 trans.Start(StringLookup.Get(23630));
                 try
                 {
-                    if (SelectionHelpers.PrepareSelection(commandData.Application.ActiveUIDocument.Document))
+                    if (SelectionHelpers.HasToposurfaces(commandData.Application.ActiveUIDocument.Document))
                     {
                         ElementRegenerator.Regenerate(commandData.Application.ActiveUIDocument.Document);
                     }
@@ -649,7 +649,7 @@ namespace SingletonHolders
                 trans.Start(StringLookup.Get(26413));
                 try
                 {
-                    if (SelectionHelpers.PrepareSelection(commandData.Application.ActiveUIDocument.Document))
+                    if (SelectionHelpers.HasToposurfaces(commandData.Application.ActiveUIDocument.Document))
                     {
                         ElementRegenerator.Regenerate(commandData.Application.ActiveUIDocument.Document);
                     }

@@ -164,16 +164,23 @@ namespace Autodesk.Revit.DB
 
         public bool Contains(Definition key) => bindings.ContainsKey(key.Name);
 
+        public Binding get_Item(Definition key) => bindings.TryGetValue(key.Name, out Binding item) ? item : null;
+
         /// <summary>Binds the parameter to the binding's categories: each element (or type) of them gets it, empty.</summary>
-        public bool Insert(Definition key, Binding item)
+        public bool Insert(Definition key, Binding item) => !Contains(key) && Bind(key, item);
+
+        /// <summary>Binds a bound parameter anew: the elements of a category added get it, those that had it keep their value.</summary>
+        public bool ReInsert(Definition key, Binding item) => Bind(key, item);
+
+        private bool Bind(Definition key, Binding item)
         {
-            if (Contains(key)) return false;
             var binding = (ElementBinding)item;
             bool onTypes = binding is TypeBinding;
             StorageType storage = key.ParameterType == ParameterType.Text ? StorageType.String
                 : key.ParameterType == ParameterType.Integer || key.ParameterType == ParameterType.YesNo ? StorageType.Integer : StorageType.Double;
             List<Element> holders = document.elements.Values.Where(e => binding.Categories.Contains(e.Category) && (e is ElementType) == onTypes && e.LookupParameter(key.Name) == null).ToList();
-            document.Modify(() => { bindings.Remove(key.Name); holders.ForEach(e => e.parameters.RemoveAll(p => p.Definition == key)); });
+            bindings.TryGetValue(key.Name, out Binding before);
+            document.Modify(() => { if (before == null) bindings.Remove(key.Name); else bindings[key.Name] = before; holders.ForEach(e => e.parameters.RemoveAll(p => p.Definition == key)); });
             bindings[key.Name] = item;
             holders.ForEach(e => e.parameters.Add(new Parameter(e, key, storage, null)));
             return true;

@@ -15,7 +15,7 @@ namespace App.Holders
 
     public Autodesk.Revit.UI.Result Execute(ExternalCommandData cmdData, ref string msg, ElementSet elems)
     {
-      if (!RevitMainApp.LayoutSettings.isFullAPP() && !RevitMainApp.LayoutSettings.isStandardAPP())
+      if (!RevitMainApp.ToolSettings.GTPPro() && !RevitMainApp.ToolSettings.GTPMax())
       {
         msg = "ERROR - CALVETO is not licensed for GTS";
         return Autodesk.Revit.UI.Result.Failed;
