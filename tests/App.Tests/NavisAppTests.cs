@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -96,9 +97,10 @@ namespace App.Tests
                 Assert.Equal(new[] { 3d, 2d, 1d }, controls.ConvertAll(p => p.PointNumber));
 
                 ControlPoint.SortingBy = SortKey.None;
-                ControlPoint west = new ControlPoint { Easting = 10, Northing = 5 }, east = new ControlPoint { Easting = 20, Northing = 5 };
-                Assert.Equal(0, west.CompareTo(east));
-                Assert.Equal(-1, east.CompareTo(west));
+                ControlPoint west = new ControlPoint { Easting = 10, Northing = 5 };
+                controls = Enumerable.Range(1, 20).Select(i => new ControlPoint { Easting = i }).ToList();
+                controls.Sort();
+                Assert.Equal(Enumerable.Range(1, 20).Reverse().Select(i => (double)i), controls.Select(p => p.Easting));
                 Assert.Equal(1, west.CompareTo(new ControlPoint { Easting = 10, Northing = 9 }));
                 Assert.Equal("67146", Assert.Throws<ArgumentNullException>(() => west.CompareTo(null)).ParamName);
 
@@ -108,7 +110,9 @@ namespace App.Tests
                 Assert.Equal(new[] { "SLEEVE", "PIPE", "DUCT" }, meps.ConvertAll(p => p.Type));
 
                 MepPoint.SortingBy = SortKey.None;
-                Assert.Equal(-1, new MepPoint(new Point3D(20, 0, 0)).CompareTo(new MepPoint(new Point3D(10, 0, 0))));
+                meps = Enumerable.Range(1, 20).Select(i => new MepPoint(new Point3D(i, 0, 0))).ToList();
+                meps.Sort();
+                Assert.Equal(Enumerable.Range(1, 20).Reverse().Select(i => (double)i), meps.Select(p => p.Easting));
             }
             finally
             {

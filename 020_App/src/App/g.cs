@@ -1141,7 +1141,7 @@ namespace App
             }
             if (EastingAccess.GetOther(other) > EastingAccess.GetOwn(this))
             {
-                return 0;
+                return 1;
             }
             double tolerance = 1E-06;
             if (!(Math.Abs(EastingAccess.GetOther(other) - EastingAccess.GetOwn(this)) < tolerance))
@@ -1539,7 +1539,7 @@ namespace App
             }
             if (SingletonHolder221.GetOtherEasting(other) > SingletonHolder221.GetEasting(this))
             {
-                return 0;
+                return 1;
             }
             if (SingletonHolder221.GetOtherEasting(other) != SingletonHolder221.GetEasting(this))
             {
