@@ -652,7 +652,7 @@ namespace LorviTec
                         foreach (string RegPart in testKey.GetSubKeyNames())
                         {
                             xRegPart = RegPart;
-                            if (!RegPart.Contains("Freedom"))
+                            if (!RegPart.ToUpperInvariant().Contains("FREEDOM"))
                             {
                                 RegistryKey testKeyInt = Registry.LocalMachine.OpenSubKey(string.Concat(new string[] { ez__navis_reg_base, "\\", xAcadVersion, "\\", RegPart }), false);
                                 tsAcadApp = string.Concat(RegPart, " ", 2003 + Convert.ToInt32(xAcadVersion));

@@ -8,7 +8,7 @@ using Xunit;
 namespace App.Tests
 {
     // Each test runs Addon_Register_Library in an application domain of its own, on a registry seeded with one Revit, one AutoCAD
-    // and one Navisworks install: Mono keeps its emulated LocalMachine hive under MONO_REGISTRY_PATH, read once per domain, so
+    // and one Navisworks install (and a Freedom viewer, which is not to be found): Mono keeps its emulated LocalMachine hive under MONO_REGISTRY_PATH, read once per domain, so
     // the new domain keeps it in this test's temporary folder. (The CurrentUser hive, which the code only reads, stays in $HOME.)
     public sealed class AddonRegisterTests : IDisposable
     {
@@ -50,6 +50,7 @@ namespace App.Tests
             Assert.Equal(2, machine.Value(AcadAppKey, "LOADCTRLS"));
             Assert.True(Directory.Exists(NavisImport));
             Assert.True(Directory.Exists(Path.Combine(root, "Navisworks Manage 2024", "Dependencies")));
+            Assert.False(Directory.Exists(Path.Combine(root, "Navisworks Freedom 2024")));
             // The build ships no Navisworks add-on to copy: put the file where registration copies it.
             File.WriteAllText(Path.Combine(NavisImport, "DalroTec Apps.DalroTec AngleXZ.20"), "");
             Assert.All(machine.Locate(), found => Assert.Contains("|LM=True|CU=False|", found));
@@ -122,6 +123,7 @@ namespace App.Tests
                 Set(@"SOFTWARE\Autodesk\Revit\Autodesk Revit Architecture 2024", "Language", "ENU", "InstallationLocation", Path.Combine(root, "Revit 2024"));
                 Set(AcadKey, "ProductName", "AutoCAD 2024", "AcadLocation", Path.Combine(root, "AutoCAD 2024"));
                 Set(@"SOFTWARE\Autodesk\Navisworks\21\Navisworks Manage", "InstallDir", Path.Combine(root, "Navisworks Manage 2024"));
+                Set(@"SOFTWARE\Autodesk\Navisworks\21\Navisworks Freedom", "InstallDir", Path.Combine(root, "Navisworks Freedom 2024"));
                 // The .addin folders (%CommonAppData%, %AppData%) go under the test's folder too; message boxes stay off, as AutoMode sets them.
                 Field("EZ__rev24_addin_RegPathCommon").SetValue(null, Path.Combine(root, "common") + Path.DirectorySeparatorChar);
                 Field("EZ__rev24_addin_RegPathUser").SetValue(null, Path.Combine(root, "user") + Path.DirectorySeparatorChar);
