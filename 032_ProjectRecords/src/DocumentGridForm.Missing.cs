@@ -34,7 +34,9 @@ namespace ProjectRecords
     {
         private void deleteImageButton_Click(object sender, EventArgs e)
         {
-            foreach (DataGridViewRow row in gridview.SelectedRows)
+            DataGridViewSelectedRowCollection rows = gridview.SelectedRows;
+            gridview.CurrentCell = null;
+            foreach (DataGridViewRow row in rows)
             {
                 gridview.Rows.Remove(row);
             }

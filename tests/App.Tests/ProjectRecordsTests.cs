@@ -52,23 +52,27 @@ namespace App.Tests
             Assert.Equal(new[] { "open", "draft" }, ((JArray)condition.values).Select(v => (string)v));
         }
 
-        [Fact]
-        public void DocumentGridFormDeletesSelectedRows()
+        [Theory]
+        [InlineData(new[] { 0, 2 }, new[] { "2", "4" })]
+        [InlineData(new[] { 1, 3 }, new[] { "1", "3" })]
+        [InlineData(new[] { 0, 1, 2, 3 }, new string[0])]
+        [InlineData(new int[0], new[] { "1", "2", "3", "4" })]
+        public void DocumentGridFormDeletesSelectedRows(int[] selected, string[] left)
         {
             using (var form = new DocumentGridForm())
             {
                 form.Show();
                 var grid = (DataGridView)form.Controls["gridview"];
                 grid.Columns.Add("page", "Page");
-                foreach (var page in new[] { "1", "2", "3" })
+                foreach (var page in new[] { "1", "2", "3", "4" })
                     grid.Rows.Add(page);
                 grid.ClearSelection();
-                grid.Rows[0].Selected = true;
-                grid.Rows[2].Selected = true;
+                foreach (int row in selected)
+                    grid.Rows[row].Selected = true;
 
                 ((Button)form.Controls["delete_image_btn"]).PerformClick();
 
-                Assert.Equal("2", Assert.Single(grid.Rows.Cast<DataGridViewRow>()).Cells[0].Value);
+                Assert.Equal(left, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
             }
         }
     }
