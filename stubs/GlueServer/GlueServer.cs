@@ -47,7 +47,7 @@ namespace GlueServer
     public sealed class ObjectSet
     {
         public string set_id { get; set; }
-        public string name { get; set; }
+        public string set_name { get; set; }
         public List<Dictionary<string, object>> objects { get; set; }
     }
 
@@ -55,7 +55,7 @@ namespace GlueServer
     {
         public string attachment_id { get; set; }
         public string version_id { get; set; }
-        public string file_name { get; set; }
+        public string attachment_name { get; set; }
         public string content { get; set; }
     }
 
@@ -233,7 +233,7 @@ namespace GlueServer
                     };
                 case "model/v1/sets":
                     m = FindModel(q);
-                    return new { m.model_id, sets = m.sets.Select(s => new { s.set_id, s.name, object_count = s.objects.Count }) };
+                    return new { m.model_id, sets = m.sets.Select(s => new { s.set_id, s.set_name, object_count = s.objects.Count }) };
                 case "model/v1/set_objects":
                 case "model/v1/set_objects.json":
                     m = FindModel(q);
@@ -248,7 +248,7 @@ namespace GlueServer
                     return Convert.FromBase64String(FindModel(q).thumbnail);
                 case "model/v1/attachments":
                     m = FindModel(q);
-                    return new { m.model_id, attachments = m.attachments.Select(a => new { a.attachment_id, a.version_id, a.file_name, size = Encoding.UTF8.GetByteCount(a.content) }) };
+                    return new { m.model_id, attachments = m.attachments.Select(a => new { a.attachment_id, a.version_id, a.attachment_name, size = Encoding.UTF8.GetByteCount(a.content) }) };
                 case "model/v1/attachment":
                     return Encoding.UTF8.GetBytes(FindAttachment(FindModel(q), q).content);
                 case "model/v1/attachment_delete":
