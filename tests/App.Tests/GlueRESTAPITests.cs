@@ -56,6 +56,24 @@ namespace App.Tests
         }
 
         [Fact]
+        public void ModelDetailsAndAnalyticsCarryTheData()
+        {
+            Assert.Equal(new[] { "mk-1 Clash at grid C4", "mk-2 Access panel" }, client.model_markups("m-100").markups.ConvertAll(x => x.markup_id + " " + x.markup_name));
+            Assert.Equal(new[] { "an-1 Walkthrough", "an-2 Flyover" }, client.model_animation("m-100").animations.ConvertAll(x => x.animation_id + " " + x.animation_name));
+            Assert.Equal(new[] { "s-1 Pumps", "s-2 Valves" }, client.model_sets("m-100").sets.ConvertAll(x => x.set_id + " " + x.set_name));
+            Assert.Equal(new[] { "m-200 Level 2 Ducts", "m-300 Site" }, client.model_dependencies("m-100").dependencies.ConvertAll(x => x.model_id + " " + x.model_name));
+            Assert.Equal("m-100", client.model_aggregate("m-100").model_id);
+            Assert.Equal("m-100", client.model_move("m-100", "f-archive").model_id);
+            Assert.Equal("m-100", client.model_parse("m-100").model_id);
+
+            var metric = client.analytics_metric("model_count");
+            Assert.Equal("model_count 3", metric.metric + " " + metric.value);
+            var tenant = client.analytics_tenant();
+            Assert.Equal(new[] { 2, 3, 2 }, new[] { tenant.project_count, tenant.model_count, tenant.action_count });
+            Assert.Equal(new[] { "p-1 2 1", "p-2 1 1" }, client.analytics_project().projects.ConvertAll(x => x.project_id + " " + x.metrics["model_count"] + " " + x.metrics["action_count"]));
+        }
+
+        [Fact]
         public void ActionAddThenSearchFindsIt()
         {
             var added = client.action_add("Check pump seal", "p-1", "m-100", "v-100-1", "o-1");
@@ -76,10 +94,12 @@ namespace App.Tests
             {
                 Assert.True(client.model_attachment_download("m-100", file, "a-1"));
                 Assert.Equal("Pump P-101 datasheet", File.ReadAllText(file));
+                Assert.Equal(new[] { "a-1 P-101.txt", "a-2 P-102.txt" }, client.model_attachments("m-100").attachments.ConvertAll(x => x.attachment_id + " " + x.attachment_name));
 
                 // a deleted attachment is no longer served
-                client.attachment_delete("m-100", "a-1");
+                Assert.Equal("a-1", client.attachment_delete("m-100", "a-1").attachment_id);
                 Assert.True(client.APISuccess);
+                Assert.Equal("a-2", Assert.Single(client.model_attachments("m-100").attachments).attachment_id);
                 Assert.False(client.model_attachment_download("m-100", file, "a-1"));
                 Assert.Equal(HttpStatusCode.NotFound, client.HttpStatusCode);
             }
