@@ -45,16 +45,17 @@ namespace SingletonHolders
                 DefinitionGroup group = definitions.Groups.get_Item(groupName) ?? definitions.Groups.Create(groupName);
                 Definition definition = group.Definitions.get_Item(parameterName) ?? group.Definitions.Create(new ExternalDefinitionCreationOptions(parameterName, type) { Visible = searchable });
                 ElementBinding bound = element.Document.ParameterBindings.get_Item(definition) as ElementBinding;
+                CategorySet categories = bound?.Categories ?? application.Create.NewCategorySet();
+                categories.Insert(element.Category);
                 if (bound != null)
                 {
-                    bound.Categories.Insert(element.Category);
                     element.Document.ParameterBindings.ReInsert(definition, bound);
-                    return FindParameter(element, parameterName);
                 }
-                CategorySet categories = application.Create.NewCategorySet();
-                categories.Insert(element.Category);
-                Binding binding = isInstance || element.GetTypeId() == ElementId.InvalidElementId ? (Binding)application.Create.NewInstanceBinding(categories) : application.Create.NewTypeBinding(categories);
-                element.Document.ParameterBindings.Insert(definition, binding);
+                else
+                {
+                    Binding binding = isInstance || element.GetTypeId() == ElementId.InvalidElementId ? (Binding)application.Create.NewInstanceBinding(categories) : application.Create.NewTypeBinding(categories);
+                    element.Document.ParameterBindings.Insert(definition, binding);
+                }
             }
             finally
             {

@@ -179,7 +179,7 @@ namespace Autodesk.Revit.DB
             StorageType storage = key.ParameterType == ParameterType.Text ? StorageType.String
                 : key.ParameterType == ParameterType.Integer || key.ParameterType == ParameterType.YesNo ? StorageType.Integer : StorageType.Double;
             List<Element> holders = document.elements.Values.Where(e => binding.Categories.Contains(e.Category) && (e is ElementType) == onTypes && e.LookupParameter(key.Name) == null).ToList();
-            bindings.TryGetValue(key.Name, out Binding before);
+            Binding before = get_Item(key);
             document.Modify(() => { if (before == null) bindings.Remove(key.Name); else bindings[key.Name] = before; holders.ForEach(e => e.parameters.RemoveAll(p => p.Definition == key)); });
             bindings[key.Name] = item;
             holders.ForEach(e => e.parameters.Add(new Parameter(e, key, storage, null)));
