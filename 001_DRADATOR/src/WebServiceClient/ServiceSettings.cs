@@ -50,6 +50,8 @@ namespace WebServiceClient
         {
             set
             {
+                if (requestedUrl != value)
+                    cachedResponse = string.Empty;
                 requestedUrl = value;
             }
         }
