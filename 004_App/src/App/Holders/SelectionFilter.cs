@@ -19,7 +19,7 @@ namespace App.Holders
       FamilyInstance FamilyInstance = Element as FamilyInstance;
       if (FamilyInstance != null)
       {
-        if (familyIds.Contains(FamilyInstance.Symbol.Family.Id))
+        if (familyIds.Count == 0 || familyIds.Contains(FamilyInstance.Symbol.Family.Id))
         {
           if (symbolIds.Count > 0)
           {
