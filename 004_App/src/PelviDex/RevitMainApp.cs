@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Media.Imaging;
 using System.Drawing;
 using Autodesk.Revit.DB;
@@ -107,9 +108,20 @@ namespace PelviDex
       return true;
     }
 
+    [DllImport("gdi32.dll")]
+    private static extern bool DeleteObject(IntPtr hObject);
+
     private BitmapSource bmp2bmpsrc(Bitmap bmp)
     {
-      return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(bmp.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+      IntPtr hBitmap = bmp.GetHbitmap();
+      try
+      {
+        return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+      }
+      finally
+      {
+        DeleteObject(hBitmap);
+      }
     }
 
     public static List<RevitEventData> pendingItems;
@@ -157,12 +169,14 @@ namespace PelviDex
         currentLayout.revitEventDataList = pendingItems;
         try
         {
-          Transaction tr = new Transaction(doc);
-          TransactionStatus transStatus = tr.Start("VALRELIO_getAttributValues");
+          using (Transaction tr = new Transaction(doc))
+          {
+            TransactionStatus transStatus = tr.Start("VALRELIO_getAttributValues");
 
-          currentLayout.VALRELIO_getAttributValues(doc);
+            currentLayout.VALRELIO_getAttributValues(doc);
 
-          TransactionStatus transStatus2 = tr.Commit();
+            TransactionStatus transStatus2 = tr.Commit();
+          }
         }
         catch
         {
@@ -192,6 +206,10 @@ namespace PelviDex
       }
       catch
       {
+      }
+      finally
+      {
+        transaction.Dispose();
       }
     }
   }
