@@ -101,7 +101,7 @@ namespace JalreTec
                 CGpts.AppendChild(xel);
 
                 //Write the point code stuff
-                if (!removeHeXMLSec)
+                if (!removeHeXMLSec && PDLNode != null)
                 {
                     XmlElement xe = createPointCodeEl(doc, PDLNode, pr);
                     if (PDLNode != null) PDLNode.AppendChild(xe);
@@ -146,7 +146,7 @@ namespace JalreTec
             xel.SetAttribute("role", ConvertRole(p.Role));
             xel.SetAttribute("desc", p.Description);
 
-            xel.InnerText = p.Y + " " + p.X + " " + p.Z;  //PDL is Y X Z not X Y Z
+            xel.InnerText = p.Y.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + p.X.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + p.Z.ToString(System.Globalization.CultureInfo.InvariantCulture);  //PDL is Y X Z not X Y Z
 
             return xel;
 
