@@ -51,7 +51,8 @@ namespace JalreTec
 		}
 		public static bool SetInt(Hive hive, string strKey, string strValueName, Int32 intSetValue)
 		{
-
+			try
+			{
 			RegistryKey RegKey = (hive==Hive.LocalMachine)? Registry.LocalMachine.OpenSubKey(strKey, true): Registry.CurrentUser.OpenSubKey(strKey, true);
 
 			if (RegKey == null)
@@ -66,10 +67,16 @@ namespace JalreTec
 			    }
 			}
 
+			using (RegKey)
+			{
 			if (RegKey != null) 
 			{
 				RegKey.SetValue(strValueName, intSetValue, RegistryValueKind.DWord);
 				return true;
+			}
+			}
+			}
+			catch (Exception) {	// If no permission
 			}
 			return false;
 		}
@@ -90,10 +97,13 @@ namespace JalreTec
 					}
 				}
 
+				using (RegKey)
+				{
 				if (RegKey != null)
 				{
 					RegKey.SetValue(strValueName, strSetValue, RegistryValueKind.String);
 					return true;
+				}
 				}
 			}
 			catch (Exception) {	// If no permission
