@@ -544,15 +544,15 @@ namespace JalreTec
 
         [DllImport(TRIMBLE_LIB)]
         [return: MarshalAs(UnmanagedType.I1)]
-        public static extern bool TFLAddBlob(H_TFLFILE hFile, TFL_ARC_RECORD Record, int RecordSize);
+        public static extern bool TFLAddBlob(H_TFLFILE hFile, TFL_LINKED_BLOB_RECORD Record, UIntPtr RecordSize);
 
         [DllImport(TRIMBLE_LIB)]
         [return: MarshalAs(UnmanagedType.I1)]
-        public static extern bool TFLGetFirstBlob(H_TFLFILE hFile, ref H_TFLPOSITION Pos, ref TFL_ARC_RECORD Record, UIntPtr RecordSize);
+        public static extern bool TFLGetFirstBlob(H_TFLFILE hFile, ref H_TFLPOSITION Pos, ref TFL_LINKED_BLOB_RECORD Record, UIntPtr RecordSize);
 
         [DllImport(TRIMBLE_LIB)]
         [return: MarshalAs(UnmanagedType.I1)]
-        public static extern bool TFLGetNextBlob(H_TFLFILE hFile, ref H_TFLPOSITION Pos, ref TFL_ARC_RECORD Record, UIntPtr RecordSize);
+        public static extern bool TFLGetNextBlob(H_TFLFILE hFile, ref H_TFLPOSITION Pos, ref TFL_LINKED_BLOB_RECORD Record, UIntPtr RecordSize);
 
         #endregion  // blob
 
@@ -573,21 +573,27 @@ namespace JalreTec
         }
 
         [DllImport(TRIMBLE_LIB)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool TFLAddLayer(H_TFLFILE hFile, TFL_LAYER_RECORD Record, UIntPtr RecordSize);
 
         [DllImport(TRIMBLE_LIB, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool TFLGetLayer(H_TFLFILE hFile, String LayerName, ref TFL_LAYER_RECORD Record, UIntPtr RecordSize);
 
         [DllImport(TRIMBLE_LIB, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool TFLGetLayerRecord(H_TFLFILE hFile, Guid ID, ref TFL_LAYER_RECORD Record, UIntPtr RecordSize);
 
         [DllImport(TRIMBLE_LIB)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool TFLGetFirstLayer(H_TFLFILE hFile, ref H_TFLPOSITION Pos, ref TFL_LAYER_RECORD Record, UIntPtr RecordSize);
 
         [DllImport(TRIMBLE_LIB)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool TFLGetNextLayer(H_TFLFILE hFile, ref H_TFLPOSITION Pos, ref TFL_LAYER_RECORD Record, UIntPtr RecordSize);
 
         [DllImport(TRIMBLE_LIB)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool TFLDeleteLayer(H_TFLFILE hFile, Guid ID, Guid CoordSpaceID);
 
         [DllImport(TRIMBLE_LIB)]

@@ -152,8 +152,7 @@ uint8_t TFLGetDefaultCSpace(H_TFLFILE hFile, TFL_COORD_SPACE_RECORD *Record, siz
     return 1;
 }
 
-/* Declared without a return MarshalAs, so it answers a 4-byte BOOL. */
-int32_t TFLAddLayer(H_TFLFILE hFile, TFL_LAYER_RECORD Record, size_t RecordSize)
+uint8_t TFLAddLayer(H_TFLFILE hFile, TFL_LAYER_RECORD Record, size_t RecordSize)
 {
     return hFile.p && table_add(&hFile.p->layers, &Record, RecordSize) && changed(hFile.p);
 }
