@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace JalreTec
 {
@@ -178,6 +179,7 @@ namespace JalreTec
                 tLayerList[i] = tTFLLayerRec;
             }
 
+            bool written = true;
             for (int i = 0; i < PointList.Count; i++)
             {
                 // Find layer ID
@@ -198,12 +200,13 @@ namespace JalreTec
                 if (!MEPFileAPI.TLAddPoint(hFile, ref tTFLPointRecord, (UIntPtr)System.Runtime.InteropServices.Marshal.SizeOf(tTFLPointRecord)))
                 {
                     _ = MEPFileAPI.TLGetErrorString(hFile);
+                    written = false;
                 }
             }
 
             CloseMEPAPI(hFile);
 
-            return true;
+            return written;
         }
 
 
@@ -247,12 +250,12 @@ namespace JalreTec
                 }
                 foreach (TFLFileAPI.TFL_DESIGN_POINT_RECORD dp in dList)
                 {
-                    string sRetVal = dp.Name + "," + dp.X + "," + dp.Y + "," + dp.Z + "," + dp.Desc;
+                    string sRetVal = dp.Name + "," + dp.X.ToString(CultureInfo.InvariantCulture) + "," + dp.Y.ToString(CultureInfo.InvariantCulture) + "," + dp.Z.ToString(CultureInfo.InvariantCulture) + "," + dp.Desc;
                     retStrings.Add(sRetVal);
                 }
                 foreach (TFLFileAPI.TFL_MEASURED_POINT_RECORD mp in mList)
                 {
-                    string sRetVal = mp.Name + "," + mp.MeasuredX + "," + mp.MeasuredY + "," + mp.MeasuredZ + "," + mp.Desc;
+                    string sRetVal = mp.Name + "," + mp.MeasuredX.ToString(CultureInfo.InvariantCulture) + "," + mp.MeasuredY.ToString(CultureInfo.InvariantCulture) + "," + mp.MeasuredZ.ToString(CultureInfo.InvariantCulture) + "," + mp.Desc;
                     retStrings.Add(sRetVal);
                 }
             }
@@ -286,7 +289,7 @@ namespace JalreTec
 
                 foreach (MEPFileAPI.TL_POINTREC pt in dList)
                 {
-                    string sRetVal = pt.PointName + "," + pt.X + "," + pt.Y + "," + pt.Z + "," + pt.PointDesc;
+                    string sRetVal = pt.PointName + "," + pt.X.ToString(CultureInfo.InvariantCulture) + "," + pt.Y.ToString(CultureInfo.InvariantCulture) + "," + pt.Z.ToString(CultureInfo.InvariantCulture) + "," + pt.PointDesc;
                     retStrings.Add(sRetVal);
                 }
             }
