@@ -554,6 +554,7 @@ namespace Autodesk.GlueCALVETO {
             return responseString;
          }
 
+         bool savedPrettyResponse = mPrettyResponse;
          mPrettyResponse = false; //override pretty response, since it is streaming large amount of data
 
          string timestamp = GetUNIXEpochTimestamp().ToString();
@@ -586,6 +587,7 @@ namespace Autodesk.GlueCALVETO {
          else {
             MakeAPICall("model/v1/set_objects", lcurl, GlueHTTPConstants.HTTP_GET, GlueHTTPConstants.JSON);
          }
+         mPrettyResponse = savedPrettyResponse;
 
          //if the response was not valid, return immediately
          if (mHttpStatusCode != HttpStatusCode.OK) {
