@@ -52,7 +52,7 @@ namespace Autodesk.GlueCALVETO
             StringBuilder sb = new StringBuilder(parameters);
             foreach (var q in queryString)
             {
-                sb.Append("&").Append(q.Item1).Append("=").Append(q.Item2);
+                sb.Append("&").Append(HttpUtility.UrlEncode(q.Item1)).Append("=").Append(HttpUtility.UrlEncode(q.Item2));
             }
 
             MakeAPICall("abusrest/v1/dod_op", sb.ToString(), GlueHTTPConstants.HTTP_POST, GlueHTTPConstants.HTTP_BINARY, false, requestBody);
