@@ -88,16 +88,18 @@ namespace JalreTec
         // Invoke Lisp with params
         public static ResultBuffer InvokeLisp(params Object[] args)
         {
-            ResultBuffer resBuf = new ResultBuffer();
-            int stat = 0;
-            // Put all the parameters to a result buffer
-            foreach (Object obj in args) {
-                resBuf.Add(objToTypedValue(obj));
+            using (ResultBuffer resBuf = new ResultBuffer())
+            {
+                int stat = 0;
+                // Put all the parameters to a result buffer
+                foreach (Object obj in args) {
+                    resBuf.Add(objToTypedValue(obj));
+                }
+
+                ResultBuffer retResBuf = InvokeLisp(resBuf, ref stat);
+
+                return retResBuf;
             }
-
-            ResultBuffer retResBuf = InvokeLisp(resBuf, ref stat);
-
-            return retResBuf;
         }
     }
 }
