@@ -268,6 +268,8 @@ namespace JalreTec
             if (!AttachObjs(doc, objIds))
             {
                 doc.Editor.WriteMessage(String.Concat("Error attatching the scale ", Name, " to the entity."));
+                objIds.Dispose();
+                return false;
             }
             objIds.Dispose();
             return true;
@@ -369,7 +371,7 @@ namespace JalreTec
                 foreach (ObjectId objId in objIds)
                 {
                     DBObject obj = tr.GetObject(objId, OpenMode.ForRead);
-                    string type = ((Entity)obj).GetType().ToString();
+                    string type = ((Entity)obj).GetType().Name;
 
                     if (type == "BlockRef" || type == "AttributeReference" || type == "AlignedDimension"
                         || type == "ArcDimension" || type == "DiametricDimension" || type == "LineAngularDimension2"
@@ -378,7 +380,7 @@ namespace JalreTec
                         || type == "DBText")
                     {
                         obj.UpgradeOpen();
-                        obj.Annotative = AnnotativeStates.NotApplicable;
+                        obj.Annotative = AnnotativeStates.True;
                     }
                     obj.DowngradeOpen();
                 }
