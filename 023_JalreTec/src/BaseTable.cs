@@ -41,8 +41,8 @@ namespace JalreTec
             TitleRowHt = (double)5 / 32;
             HeaderTxtHt = (double)1 / 8;
             HeaderRowHt = (double)3 / 10;
-            DataRowHt = (double)1 / 8;
-            DataTextHt = (double)3 / 10;
+            DataRowHt = (double)3 / 10;
+            DataTextHt = (double)1 / 8;
         }
 
         public string Layer
@@ -379,6 +379,8 @@ namespace JalreTec
                     if (!AppendRows(foundTable))
                     {
                         CurrentDoc.Editor.WriteMessage("Adding rows to the table " + this.Title + " was not successful.");
+                        adoTrans.Abort();
+                        return false;
                     }
                 }
                 else
@@ -386,6 +388,8 @@ namespace JalreTec
                     if (!UpdateRows(foundTable))
                     {
                         CurrentDoc.Editor.WriteMessage("An update of the table " + this.Title + " was not successful.");
+                        adoTrans.Abort();
+                        return false;
                     }
                 }
 
