@@ -162,7 +162,7 @@ namespace JalreTec
                 }
                 else if (strPartNum == "HAC-X")
                 {
-                    newTable.Cells[rowIndex + 2, 3].TextString = hangerItem.StrapGauge.ToString();
+                    newTable.Cells[rowIndex + 2, 3].TextString = Converter.DistanceToString(hangerItem.SupportWidth, DistanceUnitFormat.Architectural, 3);
                 }
             }
             catch (System.Exception ex)

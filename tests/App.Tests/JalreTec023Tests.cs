@@ -114,7 +114,7 @@ namespace App.Tests
             Assert.Equal(new[] { "Duct Hangers", "Item", "Strap", "HAC-X" }, Enumerable.Range(0, 4).Select(r => table.Cells[r, 0].TextString));
             Assert.Equal(new[] { "Item", "Multiplier", "Description", "Length", "RodSize", "Width" }, Enumerable.Range(0, 6).Select(c => table.Cells[1, c].TextString));
             Assert.Equal(new[] { "4", "Strap hanger", "1\"", "18", "2'-0\"" }, Enumerable.Range(1, 5).Select(c => table.Cells[2, c].TextString));
-            Assert.Equal("0", table.Cells[3, 3].TextString);
+            Assert.Equal("3'-0\"", table.Cells[3, 3].TextString);
             Assert.Equal(10, table.Width, 9);
         }
 
