@@ -29,14 +29,16 @@ namespace JalreTec
             try
             {
                 BlockTable bt = (BlockTable)tran.GetObject(doc.Database.BlockTableId, OpenMode.ForRead);
-                doc.LockDocument();
-                for (int i = 0; i < objectIds.Length; i++)
+                using (doc.LockDocument())
                 {
-                    Entity ent = (Entity)tran.GetObject(objectIds[i], OpenMode.ForWrite);
-                    EntTransform.Transform(ent, oriMat);
+                    for (int i = 0; i < objectIds.Length; i++)
+                    {
+                        Entity ent = (Entity)tran.GetObject(objectIds[i], OpenMode.ForWrite);
+                        EntTransform.Transform(ent, oriMat);
+                    }
+                    Db2Data.WriteData(doc.Database);
+                    DBTransMrg.Commit(tran);
                 }
-                Db2Data.WriteData(doc.Database);
-                DBTransMrg.Commit(tran);
             }
             catch (System.Exception)
             {
@@ -72,31 +74,33 @@ namespace JalreTec
             try
             {
                 BlockTable bt = (BlockTable)tran.GetObject(doc.Database.BlockTableId, OpenMode.ForRead);
-                doc.LockDocument();
-                foreach (string layer in layers)
+                using (doc.LockDocument())
                 {
-                    SelectionFilter sf = ObjSelect.GetSelFilter(new TypedValue[] {
-                        new TypedValue((int)DxfCode.LayerName, layer)});
-                    PromptSelectionResult psr = doc.Editor.SelectAll(sf);
-                    if (psr.Status != PromptStatus.OK)
+                    foreach (string layer in layers)
                     {
-                        UtilMessage.ShowErrorMessage(doc.Editor, Res._10320 + layer + Res._10321);
-                        return false;
+                        SelectionFilter sf = ObjSelect.GetSelFilter(new TypedValue[] {
+                            new TypedValue((int)DxfCode.LayerName, layer)});
+                        PromptSelectionResult psr = doc.Editor.SelectAll(sf);
+                        if (psr.Status != PromptStatus.OK)
+                        {
+                            UtilMessage.ShowErrorMessage(doc.Editor, Res._10320 + layer + Res._10321);
+                            return false;
+                        }
+                        // 遍历图元集
+                        foreach (ObjectId id in psr.Value.GetObjectIds())
+                        {
+                            Entity entity = (Entity)tran.GetObject(id, OpenMode.ForRead);
+                            Entity newEnt = (Entity)entity.Clone();
+                            // 转换克隆的图元
+                            EntTransform.Transform(newEnt, oriMat);
+                            ObjectId idnew = (ObjectId)((BlockTableRecord)tran.GetObject(entity.BlockId, OpenMode.ForWrite)).AppendEntity(newEnt);
+                            DimRelation.Add(tran, newEnt, true);
+                        }
                     }
-                    // 遍历图元集
-                    foreach (ObjectId id in psr.Value.GetObjectIds())
-                    {
-                        Entity entity = (Entity)tran.GetObject(id, OpenMode.ForRead);
-                        Entity newEnt = (Entity)entity.Clone();
-                        // 转换克隆的图元
-                        EntTransform.Transform(newEnt, oriMat);
-                        ObjectId idnew = (ObjectId)((BlockTableRecord)tran.GetObject(entity.BlockId, OpenMode.ForWrite)).AppendEntity(newEnt);
-                        DimRelation.Add(tran, newEnt, true);
-                    }
-                }
 
-                Db2Data.WriteData(doc.Database);
-                DBTransMrg.Commit(tran);
+                    Db2Data.WriteData(doc.Database);
+                    DBTransMrg.Commit(tran);
+                }
             }
             catch (System.Exception)
             {
@@ -133,19 +137,21 @@ namespace JalreTec
             try
             {
                 BlockTable bt = (BlockTable)tran.GetObject(doc.Database.BlockTableId, OpenMode.ForRead);
-                doc.LockDocument();
-                foreach (ObjectId id in objectIds)
+                using (doc.LockDocument())
                 {
-                    Entity entity = (Entity)tran.GetObject(id, OpenMode.ForRead);
-                    Entity newEnt = (Entity)entity.Clone();
-                    // 转换克隆的图元
-                    EntTransform.Transform(newEnt, oriMat);
-                    ObjectId idnew = (ObjectId)((BlockTableRecord)tran.GetObject(entity.BlockId, OpenMode.ForWrite)).AppendEntity(newEnt);
-                    // 尺寸关联
-                    DimRelation.Add(tran, newEnt, true);
+                    foreach (ObjectId id in objectIds)
+                    {
+                        Entity entity = (Entity)tran.GetObject(id, OpenMode.ForRead);
+                        Entity newEnt = (Entity)entity.Clone();
+                        // 转换克隆的图元
+                        EntTransform.Transform(newEnt, oriMat);
+                        ObjectId idnew = (ObjectId)((BlockTableRecord)tran.GetObject(entity.BlockId, OpenMode.ForWrite)).AppendEntity(newEnt);
+                        // 尺寸关联
+                        DimRelation.Add(tran, newEnt, true);
+                    }
+                    Db2Data.WriteData(doc.Database);
+                    DBTransMrg.Commit(tran);
                 }
-                Db2Data.WriteData(doc.Database);
-                DBTransMrg.Commit(tran);
             }
             catch (System.Exception)
             {
@@ -183,21 +189,23 @@ namespace JalreTec
             try
             {
                 BlockTable bt = (BlockTable)tran.GetObject(doc.Database.BlockTableId, OpenMode.ForRead);
-                doc.LockDocument();
-                for (int i = 0; i < objectIds.Length; i++)
+                using (doc.LockDocument())
                 {
-                    Entity entity = (Entity)tran.GetObject(objectIds[i], OpenMode.ForRead);
-                    Entity newEnt = (Entity)entity.Clone();
-                    // 转换克隆的图元
-                    EntTransform.Transform(newEnt, oriMat);
-                    ObjectId idnew = (ObjectId)((BlockTableRecord)tran.GetObject(entity.BlockId, OpenMode.ForWrite)).AppendEntity(newEnt);
-                    // 尺寸关联
-                    DimRelation.Add(tran, newEnt, true);
+                    for (int i = 0; i < objectIds.Length; i++)
+                    {
+                        Entity entity = (Entity)tran.GetObject(objectIds[i], OpenMode.ForRead);
+                        Entity newEnt = (Entity)entity.Clone();
+                        // 转换克隆的图元
+                        EntTransform.Transform(newEnt, oriMat);
+                        ObjectId idnew = (ObjectId)((BlockTableRecord)tran.GetObject(entity.BlockId, OpenMode.ForWrite)).AppendEntity(newEnt);
+                        // 尺寸关联
+                        DimRelation.Add(tran, newEnt, true);
 
+                    }
+
+                    Db2Data.WriteData(doc.Database);
+                    DBTransMrg.Commit(tran);
                 }
-
-                Db2Data.WriteData(doc.Database);
-                DBTransMrg.Commit(tran);
             }
             catch (System.Exception)
             {
@@ -233,25 +241,27 @@ namespace JalreTec
             try
             {
                 BlockTable bt = (BlockTable)tran.GetObject(doc.Database.BlockTableId, OpenMode.ForRead);
-                doc.LockDocument();
-                foreach (string layer in layers)
+                using (doc.LockDocument())
                 {
-                    SelectionFilter sf = ObjSelect.GetSelFilter(new TypedValue[] {
-                        new TypedValue((int)DxfCode.LayerName, layer)});
-                    PromptSelectionResult psr = doc.Editor.SelectAll(sf);
-                    if (psr.Status != PromptStatus.OK)
+                    foreach (string layer in layers)
                     {
-                        UtilMessage.ShowErrorMessage(doc.Editor, Res._10320 + layer + Res._10321);
-                        return false;
+                        SelectionFilter sf = ObjSelect.GetSelFilter(new TypedValue[] {
+                            new TypedValue((int)DxfCode.LayerName, layer)});
+                        PromptSelectionResult psr = doc.Editor.SelectAll(sf);
+                        if (psr.Status != PromptStatus.OK)
+                        {
+                            UtilMessage.ShowErrorMessage(doc.Editor, Res._10320 + layer + Res._10321);
+                            return false;
+                        }
+                        // 遍历图元集
+                        foreach (ObjectId id in psr.Value.GetObjectIds())
+                        {
+                            EntTransform.Transform((Entity)tran.GetObject(id, OpenMode.ForWrite), BaseMat);
+                        }
                     }
-                    // 遍历图元集
-                    foreach (ObjectId id in psr.Value.GetObjectIds())
-                    {
-                        EntTransform.Transform((Entity)tran.GetObject(id, OpenMode.ForWrite), BaseMat);
-                    }
+                    Db2Data.WriteData(doc.Database);
+                    DBTransMrg.Commit(tran);
                 }
-                Db2Data.WriteData(doc.Database);
-                DBTransMrg.Commit(tran);
             }
             catch (System.Exception)
             {
@@ -284,13 +294,15 @@ namespace JalreTec
             try
             {
                 BlockTable bt = (BlockTable)tran.GetObject(doc.Database.BlockTableId, OpenMode.ForRead);
-                doc.LockDocument();
-                foreach (ObjectId id in objectIds)
+                using (doc.LockDocument())
                 {
-                    EntTransform.Transform((Entity)tran.GetObject(id, OpenMode.ForWrite), BaseMat);
+                    foreach (ObjectId id in objectIds)
+                    {
+                        EntTransform.Transform((Entity)tran.GetObject(id, OpenMode.ForWrite), BaseMat);
+                    }
+                    Db2Data.WriteData(doc.Database);
+                    DBTransMrg.Commit(tran);
                 }
-                Db2Data.WriteData(doc.Database);
-                DBTransMrg.Commit(tran);
             }
             catch (System.Exception)
             {
@@ -323,14 +335,16 @@ namespace JalreTec
             try
             {
                 BlockTable bt = (BlockTable)tran.GetObject(doc.Database.BlockTableId, OpenMode.ForRead);
-                doc.LockDocument();
-                for (int i = 0; i < objectIds.Length; i++)
+                using (doc.LockDocument())
                 {
-                    EntTransform.Transform((Entity)tran.GetObject(objectIds[i], OpenMode.ForWrite), BaseMat);
-                }
+                    for (int i = 0; i < objectIds.Length; i++)
+                    {
+                        EntTransform.Transform((Entity)tran.GetObject(objectIds[i], OpenMode.ForWrite), BaseMat);
+                    }
 
-                Db2Data.WriteData(doc.Database);
-                DBTransMrg.Commit(tran);
+                    Db2Data.WriteData(doc.Database);
+                    DBTransMrg.Commit(tran);
+                }
             }
             catch (System.Exception)
             {
@@ -367,13 +381,15 @@ namespace JalreTec
             try
             {
                 BlockTable bt = (BlockTable)tran.GetObject(doc.Database.BlockTableId, OpenMode.ForRead);
-                doc.LockDocument();
-                foreach (ObjectId id in objectIds)
+                using (doc.LockDocument())
                 {
-                    EntTransform.Transform((Entity)tran.GetObject(id, OpenMode.ForWrite), BaseMat);
+                    foreach (ObjectId id in objectIds)
+                    {
+                        EntTransform.Transform((Entity)tran.GetObject(id, OpenMode.ForWrite), BaseMat);
+                    }
+                    Db2Data.WriteData(doc.Database);
+                    DBTransMrg.Commit(tran);
                 }
-                Db2Data.WriteData(doc.Database);
-                DBTransMrg.Commit(tran);
             }
             catch (System.Exception)
             {
@@ -405,20 +421,22 @@ namespace JalreTec
             try
             {
                 BlockTable bt = (BlockTable)tran.GetObject(doc.Database.BlockTableId, OpenMode.ForRead);
-                doc.LockDocument();
-                SelectionFilter sf = ObjSelect.GetSelFilter(new TypedValue[] {
-                        new TypedValue((int)DxfCode.LayerName, layerName)});
-                PromptSelectionResult psr = doc.Editor.SelectAll(sf);
-                if (psr.Status != PromptStatus.OK)
+                using (doc.LockDocument())
                 {
-                    System.Windows.Forms.DialogResult dr = UtilMessage.ShowOKOrCancel(Res._10320 + layerName + Res._10330);
-                    return idCol;
+                    SelectionFilter sf = ObjSelect.GetSelFilter(new TypedValue[] {
+                            new TypedValue((int)DxfCode.LayerName, layerName)});
+                    PromptSelectionResult psr = doc.Editor.SelectAll(sf);
+                    if (psr.Status != PromptStatus.OK)
+                    {
+                        System.Windows.Forms.DialogResult dr = UtilMessage.ShowOKOrCancel(Res._10320 + layerName + Res._10330);
+                        return idCol;
+                    }
+                    foreach (ObjectId id in psr.Value.GetObjectIds())
+                    {
+                        int i = idCol.Add(id);
+                    }
+                    DBTransMrg.Commit(tran);
                 }
-                foreach (ObjectId id in psr.Value.GetObjectIds())
-                {
-                    int i = idCol.Add(id);
-                }
-                DBTransMrg.Commit(tran);
 
             }
             catch (System.Exception)
@@ -448,24 +466,26 @@ namespace JalreTec
             try
             {
                 BlockTable bt = (BlockTable)tran.GetObject(doc.Database.BlockTableId, OpenMode.ForRead);
-                doc.LockDocument();
-                foreach (string layer in layers)
+                using (doc.LockDocument())
                 {
-                    SelectionFilter sf = ObjSelect.GetSelFilter(new TypedValue[] {
-                        new TypedValue((int)DxfCode.LayerName, layer)});
-                    PromptSelectionResult psr = doc.Editor.SelectAll(sf);
-                    if (psr.Status != PromptStatus.OK)
+                    foreach (string layer in layers)
                     {
-                        System.Windows.Forms.DialogResult dr = UtilMessage.ShowOKOrCancel(Res._10320 + layer + Res._10330);
-                        return idCol;
+                        SelectionFilter sf = ObjSelect.GetSelFilter(new TypedValue[] {
+                            new TypedValue((int)DxfCode.LayerName, layer)});
+                        PromptSelectionResult psr = doc.Editor.SelectAll(sf);
+                        if (psr.Status != PromptStatus.OK)
+                        {
+                            System.Windows.Forms.DialogResult dr = UtilMessage.ShowOKOrCancel(Res._10320 + layer + Res._10330);
+                            return idCol;
+                        }
+                        foreach (ObjectId id in psr.Value.GetObjectIds())
+                        {
+                            int i = idCol.Add(id);
+                        }
                     }
-                    foreach (ObjectId id in psr.Value.GetObjectIds())
-                    {
-                        int i = idCol.Add(id);
-                    }
-                }
 
-                DBTransMrg.Commit(tran);
+                    DBTransMrg.Commit(tran);
+                }
 
             }
             catch (System.Exception)
@@ -495,31 +515,28 @@ namespace JalreTec
             try
             {
                 BlockTable bt = (BlockTable)tran.GetObject(doc.Database.BlockTableId, OpenMode.ForRead);
-                doc.LockDocument();
-                SelectionFilter sf = ObjSelect.GetSelFilter(new TypedValue[] {
-                        new TypedValue((int)DxfCode.LayerName, layerName)});
-                PromptSelectionResult psr = doc.Editor.SelectAll(sf);
-                if (psr.Status != PromptStatus.OK)
+                using (doc.LockDocument())
                 {
-                    System.Windows.Forms.DialogResult dr = UtilMessage.ShowOKOrCancel(Res._10320 + layerName + Res._10330);
-                    return idCol;
-                }
-                foreach (ObjectId id in psr.Value.GetObjectIds())
-                {
-                    DBObject dbo = tran.GetObject(id, OpenMode.ForRead);
-                    string dboName = GeTools.GeClsName(dbo);
-                    if (dboName.Equals("AcDbDiametricDimension") || dboName.Equals("AcDbRotatedDimension") || dboName.Equals("AcDbAlignedDimension") || dboName.Equals("AcDbOrdinateDimension")
-                        || dboName.Equals("AcDbRadialDimension") || dboName.Equals("AcDbHelixArborOffsetDimension") || dboName.Equals("AcDb3PointAngularDimension"))
+                    SelectionFilter sf = ObjSelect.GetSelFilter(new TypedValue[] {
+                            new TypedValue((int)DxfCode.LayerName, layerName)});
+                    PromptSelectionResult psr = doc.Editor.SelectAll(sf);
+                    if (psr.Status != PromptStatus.OK)
                     {
-                        int i = idCol.Add(id);
+                        System.Windows.Forms.DialogResult dr = UtilMessage.ShowOKOrCancel(Res._10320 + layerName + Res._10330);
+                        return idCol;
                     }
-                    else
+                    foreach (ObjectId id in psr.Value.GetObjectIds())
                     {
-                        dbo.UpgradeOpen();
-                        dbo.Erase();
+                        DBObject dbo = tran.GetObject(id, OpenMode.ForRead);
+                        string dboName = GeTools.GeClsName(dbo);
+                        if (dboName.Equals("AcDbDiametricDimension") || dboName.Equals("AcDbRotatedDimension") || dboName.Equals("AcDbAlignedDimension") || dboName.Equals("AcDbOrdinateDimension")
+                            || dboName.Equals("AcDbRadialDimension") || dboName.Equals("AcDbHelixArborOffsetDimension") || dboName.Equals("AcDb3PointAngularDimension"))
+                        {
+                            int i = idCol.Add(id);
+                        }
                     }
+                    DBTransMrg.Commit(tran);
                 }
-                DBTransMrg.Commit(tran);
             }
             catch (System.Exception)
             {
@@ -548,31 +565,32 @@ namespace JalreTec
             try
             {
                 BlockTable bt = (BlockTable)tran.GetObject(doc.Database.BlockTableId, OpenMode.ForRead);
-                doc.LockDocument();
-                SelectionFilter sf = ObjSelect.GetSelFilter(new TypedValue[] {
-                        new TypedValue((int)DxfCode.LayerName, layerName)});
-                PromptSelectionResult psr = doc.Editor.SelectAll(sf);
-                if (psr.Status != PromptStatus.OK)
+                using (doc.LockDocument())
                 {
-                    System.Windows.Forms.DialogResult dr = UtilMessage.ShowOKOrCancel(Res._10320 + layerName + Res._10330);
-                    return idCol;
-                }
-                foreach (ObjectId id in psr.Value.GetObjectIds())
-                {
-                    DBObject dbo = tran.GetObject(id, OpenMode.ForRead);
-                    string dboName = GeTools.GeClsName(dbo);
-                    if (dboName.Equals("AcDb3PointAngularDimension") || dboName.Equals("AcDbDiametricDimension") || dboName.Equals("AcDbRotatedDimension") || dboName.Equals("AcDbAlignedDimension")
-                        || dboName.Equals("AcDbOrdinateDimension") || dboName.Equals("AcDbRadialDimension") || dboName.Equals("AcDbHelixArborOffsetDimension"))
+                    SelectionFilter sf = ObjSelect.GetSelFilter(new TypedValue[] {
+                            new TypedValue((int)DxfCode.LayerName, layerName)});
+                    PromptSelectionResult psr = doc.Editor.SelectAll(sf);
+                    if (psr.Status != PromptStatus.OK)
                     {
-                        dbo.UpgradeOpen();
-                        dbo.Erase();
+                        System.Windows.Forms.DialogResult dr = UtilMessage.ShowOKOrCancel(Res._10320 + layerName + Res._10330);
+                        return idCol;
                     }
-                    else
+                    foreach (ObjectId id in psr.Value.GetObjectIds())
                     {
-                        int i = idCol.Add(id);
+                        DBObject dbo = tran.GetObject(id, OpenMode.ForRead);
+                        string dboName = GeTools.GeClsName(dbo);
+                        if (dboName.Equals("AcDb3PointAngularDimension") || dboName.Equals("AcDbDiametricDimension") || dboName.Equals("AcDbRotatedDimension") || dboName.Equals("AcDbAlignedDimension")
+                            || dboName.Equals("AcDbOrdinateDimension") || dboName.Equals("AcDbRadialDimension") || dboName.Equals("AcDbHelixArborOffsetDimension"))
+                        {
+                            // 标注不计入几何图形
+                        }
+                        else
+                        {
+                            int i = idCol.Add(id);
+                        }
                     }
+                    DBTransMrg.Commit(tran);
                 }
-                DBTransMrg.Commit(tran);
             }
             catch (System.Exception)
             {
@@ -601,25 +619,26 @@ namespace JalreTec
             try
             {
                 BlockTable bt = (BlockTable)tran.GetObject(doc.Database.BlockTableId, OpenMode.ForRead);
-                doc.LockDocument();
-                ObjectId[] ids = grp.GetAllEntityIds();
-                for (int i = 0; i < ids.Length; i++)
+                using (doc.LockDocument())
                 {
-                    DBObject dbo = tran.GetObject(ids[i], OpenMode.ForRead);
-                    string dboName = GeTools.GeClsName(dbo);
-                    if (dboName.Equals("AcDb3PointAngularDimension") || dboName.Equals("AcDbDiametricDimension") || dboName.Equals("AcDbRotatedDimension") || dboName.Equals("AcDbAlignedDimension")
-                        || dboName.Equals("AcDbOrdinateDimension") || dboName.Equals("AcDbRadialDimension") || dboName.Equals("AcDbHelixArborOffsetDimension"))
+                    ObjectId[] ids = grp.GetAllEntityIds();
+                    for (int i = 0; i < ids.Length; i++)
                     {
-                        dbo.UpgradeOpen();
-                        dbo.Erase();
-                    }
-                    else
-                    {
-                        int a = idCol.Add(ids[i]);
-                    }
+                        DBObject dbo = tran.GetObject(ids[i], OpenMode.ForRead);
+                        string dboName = GeTools.GeClsName(dbo);
+                        if (dboName.Equals("AcDb3PointAngularDimension") || dboName.Equals("AcDbDiametricDimension") || dboName.Equals("AcDbRotatedDimension") || dboName.Equals("AcDbAlignedDimension")
+                            || dboName.Equals("AcDbOrdinateDimension") || dboName.Equals("AcDbRadialDimension") || dboName.Equals("AcDbHelixArborOffsetDimension"))
+                        {
+                            // 标注不计入几何图形
+                        }
+                        else
+                        {
+                            int a = idCol.Add(ids[i]);
+                        }
 
+                    }
+                    DBTransMrg.Commit(tran);
                 }
-                DBTransMrg.Commit(tran);
             }
             catch (System.Exception)
             {
