@@ -480,7 +480,7 @@ namespace JalreTec
                             layerId = layerTable.Add(acLyrTblRec);
                             trans.AddNewlyCreatedDBObject(acLyrTblRec, true);
                             // Set the IsPlottable flag
-                            acLyrTblRec.IsPlottable = false;
+                            acLyrTblRec.IsPlottable = acLyrTblRecFrom.IsPlottable;
                         } // end using
                     } // end if
                     else
@@ -591,6 +591,7 @@ namespace JalreTec
                 Database sourceDb = new Database(false, true);
                 try
                 {
+                    sourceDb.ReadDwgFile(dwgPath + dwgName, System.IO.FileShare.Read, true, "");
                     ObjectId btrId = db.Insert(newBlockName, sourceDb, false);
                     BlockReference bref = new BlockReference(ptInsert, btrId);
                     ObjectId objid = btrPs.AppendEntity(bref);
