@@ -673,7 +673,7 @@ namespace JalreTec
             Point3d ptEnd = new Point3d(pt.X - 12.0, pt.Y, pt.Z);
             Ray3d rMain = new Ray3d(pt, ptEnd);
 
-            Matrix3d mat = Matrix3d.Rotation(angle * 0.5, Vector3d.YAxis, ptBase);
+            Matrix3d mat = Matrix3d.Rotation(angle * 0.5, Vector3d.ZAxis, ptBase);
             pt = pt.TransformBy(mat);
 
             Ray3d rAngle = new Ray3d(ptBase, pt);
@@ -684,7 +684,7 @@ namespace JalreTec
             {
                 int xx = pts.Add(ptEnd);
 
-                Matrix3d rot = Matrix3d.Rotation(angle, Vector3d.YAxis, ptBase);
+                Matrix3d rot = Matrix3d.Rotation(angle, Vector3d.ZAxis, ptBase);
 
                 ptEnd = ptEnd.TransformBy(rot);
             }
@@ -722,7 +722,10 @@ namespace JalreTec
             {
                 System.Windows.Forms.DialogResult end;
                 end = System.Windows.Forms.MessageBox.Show("Error Adding Block");
-                tr.Abort();
+                if (!tr.IsDisposed)
+                {
+                    tr.Abort();
+                }
             }
 
         }
