@@ -107,6 +107,7 @@ namespace JalreTec
             }
             catch (System.Exception)
             {
+                DialogResult msg = MessageBox.Show("DwgUtil.ConvertFacesToLines() has caused an error!");
                 tr.Abort();
             }
         }
@@ -138,6 +139,7 @@ namespace JalreTec
                     {
                         arc.Linetype = lineType;
                         arc.Color = StdFunctions.bylayerColor(doc, layerName, 6);
+                        arc.Layer = layerName;
                         ObjectId arcId = btr.AppendEntity(arc);
                         tr.AddNewlyCreatedDBObject(arc, true);
                     }
@@ -208,6 +210,7 @@ namespace JalreTec
                         newText.FlowDirection = Autodesk.AutoCAD.DatabaseServices.FlowDirection.LeftToRight;
                         newText.Rotation = rotationAngle;
                         newText.Color = StdFunctions.bylayerColor(doc, layerName, 6);
+                        newText.Layer = layerName;
                         ObjectId idMt = btr.AppendEntity(newText);
                         tr.AddNewlyCreatedDBObject(newText, true);
                     }
@@ -383,7 +386,7 @@ namespace JalreTec
             Editor ed = doc.Editor;
             SelectionFilter filter = new SelectionFilter(new TypedValue[]
             {
-                new TypedValue((int)DxfCode.Start, "FACE"),
+                new TypedValue((int)DxfCode.Start, "3DFACE"),
             }
             );
             PromptSelectionResult pr = ed.SelectAll(filter);
@@ -465,7 +468,7 @@ namespace JalreTec
             }
             catch (System.Exception)
             {
-                return ids;
+                throw;
             }
 
             return ids;
@@ -497,7 +500,7 @@ namespace JalreTec
             }
             catch (System.Exception)
             {
-                return ids;
+                throw;
             }
 
             return ids;
@@ -561,7 +564,7 @@ namespace JalreTec
                 }
                 catch (System.Exception ex)
                 {
-                    if (ex.GetType().IsSubclassOf(typeof(Autodesk.AutoCAD.Runtime.Exception)))
+                    if (ex is Autodesk.AutoCAD.Runtime.Exception)
                     {
                         tr.Commit();
                         Autodesk.AutoCAD.Runtime.Exception eCs = (Autodesk.AutoCAD.Runtime.Exception)ex;
@@ -628,7 +631,7 @@ namespace JalreTec
             }
             catch (System.Exception ex)
             {
-                if (ex.GetType().IsSubclassOf(typeof(Autodesk.AutoCAD.Runtime.Exception)))
+                if (ex is Autodesk.AutoCAD.Runtime.Exception)
                 {
                     Autodesk.AutoCAD.Runtime.Exception eCs = (Autodesk.AutoCAD.Runtime.Exception)ex;
                     doc.Editor.WriteMessage("\nDwgUtil.GetEntityPts() error: " + eCs.Message);
