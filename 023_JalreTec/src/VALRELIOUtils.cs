@@ -35,12 +35,12 @@ namespace JalreTec
         public static string FormatText(string text)
         { // perform DWG & AEC text formatting if required
             if (!System.Text.RegularExpressions.Regex.IsMatch(text, @"%%[cC]", System.Text.RegularExpressions.RegexOptions.IgnoreCase) && !System.Text.RegularExpressions.Regex.IsMatch(text, @"%%[dD]", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            { return string.Format(text.ToUpper(), "DIA"); }
+            { return text.ToUpper().Replace("{0}", "DIA"); }
             else
             {
                 var cleanText = System.Text.RegularExpressions.Regex.Replace(text, @"%%[cC]", "DIA");
                 if (!System.Text.RegularExpressions.Regex.IsMatch(cleanText, @"%%[dD]", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-                { return string.Format(cleanText.ToUpper(), "DIA"); }
+                { return cleanText.ToUpper().Replace("{0}", "DIA"); }
                 else
                 { return cleanText.ToUpper(); }
             }
