@@ -109,7 +109,7 @@ namespace JalreTec
         public Dictionary<string, string> LastDescDict ;
         public Dictionary<string, System.Int32> Dict ;
         public Dictionary<string, double> BlockDict ;
-        private static Document _doc;
+        private Document _doc;
         private ErrorLog _errlog;
 
         private string _lastDuctLayer;
@@ -261,7 +261,7 @@ namespace JalreTec
             catch (Exception ex)
             {
                 _errlog.WriteLogEx(ex);
-                tr.Abort();
+                if (!tr.IsDisposed) tr.Abort();
             }
         }
 
@@ -328,7 +328,7 @@ namespace JalreTec
             catch (Exception ex)
             {
                 _errlog.WriteLogEx(ex);
-                tr.Abort();
+                if (!tr.IsDisposed) tr.Abort();
             }
         }
 
@@ -390,7 +390,7 @@ namespace JalreTec
             catch (Exception ex)
             {
                 _errlog.WriteLogEx(ex);
-                tr.Abort();
+                if (!tr.IsDisposed) tr.Abort();
             }
         }
 
@@ -457,7 +457,7 @@ namespace JalreTec
             catch (Exception ex)
             {
                 _errlog.WriteLogEx(ex);
-                tr.Abort();
+                if (!tr.IsDisposed) tr.Abort();
             }
         }
 
@@ -520,7 +520,7 @@ namespace JalreTec
             catch (Exception ex)
             {
                 _errlog.WriteLogEx(ex);
-                tr.Abort();
+                if (!tr.IsDisposed) tr.Abort();
             }
         }
 
@@ -620,14 +620,14 @@ namespace JalreTec
                             parentDic = tr.GetObject(NOD.GetAt("ADSK_DBCOMMANDS_XREF_HISTORY_DICTIONARY"), OpenMode.ForRead) as DBDictionary;
                         }
                     }
-                    else if (forsure)
+                    if (parentDic == null && forsure)
                     {
                         parentDic = new DBDictionary();
                         NOD.UpgradeOpen();
                         NOD.SetAt(AdskLayDict, parentDic);
                         tr.AddNewlyCreatedDBObject(parentDic, true);
                     }
-                    else
+                    else if (parentDic == null)
                         return ObjectId.Null;
                 }
                 else
@@ -1220,7 +1220,7 @@ namespace JalreTec
             catch (Exception ex)
             {
                 _errlog.WriteLogEx(ex);
-                tr.Abort();
+                if (!tr.IsDisposed) tr.Abort();
             }
         }
 
