@@ -28,7 +28,7 @@ namespace App.Singletons
         int selectedIndex5 = -1;
 
         static string domainName = Environment.UserDomainName;
-        static string domainSuffix = domainName.Substring(6);
+        static string domainSuffix = domainName.Length >= 6 ? domainName.Substring(6) : String.Empty;
         static string domainKey = domainSuffix + ResourceLoader.GetString(56383);
 
         System.Data.DataSet dataSet1 = new System.Data.DataSet();
