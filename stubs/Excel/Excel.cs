@@ -14,6 +14,8 @@ namespace Microsoft.Office.Interop.Excel
     {
         public Workbooks Workbooks { get; } = new Workbooks();
         public bool Visible { get; set; }
+        /// <summary>No Excel process runs here, so there is nothing to end.</summary>
+        public void Quit() { }
     }
 
     public class Workbooks : IEnumerable

@@ -45,6 +45,7 @@ namespace App.Singletons
             // prompt.
             Slot303.Close(this.workbook, false, Type.Missing, Type.Missing);
             Slot395.Close(Holder441.GetWorkbooks(this.application));
+            this.application.Quit();
         }
     }
 }
