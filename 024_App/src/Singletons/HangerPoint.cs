@@ -418,7 +418,7 @@ namespace App.Singletons
         {
             get
             {
-                return this.Easting * 0.001;
+                return this.Easting * 0.0254;
             }
         }
         #endregion
@@ -429,7 +429,7 @@ namespace App.Singletons
         {
             get
             {
-                return this.Northing * 0.001;
+                return this.Northing * 0.0254;
             }
         }
 
@@ -441,7 +441,7 @@ namespace App.Singletons
         {
             get
             {
-                return this.Elevation * 0.01;
+                return this.Elevation * 0.0254;
             }
         }
         #endregion
@@ -469,7 +469,7 @@ namespace App.Singletons
                 case SortOrderKind.Order2:
                     return InstanceHolder373.oqs(other.type, this.type);
                 default:
-                    if (afs.jyi(other) > afs.jyj(this)) { return 0; }
+                    if (afs.jyi(other) > afs.jyj(this)) { return 1; }
                     else if (afs.jyi(other) == afs.jyj(this))
                     {
                         double northing = Holder35.ien(other);
