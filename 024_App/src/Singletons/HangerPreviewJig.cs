@@ -215,6 +215,10 @@ namespace App.Singletons
                 return SamplerStatus.NoChange;
             }
 
+            if (promptRes.Status == PromptStatus.Cancel)
+            {
+                return SamplerStatus.Cancel;
+            }
             Point3d result = promptRes.Value;
             temp = new Point3d(result.X, result.Y, 0.0);
             if (temp != m_InitPoint && !NeedsRedraw)
@@ -225,11 +229,7 @@ namespace App.Singletons
             {
                 return SamplerStatus.NoChange;
             }
-            if (promptRes.Status == PromptStatus.Cancel)
-            {
-                return SamplerStatus.Cancel;
-            }
-            return SamplerStatus.NoChange;
+            return SamplerStatus.OK;
         }
 
         //Setting up Jig Lines for Cursor Drag
