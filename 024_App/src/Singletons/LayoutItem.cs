@@ -234,7 +234,7 @@ namespace App.Singletons
             {
                 this.startRay = new Ray();
                 this.startRay.BasePoint = this.startPoint;
-                this.startRay.UnitDir = this.direction;
+                this.startRay.UnitDir = this.Direction;
                 return this.startRay;
             }
             private set
@@ -271,7 +271,7 @@ namespace App.Singletons
             {
                 this.guideLine = new Xline();
                 this.guideLine.BasePoint = this.startPoint;
-                this.guideLine.UnitDir = this.direction;
+                this.guideLine.UnitDir = this.Direction;
                 return this.guideLine;
             }
             private set
@@ -287,7 +287,7 @@ namespace App.Singletons
             get
             {
                 this.itemPlane = new Autodesk.AutoCAD.Geometry.Plane(this.startPoint,
-                    this.direction, this.direction.GetPerpendicularVector());
+                    this.Direction, this.Direction.GetPerpendicularVector());
 
                 return this.itemPlane;
             }
