@@ -32,7 +32,7 @@ namespace App.Singletons
                     {
                         Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(88533));
                         XmlDocument document = new XmlDocument();
-                        document.Load(stream);
+                        using (stream) document.Load(stream);
                         XmlNodeList xmlNodeList = document.SelectNodes(ResourceLoader.GetString(88600));
                         SectionCatalog sections = new SectionCatalog();
                         foreach (XmlNode node in xmlNodeList)
@@ -68,7 +68,7 @@ namespace App.Singletons
                     {
                         Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(88705));
                         XmlDocument document = new XmlDocument();
-                        document.Load(stream);
+                        using (stream) document.Load(stream);
                         XmlNodeList xmlNodeList = document.SelectNodes(ResourceLoader.GetString(88600));
                         SectionCatalog sections = new SectionCatalog();
                         foreach (XmlNode node in xmlNodeList)
@@ -104,7 +104,7 @@ namespace App.Singletons
                     {
                         Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(88705));
                         XmlDocument document = new XmlDocument();
-                        document.Load(stream);
+                        using (stream) document.Load(stream);
                         XmlNodeList xmlNodeList = document.SelectNodes(ResourceLoader.GetString(88600));
                         SectionCatalog sections = new SectionCatalog();
                         foreach (XmlNode node in xmlNodeList)
@@ -140,7 +140,7 @@ namespace App.Singletons
                     {
                         Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(88772));
                         XmlDocument document = new XmlDocument();
-                        document.Load(stream);
+                        using (stream) document.Load(stream);
                         XmlNodeList xmlNodeList = document.SelectNodes(ResourceLoader.GetString(88600));
                         SectionCatalog sections = new SectionCatalog();
                         foreach (XmlNode node in xmlNodeList)
@@ -176,7 +176,7 @@ namespace App.Singletons
                     {
                         Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(88839));
                         XmlDocument document = new XmlDocument();
-                        document.Load(stream);
+                        using (stream) document.Load(stream);
                         XmlNodeList xmlNodeList = document.SelectNodes(ResourceLoader.GetString(88600));
                         SectionCatalog sections = new SectionCatalog();
                         foreach (XmlNode node in xmlNodeList)
@@ -212,7 +212,7 @@ namespace App.Singletons
                     {
                         Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(88908));
                         XmlDocument document = new XmlDocument();
-                        document.Load(stream);
+                        using (stream) document.Load(stream);
                         XmlNodeList xmlNodeList = document.SelectNodes(ResourceLoader.GetString(88600));
                         SectionCatalog sections = new SectionCatalog();
                         foreach (XmlNode node in xmlNodeList)
@@ -248,7 +248,7 @@ namespace App.Singletons
                     {
                         Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(88977));
                         XmlDocument document = new XmlDocument();
-                        document.Load(stream);
+                        using (stream) document.Load(stream);
                         XmlNodeList xmlNodeList = document.SelectNodes(ResourceLoader.GetString(88600));
                         SectionCatalog sections = new SectionCatalog();
                         foreach (XmlNode node in xmlNodeList)
@@ -284,7 +284,7 @@ namespace App.Singletons
                     {
                         Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(89046));
                         XmlDocument document = new XmlDocument();
-                        document.Load(stream);
+                        using (stream) document.Load(stream);
                         XmlNodeList xmlNodeList = document.SelectNodes(ResourceLoader.GetString(88600));
                         SectionCatalog sections = new SectionCatalog();
                         foreach (XmlNode node in xmlNodeList)
@@ -320,7 +320,7 @@ namespace App.Singletons
                     {
                         Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(89111));
                         XmlDocument document = new XmlDocument();
-                        document.Load(stream);
+                        using (stream) document.Load(stream);
                         XmlNodeList xmlNodeList = document.SelectNodes(ResourceLoader.GetString(88600));
                         SectionCatalog sections = new SectionCatalog();
                         foreach (XmlNode node in xmlNodeList)
@@ -356,7 +356,7 @@ namespace App.Singletons
                     {
                         Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(89176));
                         XmlDocument document = new XmlDocument();
-                        document.Load(stream);
+                        using (stream) document.Load(stream);
                         XmlNodeList xmlNodeList = document.SelectNodes(ResourceLoader.GetString(88600));
                         SectionCatalog sections = new SectionCatalog();
                         foreach (XmlNode node in xmlNodeList)
