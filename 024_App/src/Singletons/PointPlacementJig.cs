@@ -212,6 +212,11 @@ namespace App.Singletons
                 this.isComplete = true;
             }
 
+            if (result.Status == PromptStatus.Cancel)
+            {
+                return SamplerStatus.Cancel;
+            }
+
             if (cursor != currentPoint && !needsRedraw)
             {
                 currentPoint = cursor;
@@ -221,12 +226,7 @@ namespace App.Singletons
                 return SamplerStatus.NoChange;
             }
 
-            if (result.Status == PromptStatus.Cancel)
-            {
-                return SamplerStatus.Cancel;
-            }
-
-            return SamplerStatus.NoChange;
+            return SamplerStatus.OK;
         }
 
         protected override bool WorldDraw(WorldDraw draw)
