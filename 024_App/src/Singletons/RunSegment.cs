@@ -209,13 +209,15 @@ namespace App.Singletons
         {
             get
             {
+                double trim = this.endTrim;
                 if (this.isExtended == false)
                 {
-                    this.endTrim = 0.0;
+                    trim = 0.0;
                 }
                 Point3d point = this.node1;
-                Vector3d a = InstanceHolder106.nvd(ref this.forward);
-                return point + a.GetNormal() * (this.width / 2.0 + this.startTrim + this.endTrim);
+                Vector3d forward = this.ForwardVector;
+                Vector3d a = InstanceHolder106.nvd(ref forward);
+                return point + a.GetNormal() * (this.width / 2.0 + this.startTrim + trim);
             }
 
         }
@@ -224,13 +226,15 @@ namespace App.Singletons
         {
             get
             {
+                double trim = this.endTrim;
                 if (this.isExtended == false)
                 {
-                    this.endTrim = 0.0;
+                    trim = 0.0;
                 }
                 Point3d point = this.node1;
-                Vector3d a = InstanceHolder106.nvd(ref this.backward);
-                return point + a.GetNormal() * (this.width / 2.0 + this.startTrim + this.endTrim);
+                Vector3d backward = this.BackwardVector;
+                Vector3d a = InstanceHolder106.nvd(ref backward);
+                return point + a.GetNormal() * (this.width / 2.0 + this.startTrim + trim);
             }
 
         }
@@ -239,13 +243,15 @@ namespace App.Singletons
         {
             get
             {
+                double trim = this.endTrim;
                 if (this.isExtended == false)
                 {
-                    this.endTrim = 0.0;
+                    trim = 0.0;
                 }
                 Point3d point = this.node2;
-                Vector3d a = InstanceHolder106.nvd(ref this.forward);
-                return point + a.GetNormal() * (this.width / 2.0 + this.startTrim + this.endTrim);
+                Vector3d forward = this.ForwardVector;
+                Vector3d a = InstanceHolder106.nvd(ref forward);
+                return point + a.GetNormal() * (this.width / 2.0 + this.startTrim + trim);
             }
 
         }
@@ -254,13 +260,15 @@ namespace App.Singletons
         {
             get
             {
+                double trim = this.endTrim;
                 if (this.isExtended == false)
                 {
-                    this.endTrim = 0.0;
+                    trim = 0.0;
                 }
                 Point3d point = this.node2;
-                Vector3d a = InstanceHolder106.nvd(ref this.backward);
-                return point + a.GetNormal() * (this.width / 2.0 + this.startTrim + this.endTrim);
+                Vector3d backward = this.BackwardVector;
+                Vector3d a = InstanceHolder106.nvd(ref backward);
+                return point + a.GetNormal() * (this.width / 2.0 + this.startTrim + trim);
             }
 
         }
