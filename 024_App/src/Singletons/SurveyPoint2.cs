@@ -140,9 +140,25 @@ namespace App.Singletons
                 {
                     returnNum = 0;
                 }
+                else
+                {
+                    returnNum = ComparePoints(this.EndPoint, other.EndPoint);
+                }
+            }
+            else
+            {
+                returnNum = ComparePoints(this.StartPoint, other.StartPoint);
             }
 
             return returnNum;
+        }
+
+        private static int ComparePoints(Point3d a, Point3d b)
+        {
+            int c = a.X.CompareTo(b.X);
+            if (c == 0) c = a.Y.CompareTo(b.Y);
+            if (c == 0) c = a.Z.CompareTo(b.Z);
+            return c;
         }
 
         #endregion
