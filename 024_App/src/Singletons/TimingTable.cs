@@ -64,9 +64,12 @@ namespace App.Singletons
                     // returning the rows read so far.
                     try
                     {
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(86747));
                         System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        Slot228.Load(document, stream);
+                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(86747));
+                        using (stream)
+                        {
+                            Slot228.Load(document, stream);
+                        }
                         // 86826 selects the row nodes. Every table uses this same query, so every
                         // resource must share that row structure.
                         System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
@@ -135,9 +138,12 @@ namespace App.Singletons
                     // As in Profile120, a failure anywhere in the load discards the partial table.
                     try
                     {
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(86943));
                         System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        Slot228.Load(document, stream);
+                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(86943));
+                        using (stream)
+                        {
+                            Slot228.Load(document, stream);
+                        }
                         System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
                         System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
@@ -196,9 +202,12 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87022));
                         System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        Slot228.Load(document, stream);
+                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87022));
+                        using (stream)
+                        {
+                            Slot228.Load(document, stream);
+                        }
                         System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
                         System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
@@ -252,9 +261,12 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87101));
                         System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        Slot228.Load(document, stream);
+                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87101));
+                        using (stream)
+                        {
+                            Slot228.Load(document, stream);
+                        }
                         System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
                         System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
@@ -311,9 +323,12 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87180));
                         System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        Slot228.Load(document, stream);
+                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87180));
+                        using (stream)
+                        {
+                            Slot228.Load(document, stream);
+                        }
                         System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
                         System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
@@ -382,9 +397,12 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87330));
                         System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        Slot228.Load(document, stream);
+                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87330));
+                        using (stream)
+                        {
+                            Slot228.Load(document, stream);
+                        }
                         System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
                         System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
@@ -446,9 +464,12 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87411));
                         System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        Slot228.Load(document, stream);
+                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87411));
+                        using (stream)
+                        {
+                            Slot228.Load(document, stream);
+                        }
                         System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
                         System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
@@ -502,9 +523,12 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87492));
                         System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        Slot228.Load(document, stream);
+                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87492));
+                        using (stream)
+                        {
+                            Slot228.Load(document, stream);
+                        }
                         System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
                         System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
@@ -557,9 +581,12 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87573));
                         System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        Slot228.Load(document, stream);
+                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87573));
+                        using (stream)
+                        {
+                            Slot228.Load(document, stream);
+                        }
                         System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
                         System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
@@ -611,9 +638,12 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87654));
                         System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        Slot228.Load(document, stream);
+                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87654));
+                        using (stream)
+                        {
+                            Slot228.Load(document, stream);
+                        }
                         System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
                         System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
@@ -665,9 +695,12 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87735));
                         System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        Slot228.Load(document, stream);
+                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87735));
+                        using (stream)
+                        {
+                            Slot228.Load(document, stream);
+                        }
                         System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
                         System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
@@ -720,9 +753,12 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87816));
                         System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        Slot228.Load(document, stream);
+                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87816));
+                        using (stream)
+                        {
+                            Slot228.Load(document, stream);
+                        }
                         System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
                         System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
@@ -775,9 +811,12 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87897));
                         System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        Slot228.Load(document, stream);
+                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87897));
+                        using (stream)
+                        {
+                            Slot228.Load(document, stream);
+                        }
                         System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
                         System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
@@ -841,9 +880,12 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87980));
                         System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        Slot228.Load(document, stream);
+                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87980));
+                        using (stream)
+                        {
+                            Slot228.Load(document, stream);
+                        }
                         System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
                         System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
