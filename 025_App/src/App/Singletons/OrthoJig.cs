@@ -204,6 +204,10 @@ namespace App.Singletons
 				}
 				this.Committed = true;
 			}
+			if (promptPointResult.Status == PromptStatus.Cancel)
+			{
+				return SamplerStatus.Cancel;
+			}
 			if (point != this.currentPoint && !this.RedrawRequested)
 			{
 				this.currentPoint = point;
@@ -212,11 +216,7 @@ namespace App.Singletons
 			{
 				return SamplerStatus.NoChange;
 			}
-			if (promptPointResult.Status == PromptStatus.Cancel)
-			{
-				return SamplerStatus.Cancel;
-			}
-			return SamplerStatus.NoChange;
+			return SamplerStatus.OK;
 		}
 		protected override bool WorldDraw(Autodesk.AutoCAD.GraphicsInterface.WorldDraw draw)
 		{
@@ -494,21 +494,21 @@ namespace App.Singletons
 		{
 			get
 			{
-				return this.Easting * 0.001;
+				return this.Easting * 0.0254;
 			}
 		}
 		public double NorthingToDecimalMeters
 		{
 			get
 			{
-				return this.Northing * 0.001;
+				return this.Northing * 0.0254;
 			}
 		}
 		public double ElevationToMeters
 		{
 			get
 			{
-				return this.Elevation * 0.01;
+				return this.Elevation * 0.0254;
 			}
 		}
 		public static SortMode SortingBy
@@ -546,7 +546,7 @@ namespace App.Singletons
 			}
 			if (other.Easting > this.Easting)
 			{
-				return 0;
+				return 1;
 			}
 			if (other.Easting == this.Easting)
 			{
@@ -675,13 +675,27 @@ namespace App.Singletons
 		}
 		public int CompareTo(LocatedItem other)
 		{
-			int result = -1;
-			if (other.StartPoint == this.StartPoint)
+			int result = ComparePoints(this.StartPoint, other.StartPoint);
+			if (result == 0)
 			{
-				if (other.EndPoint == this.EndPoint)
-				{
-					result = 0;
-				}
+				result = ComparePoints(this.EndPoint, other.EndPoint);
+			}
+			return result;
+		}
+		private static int ComparePoints(Point3d a, Point3d b)
+		{
+			if (a == b)
+			{
+				return 0;
+			}
+			int result = a.X.CompareTo(b.X);
+			if (result == 0)
+			{
+				result = a.Y.CompareTo(b.Y);
+			}
+			if (result == 0)
+			{
+				result = a.Z.CompareTo(b.Z);
 			}
 			return result;
 		}
@@ -984,21 +998,21 @@ namespace App.Singletons
 		{
 			get
 			{
-				return this.Easting * 0.001;
+				return this.Easting * 0.0254;
 			}
 		}
 		public double NorthingToDecimalMeters
 		{
 			get
 			{
-				return this.Northing * 0.001;
+				return this.Northing * 0.0254;
 			}
 		}
 		public double ElevationToMeters
 		{
 			get
 			{
-				return this.Elevation * 0.01;
+				return this.Elevation * 0.0254;
 			}
 		}
 		public TypedValue[] BlkFilter
@@ -1086,7 +1100,7 @@ namespace App.Singletons
 			}
 			if (other.Easting > this.Easting)
 			{
-				return 0;
+				return 1;
 			}
 			if (other.Easting == this.Easting)
 			{
