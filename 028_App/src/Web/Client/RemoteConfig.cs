@@ -56,7 +56,7 @@ namespace Web.Client
 
         string cachedResponse;
         public string Identifier { get { return ex5.lt7(); } }
-        public bool IsAvailable { get { return APIHandler.checkIfOfflineMode(); } }
+        public bool IsAvailable { get { return !APIHandler.checkIfOfflineMode(); } }
         public string Address { get { return null; } }
         public string SourceUrl { set { sourceUrl = value; } }
         string sourceUrl;
