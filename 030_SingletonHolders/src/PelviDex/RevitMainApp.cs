@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Interop;
 using System.Windows.Media.Imaging;
 using Autodesk.Revit.Attributes;
@@ -340,13 +341,24 @@ namespace PelviDex
             #endregion
         }
 
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         BitmapSource NtoB(Bitmap image)
         {
-            return Imaging.CreateBitmapSourceFromHBitmap(
-                       image.GetHbitmap(),
-                       IntPtr.Zero,
-                       System.Windows.Int32Rect.Empty,
-                       System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+            IntPtr hBitmap = image.GetHbitmap();
+            try
+            {
+                return Imaging.CreateBitmapSourceFromHBitmap(
+                           hBitmap,
+                           IntPtr.Zero,
+                           System.Windows.Int32Rect.Empty,
+                           System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+            }
+            finally
+            {
+                DeleteObject(hBitmap);
+            }
         }
 
         public static void BeginPendingWork()
