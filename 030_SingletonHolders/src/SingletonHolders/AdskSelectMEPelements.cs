@@ -196,19 +196,19 @@ namespace SingletonHolders
         // Getter
         public double EastingToDecimalMeters
         {
-            get { return this.Easting * 0.001; }
+            get { return this.EastingToDecimalFeet * 0.3048; }
         }
 
         // Getter
         public double NorthingToDecimalMeters
         {
-            get { return (this.Northing) * 0.001; }
+            get { return (this.NorthingToDecimalFeet) * 0.3048; }
         }
 
         // Getter
         public double ElevationToMeters
         {
-            get { return ((this.Elevation) * 0.001); }
+            get { return ((this.ElevationToDecimalFeet) * 0.3048); }
         }
 
         public string Note
