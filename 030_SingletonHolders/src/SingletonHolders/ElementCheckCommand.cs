@@ -38,7 +38,8 @@ namespace SingletonHolders
                         result = Result.Failed;
                     }
                     ElementRegenerator.oda(InstanceHolder1882.mlm(InstanceHolder1012.meq(InstanceHolder2392.mpm(commandData))));
-                    result = Result.Succeeded;
+                    if (result != Result.Failed)
+                        result = Result.Succeeded;
                 }
                 catch (Exception ex)
                 {
