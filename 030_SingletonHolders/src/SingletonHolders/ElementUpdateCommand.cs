@@ -37,8 +37,11 @@ namespace SingletonHolders
                         msg = failureMessage;
                         result = Result.Failed;
                     }
+                    else
+                    {
+                        result = Result.Succeeded;
+                    }
                     ElementRegenerator.oda(InstanceHolder1882.mlm(InstanceHolder1012.meq(InstanceHolder2392.mpm(commandData))));
-                    result = Result.Succeeded;
                 }
                 catch (Exception ex)
                 {
