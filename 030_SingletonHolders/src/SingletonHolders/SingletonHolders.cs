@@ -801,7 +801,7 @@ namespace SingletonHolders
                     msg = ErrorFormatter.jce(ex);
                     result = Result.Failed;
                 }
-                TransactionStatus transactionStatus2 = transactionGroup.Assimilate();
+                TransactionStatus transactionStatus2 = result == Result.Succeeded ? transactionGroup.Assimilate() : transactionGroup.RollBack();
             }
             return result;
         }
@@ -844,7 +844,7 @@ namespace SingletonHolders
                     msg = ErrorFormatter.jce(ex);
                     result = Result.Failed;
                 }
-                TransactionStatus transactionStatus2 = transactionGroup.Assimilate();
+                TransactionStatus transactionStatus2 = result == Result.Succeeded ? transactionGroup.Assimilate() : transactionGroup.RollBack();
             }
             return result;
         }
@@ -893,7 +893,7 @@ namespace SingletonHolders
                         msg = ErrorFormatter.jce(ex);
                         result = Result.Failed;
                     }
-                    TransactionStatus olr = InstanceHolder1762.mko(transaction);
+                    TransactionStatus olr = result == Result.Succeeded ? InstanceHolder1762.mko(transaction) : StaticHolder106.hnt(transaction);
                 }
             }
             return result;
@@ -943,7 +943,7 @@ namespace SingletonHolders
                         msg = ErrorFormatter.jce(ex);
                         result = Result.Failed;
                     }
-                    TransactionStatus olr = InstanceHolder1762.mko(transaction);
+                    TransactionStatus olr = result == Result.Succeeded ? InstanceHolder1762.mko(transaction) : StaticHolder106.hnt(transaction);
                 }
             }
             return result;
@@ -1042,7 +1042,7 @@ namespace SingletonHolders
                     msg = ErrorFormatter.jce(ex);
                     result = Result.Failed;
                 }
-                TransactionStatus olr = InstanceHolder1762.mko(transaction);
+                TransactionStatus olr = result == Result.Succeeded ? InstanceHolder1762.mko(transaction) : StaticHolder106.hnt(transaction);
             }
             return result;
         }
