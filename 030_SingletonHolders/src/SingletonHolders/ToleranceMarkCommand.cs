@@ -42,7 +42,8 @@ namespace SingletonHolders
                         msg = failureMessage;
                         result = Result.Failed;
                     }
-                    result = Result.Succeeded;
+                    else
+                        result = Result.Succeeded;
                 }
                 catch (Exception ex)
                 {
