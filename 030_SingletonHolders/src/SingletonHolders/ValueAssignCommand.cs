@@ -38,7 +38,10 @@ namespace SingletonHolders
                     msg = ErrorFormatter.jce(ex);
                     result = Result.Failed;
                 }
-                InstanceHolder1762.mko(tran);
+                if (result == Result.Succeeded)
+                    InstanceHolder1762.mko(tran);
+                else
+                    StaticHolder106.hnt(tran);
             }
             finally
             {
