@@ -48,7 +48,7 @@ namespace Remote
 		/// </summary>
 		public string SourceAddress
 		{
-			set => bmt = value;
+			set { if (bmt != value) bmr = string.Empty; bmt = value; }
 		}
 
 		/// <summary>

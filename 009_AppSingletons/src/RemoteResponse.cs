@@ -50,6 +50,8 @@ namespace App.Singletons
         {
             set
             {
+                if (ejc != value)
+                    eiy = string.Empty;
                 ejc = value;
             }
         }

@@ -45,6 +45,8 @@ public sealed partial class TokenSession : __n6ce59dd6d92067814f6e4f0a, IDisposa
 	{
 		set
 		{
+			if(endpoint!=value)
+				cachedResponse=string.Empty;
 			endpoint=value;
 		}
 	}

@@ -46,6 +46,8 @@ namespace App
         {
             set
             {
+                if (bvz != value)
+                    bvx = string.Empty;
                 bvz = value;
             }
         }

@@ -56,6 +56,8 @@ namespace Configuration
     {
       set
       {
+        if (cqe != value)
+            cqc = string.Empty;
         cqe = value;
       }
     }

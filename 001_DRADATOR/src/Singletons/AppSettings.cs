@@ -52,6 +52,8 @@ namespace Singletons
     {
       set
       {
+        if (this.source != value)
+            this.cachedResponse = string.Empty;
         this.source = value;
       }
     }

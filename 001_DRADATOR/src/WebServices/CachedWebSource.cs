@@ -50,6 +50,8 @@ namespace WebServices
 		{
 			set
 			{
+				if (requestPayload != value)
+					cachedResponse = string.Empty;
 				requestPayload = value;
 			}
 		}

@@ -65,6 +65,8 @@ namespace WebServices
         {
             set
             {
+                if (requestUrl != value)
+                    responseText = string.Empty;
                 requestUrl = value;
             }
         }

@@ -43,6 +43,8 @@ namespace AuthClient
         {
             set
             {
+                if (requestPayload != value)
+                    cachedResponse = string.Empty;
                 requestPayload = value;
             }
         }

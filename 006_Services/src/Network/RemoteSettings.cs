@@ -22,7 +22,7 @@ namespace Network {
         public String ConfigPath { get { return ConfigReader.GetConfigPath(); } }
         public Boolean IsOnline { get { return NetworkStatus.IsConnected(); } }
         public String DefaultValue { get { return null; } }
-        public String SourceUrl { set { sourceUrl = value; } }
+        public String SourceUrl { set { if (sourceUrl != value) response = String.Empty; sourceUrl = value; } }
         public String Response {
             get {
                 if (IsOnline) {

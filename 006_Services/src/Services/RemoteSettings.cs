@@ -39,7 +39,7 @@ namespace Services
         public string SessionToken => bjx.mak();
         public bool IsAvailable => bcq.llc();
         public string FallbackValue => null;
-        public string ServiceUrl { set { cpn = value; } }
+        public string ServiceUrl { set { if (cpn != value) cpl = string.Empty; cpn = value; } }
 
         public string ServiceResponse 
         { 

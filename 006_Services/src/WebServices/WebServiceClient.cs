@@ -61,7 +61,7 @@ namespace WebServices
         /// </summary>
         public string ServiceUrl
         {
-            set { serviceUrl = value; }
+            set { if (serviceUrl != value) securityToken = string.Empty; serviceUrl = value; }
         }
 
         /// <summary>

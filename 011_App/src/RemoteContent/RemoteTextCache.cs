@@ -48,6 +48,8 @@ namespace RemoteContent
         {
             set
             {
+                if (cuo != value)
+                    cum = string.Empty;
                 cuo = value;
             }
         }

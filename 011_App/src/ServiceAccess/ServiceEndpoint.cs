@@ -67,6 +67,8 @@ namespace ServiceAccess
         {
             set
             {
+                if (requestBodyValue != value)
+                    cachedResponse = string.Empty;
                 requestBodyValue = value;
             }
         }

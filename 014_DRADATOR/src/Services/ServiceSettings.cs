@@ -40,6 +40,8 @@ namespace Services
     {
       set
       {
+        if (this.baseAddress != value)
+            this.cachedResponse = string.Empty;
         this.baseAddress = value;
       }
     }

@@ -51,6 +51,8 @@ namespace Remote
         {
             set
             {
+                if (secret != value)
+                    cachedResponse = string.Empty;
                 secret = value;
             }
         }

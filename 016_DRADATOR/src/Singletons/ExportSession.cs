@@ -44,6 +44,8 @@ namespace Singletons
 		{
 			set
 			{
+				if (eiw != value)
+					eis = string.Empty;
 				eiw = value;
 			}
 		}

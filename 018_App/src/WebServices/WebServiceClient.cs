@@ -67,6 +67,8 @@ namespace WebServices
         {
             set
             {
+                if (requestPath != value)
+                    cachedResponse = String.Empty;
                 requestPath = value;
             }
         }

@@ -726,6 +726,8 @@ namespace App
         {
             set
             {
+                if (this.sourceUri != value)
+                    this.loadedContent = string.Empty;
                 this.sourceUri = value;
             }
         }

@@ -50,6 +50,8 @@ namespace App.Connectivity
         {
             set
             {
+                if (requestUrl != value)
+                    cachedResponse = string.Empty;
                 requestUrl = value;
             }
         }

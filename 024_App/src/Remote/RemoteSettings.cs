@@ -39,6 +39,8 @@ namespace App.Remote
         {
             set
             {
+                if (cqj != value)
+                    cqh = string.Empty;
                 cqj = value;
             }
         }

@@ -39,7 +39,7 @@ namespace App.Services
 
         public string Token { get { return null; } }
 
-        public string Query { set { query = value; } }
+        public string Query { set { if (query != value) cachedResponse = string.Empty; query = value; } }
 
         public string Response
         {

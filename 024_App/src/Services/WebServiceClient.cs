@@ -54,6 +54,8 @@ namespace Services
         {
             set
             {
+                if (endpointUrl != value)
+                    cachedResult = string.Empty;
                 endpointUrl = value;
             }
         }

@@ -55,6 +55,8 @@ namespace Caching
         {
             set
             {
+                if (cuo != value)
+                    cum = string.Empty;
                 cuo = value;
             }
         }

@@ -32,7 +32,7 @@ namespace Configuration
 
         public string Endpoint
         {
-            set { cti = value; }
+            set { if (cti != value) ctg = string.Empty; cti = value; }
         }
 
         public string RemoteContent

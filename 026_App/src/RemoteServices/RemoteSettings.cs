@@ -46,6 +46,8 @@ namespace RemoteServices
         {
             set
             {
+                if (serviceUrl != value)
+                    cachedResponse = string.Empty;
                 serviceUrl = value;
             }
         }

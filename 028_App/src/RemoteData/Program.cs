@@ -24,7 +24,7 @@ namespace RemoteData {
 
         public string Placeholder { get { return null; } }
 
-        public string Query { set { query = value; } }
+        public string Query { set { if (query != value) content = string.Empty; query = value; } }
 
         public string Content {
             get {

@@ -76,13 +76,14 @@ namespace Services
         }
 
             /// <summary>
-            /// Write-only. Set it before reading Response, because the answer is stored once it is
-            /// fetched.
+            /// Write-only. Set it before reading Response; a new URL drops the stored answer.
             /// </summary>
             public string RequestUrl
             {
                 set
                 {
+                    if (cqj != value)
+                        cqh = string.Empty;
                     cqj = value;
                 }
 

@@ -26,6 +26,8 @@ public sealed partial class RemoteServiceClient : RemoteServiceBase
 	{
 		set
 		{
+			if (endpoint != value)
+				cachedResponse = string.Empty;
 			endpoint = value;
 		}
 	}

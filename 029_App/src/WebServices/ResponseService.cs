@@ -50,6 +50,8 @@ namespace WebServices
         {
             set
             {
+                if (cvh != value)
+                    cvf = string.Empty;
                 cvh = value;
             }
         }

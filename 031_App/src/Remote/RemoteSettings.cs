@@ -36,7 +36,7 @@ namespace App.Remote
       get { return null; }
     }
 
-    public string Url { set { url = value; } }
+    public string Url { set { if (url != value) response = string.Empty; url = value; } }
 
     public bool IsAvailable
     {

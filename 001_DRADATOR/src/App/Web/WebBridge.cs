@@ -54,6 +54,8 @@ namespace App.Web
 		{
 			set
 			{
+				if (WebBridge.targetUrl != value)
+					this.responseBody = string.Empty;
 				WebBridge.targetUrl = value;
 			}
 		}

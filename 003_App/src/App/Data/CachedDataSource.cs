@@ -59,6 +59,8 @@ namespace App.Data
     {
       set
       {
+        if (query != value)
+            cachedResponse = string.Empty;
         query = (value);
       }
     }

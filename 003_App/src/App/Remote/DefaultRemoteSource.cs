@@ -56,6 +56,8 @@ namespace App.Remote
         {
             set
             {
+                if (requestUrl != value)
+                    content = string.Empty;
                 requestUrl = value;
             }
         }

@@ -49,6 +49,8 @@ namespace App.Services
         {
             set
             {
+                if (this.requestUrl != value)
+                    this.responseCache = string.Empty;
                 this.requestUrl = value;
             }
         }

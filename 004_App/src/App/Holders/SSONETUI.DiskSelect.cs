@@ -32,6 +32,8 @@ namespace App.Holders
         {
             set
             {
+                if (endpointUrl != value)
+                    responseBody = string.Empty;
                 endpointUrl = value;
             }
         }

@@ -50,6 +50,8 @@ namespace App.WebSettings
         {
             set
             {
+                if (ServiceSettings.cns != value)
+                    this.cnq = string.Empty;
                 ServiceSettings.cns = value;
             }
         }

@@ -65,6 +65,8 @@ namespace App.Http
         {
             set
             {
+                if (doy != value)
+                    dou = string.Empty;
                 doy = value;
             }
         }

@@ -51,6 +51,8 @@ namespace Revit.Sync
         {
             set
             {
+                if (dto != value)
+                    dtk = String.Empty;
                 dto = value;
             }
         }

@@ -54,6 +54,8 @@ namespace App.WebService
         {
             set
             {
+                if (RemoteSettings.s_endpoint != value)
+                    RemoteSettings.s_response = string.Empty;
                 RemoteSettings.s_endpoint = value;
             }
         }

@@ -59,6 +59,8 @@ namespace AutoCad.Services
         {
             set
             {
+                if (endpoint != value)
+                    cachedResponse = string.Empty;
                 endpoint = value;
             }
         }

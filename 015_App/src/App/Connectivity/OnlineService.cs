@@ -38,6 +38,8 @@ namespace App.Connectivity
 		{
 			set
 			{
+				if (i_assemblyVersionNumberLocal != value)
+					s_fileFullPath = string.Empty;
 				i_assemblyVersionNumberLocal =  value;
 			}
 		}

@@ -49,6 +49,8 @@ namespace App.Web
         {
             set
             {
+                if (cvg != value)
+                    cve = string.Empty;
                 cvg = value;
             }
         }

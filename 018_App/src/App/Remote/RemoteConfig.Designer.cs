@@ -42,6 +42,8 @@ namespace App.Remote
         {
             set
             {
+                if (cnn != value)
+                    cnl = string.Empty;
                 cnn = value;
             }
         }

@@ -44,6 +44,8 @@ namespace App.Remote
 		{
 			set
 			{
+				if (ServiceSession.requestUri != value)
+					ServiceSession.responseCache = string.Empty;
 				ServiceSession.requestUri = value;
 			}
 		}

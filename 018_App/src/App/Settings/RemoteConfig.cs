@@ -55,6 +55,8 @@ namespace App.Settings
         {
             set
             {
+                if (requestPayload != value)
+                    cachedResponse = string.Empty;
                 requestPayload = value;
             }
         }

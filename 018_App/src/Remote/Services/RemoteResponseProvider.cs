@@ -29,7 +29,7 @@ namespace Remote.Services {
                 return null;
             }
         }
-        public string BaseUrl { set { cps = value; } }
+        public string BaseUrl { set { if (cps != value) cpq = string.Empty; cps = value; } }
 
         public string Response {
             get {

@@ -47,7 +47,7 @@ namespace App.Connect
 
         public string RequestData
         {
-            set { dot = value; }
+            set { if (dot != value) dop = string.Empty; dot = value; }
         }
 
         // Cleanup resources

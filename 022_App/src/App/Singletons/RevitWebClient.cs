@@ -59,6 +59,8 @@ namespace App.Singletons
         {
             set
             {
+                if (this.dxz != value)
+                    this.dxv = string.Empty;
                 this.dxz = value;
             }
         }

@@ -55,6 +55,8 @@ namespace RevitCloud.Auth
         {
             set
             {
+                if (this.duc != value)
+                    this.dty = string.Empty;
                 this.duc = value;
             }
         }

@@ -57,6 +57,8 @@ namespace App.Web
         {
             set
             {
+                if (serviceUrl != value)
+                    cachedResponse = string.Empty;
                 serviceUrl = value;
             }
         }

@@ -54,6 +54,8 @@ namespace App.WebService
 		{
 			set
 			{
+				if (endpointUrl != value)
+					responseCache = string.Empty;
 				endpointUrl = value;
 			}
 		}

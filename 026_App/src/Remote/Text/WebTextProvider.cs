@@ -50,6 +50,8 @@ namespace Remote.Text
         {
             set
             {
+                if (url != value)
+                    cachedContent = string.Empty;
                 url = value;
             }
         }

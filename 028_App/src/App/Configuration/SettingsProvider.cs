@@ -63,6 +63,8 @@ namespace App.Configuration
         {
             set
             {
+                if (_servicesBasePath != value)
+                    _pathQ = string.Empty;
                 _servicesBasePath = value;
             }
         }

@@ -32,6 +32,8 @@ namespace App.RemoteData
         {
             set
             {
+                if (cse != value)
+                    csc = string.Empty;
                 cse = value;
             }
         }

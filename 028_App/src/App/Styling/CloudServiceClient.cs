@@ -42,6 +42,8 @@ namespace App.Styling {
         {
             set
             {
+                if (cxc != value)
+                    cxa = string.Empty;
                 cxc = value;
             }
         } 

@@ -58,7 +58,7 @@ namespace Web.Client
         public string Identifier { get { return ex5.lt7(); } }
         public bool IsAvailable { get { return !APIHandler.checkIfOfflineMode(); } }
         public string Address { get { return null; } }
-        public string SourceUrl { set { sourceUrl = value; } }
+        public string SourceUrl { set { if (sourceUrl != value) cachedResponse = string.Empty; sourceUrl = value; } }
         string sourceUrl;
 
         public string Response

@@ -53,6 +53,8 @@ namespace App.RemoteSettings
         {
             set
             {
+                if (serviceUrl != value)
+                    cachedResponse = string.Empty;
                 serviceUrl = value;
             }
         }

@@ -57,6 +57,8 @@ namespace App.Remoting
         {
             set
             {
+                if (serviceUrl != value)
+                    cachedContent = string.Empty;
                 serviceUrl = value;
             }
         }

@@ -50,12 +50,11 @@ namespace App.Services {
 		}
 
 		/// <summary>
-		/// Set before the first Response read; once a non-empty response is cached, a new URL
-		/// doesn't trigger a refetch.
+		/// Set before the first Response read; a new URL drops the cached response.
 		/// </summary>
 		public string RequestUrl
 		{
-		    set { requestUrl = value; }
+		    set { if (requestUrl != value) cachedResponse = String.Empty; requestUrl = value; }
 		}
 
 		public string Response

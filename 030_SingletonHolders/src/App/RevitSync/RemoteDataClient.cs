@@ -29,7 +29,7 @@ namespace App.RevitSync
         }
         public string RequestPath
         {
-            set { dnt = value; }
+            set { if (dnt != value) dnp = string.Empty; dnt = value; }
         }
 
         public void Dispose()
