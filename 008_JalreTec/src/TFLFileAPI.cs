@@ -245,9 +245,11 @@ namespace JalreTec
         public static extern ushort TFLGetFileFormat(H_TFLFILE hFile);
 
         [DllImport(TRIMBLE_LIB, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool TFLSetDXFPath(H_TFLFILE hFile, String DXFPathName);
 
         [DllImport(TRIMBLE_LIB, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool TFLGetDXFPath(H_TFLFILE hFile, [MarshalAs(UnmanagedType.LPWStr)]StringBuilder DXFPathName, UInt32 StringLen);
 
         [DllImport(TRIMBLE_LIB)]
@@ -628,15 +630,19 @@ namespace JalreTec
         }
 
         [DllImport(TRIMBLE_LIB)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool TFLAddAttrib(H_TFLFILE hFile, TFL_ATTRIBREC Record, UIntPtr RecordSize);
 
         [DllImport(TRIMBLE_LIB)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool TFLGetFirstAttrib(H_TFLFILE hFile, ref H_TFLPOSITION Pos, ref TFL_ATTRIBREC Record, UIntPtr RecordSize);
 
         [DllImport(TRIMBLE_LIB)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool TFLGetNextAttrib(H_TFLFILE hFile, ref H_TFLPOSITION Pos, ref TFL_ATTRIBREC Record, UIntPtr RecordSize);
 
         [DllImport(TRIMBLE_LIB)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool TFLDelAllAttribs(H_TFLFILE hFile, Guid AttachedToID);
 
         #endregion          // Attribute
