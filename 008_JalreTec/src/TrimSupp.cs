@@ -88,6 +88,7 @@ namespace JalreTec
                 tLayerList[i] = tTFLLayerRec;
             }
 
+            bool written = true;
             for (int i = 0; i < PointList.Count; i++)
             {
                 // Find layer ID
@@ -106,13 +107,14 @@ namespace JalreTec
                     ID = TFLFileAPI.TFLGenerateGUID()
                 };
 
-                _ = TFLFileAPI.TFLAddDPoint(hFile, ref tTFLPointRecord, (UIntPtr)System.Runtime.InteropServices.Marshal.SizeOf(tTFLPointRecord));
+                if (!TFLFileAPI.TFLAddDPoint(hFile, ref tTFLPointRecord, (UIntPtr)System.Runtime.InteropServices.Marshal.SizeOf(tTFLPointRecord)))
+                    written = false;
             }
 
             TFLFileAPI.TFLResumeWrite(hFile);
             CloseTFLAPI(hFile);
 
-            return true;
+            return written;
         }
 
         public static bool WriteMEP(string Filename, List<PointRec> PointList, int UOM)
