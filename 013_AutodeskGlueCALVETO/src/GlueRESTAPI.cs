@@ -576,6 +576,7 @@ namespace Autodesk.GlueCALVETO {
             lcurl += "&stream_compression=1";
          }
 
+         int savedRequestTimeout = mRequestTimeout;
          int timeOutMins = 300; //this request can take a while to process
          mRequestTimeout = 1000 * timeOutMins;
 
@@ -588,6 +589,7 @@ namespace Autodesk.GlueCALVETO {
             MakeAPICall("model/v1/set_objects", lcurl, GlueHTTPConstants.HTTP_GET, GlueHTTPConstants.JSON);
          }
          mPrettyResponse = savedPrettyResponse;
+         mRequestTimeout = savedRequestTimeout;
 
          //if the response was not valid, return immediately
          if (mHttpStatusCode != HttpStatusCode.OK) {
