@@ -110,6 +110,16 @@ namespace App.Tests
         }
 
         [Fact]
+        public void DodKeysWithAnAmpersandStayApart()
+        {
+            client.abusrest_dod_operation("p-1", new[] { Tuple.Create("op", "put"), Tuple.Create("key", "R&D notes") }, new MemoryStream(Encoding.UTF8.GetBytes("first")));
+            client.abusrest_dod_operation("p-1", new[] { Tuple.Create("op", "put"), Tuple.Create("key", "R&E notes") }, new MemoryStream(Encoding.UTF8.GetBytes("second")));
+
+            Stream read = client.abusrest_dod_operation("p-1", new[] { Tuple.Create("op", "get"), Tuple.Create("key", "R&D notes") }, null);
+            Assert.Equal("first", new StreamReader(read).ReadToEnd());
+        }
+
+        [Fact]
         public void SetObjectsWithStreamCompression()
         {
             string compressed = client.model_set_objects("s-1", "m-100", stream_compression: true);

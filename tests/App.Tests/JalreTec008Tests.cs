@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
+using System.Threading;
 using System.Xml;
 using JalreTec;
 using Microsoft.Win32;
@@ -59,6 +61,28 @@ namespace App.Tests
             Assert.False(TrimSupp.WriteMEP(Path.Combine(dir, "no-such-folder", "layout.mep"), TrimblePoints(), 1));
             Assert.Empty(TrimSupp.ReadTFL(Path.Combine(dir, "missing.tfl")));
             Assert.Empty(TrimSupp.ReadMEP(Path.Combine(dir, "missing.mep")));
+        }
+
+        [Fact]
+        public void PointFilesKeepDotDecimalsUnderACommaCulture()
+        {
+            string tfl = Path.Combine(dir, "layout.tfl"), mep = Path.Combine(dir, "layout.mep"), xml = Path.Combine(dir, "points.xml");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.True(TrimSupp.WriteTFL(tfl, TrimblePoints()));
+                Assert.True(TrimSupp.WriteMEP(mep, TrimblePoints(), 3));
+                Assert.Equal(xml, HeXMLSupp.writeXML(xml, HeXmlPoints(), false, 1));
+
+                Assert.Equal("S-101,12.5,-3.25,9.75,Sleeve 4in", TrimSupp.ReadTFL(tfl)[0]);
+                Assert.Equal("S-101,12.5,-3.25,9.75,Sleeve 4in", TrimSupp.ReadMEP(mep)[0]);
+                Assert.Equal("2.5 1.5 3", Load(xml).GetElementsByTagName("CgPoint")[0].InnerText);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         private static List<HeXMLSupp.PointRec> HeXmlPoints()

@@ -117,5 +117,31 @@ namespace App.Tests
                 }
             }
         }
+
+        [Fact]
+        public void RevitDocumentAsksAgainOnceGivenAnotherAddress()
+        {
+            using (Server server = new Server())
+            using (RemoteDocument document = new RemoteDocument())
+            {
+                IDocumentSource source = document;
+                SignInSession.Current.Token = "local-token";
+                try
+                {
+                    source.Secret = server.Url;
+                    Assert.Equal("", source.Response);
+                    Assert.Equal("answer 2", source.Response);
+                    source.Secret = server.Url + "other";
+                    Assert.Equal("answer 3", source.Response);
+                    source.Secret = server.Url + "other";
+                    Assert.Equal("answer 3", source.Response);
+                    Assert.Equal(3, server.Requests.Count);
+                }
+                finally
+                {
+                    SignInSession.Current.Token = null;
+                }
+            }
+        }
     }
 }
