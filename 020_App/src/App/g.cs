@@ -1068,7 +1068,7 @@ namespace App
         {
             get
             {
-                return EastingAccess.GetOwn(this) * 0.001;
+                return EastingAccess.GetOwn(this) * 0.0254;
             }
         }
 
@@ -1076,7 +1076,7 @@ namespace App
         {
             get
             {
-                return NorthingAccess.GetOwn(this) * 0.001;
+                return NorthingAccess.GetOwn(this) * 0.0254;
             }
         }
 
@@ -1084,7 +1084,7 @@ namespace App
         {
             get
             {
-                return Marker318.GetElevation(this) * 0.01;
+                return Marker318.GetElevation(this) * 0.0254;
             }
         }
 
@@ -1472,7 +1472,7 @@ namespace App
         {
             get
             {
-                return SingletonHolder221.GetEasting(this) * 0.001;
+                return SingletonHolder221.GetEasting(this) * 0.0254;
             }
         }
 
@@ -1480,7 +1480,7 @@ namespace App
         {
             get
             {
-                return Marker379.GetNorthing(this) * 0.001;
+                return Marker379.GetNorthing(this) * 0.0254;
             }
         }
 
@@ -1488,7 +1488,7 @@ namespace App
         {
             get
             {
-                return Holder128.GetElevation(this) * 0.01;
+                return Holder128.GetElevation(this) * 0.0254;
             }
         }
 

@@ -356,7 +356,7 @@ namespace App.Singletons
         {
             get
             {
-                return this.Easting * 0.001;
+                return this.Easting * 0.0254;
             }
         }
         #endregion
@@ -367,7 +367,7 @@ namespace App.Singletons
         {
             get
             {
-                return this.Northing * 0.001;
+                return this.Northing * 0.0254;
             }
         }
 
@@ -379,7 +379,7 @@ namespace App.Singletons
         {
             get
             {
-                return this.Elevation * 0.01;
+                return this.Elevation * 0.0254;
             }
         }
         #endregion

@@ -112,21 +112,21 @@ namespace App.Singletons
         {
             get
             {
-                return Easting * 0.001;
+                return Easting * 0.0254;
             }
         }
         public double NorthingToDecimalMeters
         {
             get
             {
-                return Northing * 0.001;
+                return Northing * 0.0254;
             }
         }
         public double ElevationToMeters
         {
             get
             {
-                return Elevation * 0.001;
+                return Elevation * 0.0254;
             }
         }
         public string Label
