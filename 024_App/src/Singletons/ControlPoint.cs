@@ -433,7 +433,7 @@ namespace App.Singletons
                 default:
                     if (Holder215.llw(other) > Holder215.llx(this))
                     {
-                        return 0;
+                        return 1;
                     }
                     else if (Holder215.llw(other) == Holder215.llx(this))
                     {
