@@ -103,6 +103,10 @@ namespace App.Singletons
             {
                 jigOpts.Message = ResourceLoader.czs(91023);
                 PromptPointResult result = prompts.AcquirePoint(jigOpts);
+                if (result.Status == PromptStatus.Cancel)
+                {
+                    return SamplerStatus.Cancel;
+                }
                 Point3d tempPoint = result.Value;
                 if (tempPoint != m_pb1)
                 {
@@ -111,10 +115,6 @@ namespace App.Singletons
                 else
                 {
                     return SamplerStatus.NoChange;
-                }
-                if (result.Status == PromptStatus.Cancel)
-                {
-                    return SamplerStatus.Cancel;
                 }
                 return SamplerStatus.OK;
             }
@@ -125,6 +125,10 @@ namespace App.Singletons
                 jigOpts.UseBasePoint = true;
                 jigOpts.Message = ResourceLoader.czs(91082);
                 PromptPointResult result = prompts.AcquirePoint(jigOpts);
+                if (result.Status == PromptStatus.Cancel)
+                {
+                    return SamplerStatus.Cancel;
+                }
                 m_currentPoint = result.Value;
                 if (m_currentPoint != m_pt3)
                 {
@@ -133,10 +137,6 @@ namespace App.Singletons
                 else
                 {
                     return SamplerStatus.NoChange;
-                }
-                if (result.Status == PromptStatus.Cancel)
-                {
-                    return SamplerStatus.Cancel;
                 }
                 return SamplerStatus.OK;
             }
@@ -149,6 +149,10 @@ namespace App.Singletons
                 jigOpts.UseBasePoint = true;
                 jigOpts.Message = ResourceLoader.czs(91153);
                 PromptPointResult result = prompts.AcquirePoint(jigOpts);
+                if (result.Status == PromptStatus.Cancel)
+                {
+                    return SamplerStatus.Cancel;
+                }
                 m_currentPoint = result.Value;
                 if (m_currentPoint != m_pt2)
                 {
@@ -167,10 +171,6 @@ namespace App.Singletons
                 else
                 {
                     return SamplerStatus.NoChange;
-                }
-                if (result.Status == PromptStatus.Cancel)
-                {
-                    return SamplerStatus.Cancel;
                 }
                 return SamplerStatus.OK;
             }
