@@ -1,6 +1,7 @@
 // Stand-in for AutoCAD's jigs (Editor.Drag with a DrawJig or an EntityJig). There is no mouse: each script line is
 // one input. A point answer is taken as the cursor moving there and then picking it (two samples), a keyword or
-// Enter as one sample, "^C" (or no answer) cancels; the jig draws after each sample, as the screen would redraw.
+// Enter as one sample, "^C" (or no answer) cancels; the jig draws after each sample that reports a change (OK), as
+// AutoCAD redraws it only then.
 using System;
 using AcadStandIn;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -86,11 +87,11 @@ namespace Autodesk.AutoCAD.EditorInput
             var prompts = new JigPrompts();
             SamplerStatus status = jig.Sample(prompts);
             PromptPointResult input = prompts.Last ?? new PromptPointResult { Status = PromptStatus.Error };
-            if (status != SamplerStatus.Cancel && input.Status != PromptStatus.Cancel) jig.Draw();
+            if (status == SamplerStatus.OK) jig.Draw();
             if (status != SamplerStatus.Cancel && input.Status == PromptStatus.OK)
             {
                 status = jig.Sample(prompts);
-                if (status != SamplerStatus.Cancel) jig.Draw();
+                if (status == SamplerStatus.OK) jig.Draw();
             }
             return new PromptResult { Status = status == SamplerStatus.Cancel ? PromptStatus.Cancel : input.Status, StringResult = input.StringResult };
         }
