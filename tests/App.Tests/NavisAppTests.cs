@@ -78,12 +78,12 @@ namespace App.Tests
             MepPoint mep = new MepPoint(new Point3D(120.00049, 240, 36));
 
             Assert.Equal(new[] { 10d, 20d, 3d }, new[] { control.EastingToDecimalFeet, control.NorthingToDecimalFeet, control.ElevationToDecimalFeet });
-            Assert.Equal(0.12, control.EastingToDecimalMeters, 12);
-            Assert.Equal(0.24, control.NorthingToDecimalMeters, 12);
+            Assert.Equal(3.048, control.EastingToDecimalMeters, 12);
+            Assert.Equal(6.096, control.NorthingToDecimalMeters, 12);
             Assert.Equal(120.0, mep.Easting);
             Assert.Equal(new[] { 10d, 20d, 3d }, new[] { mep.EastingToDecimalFeet, mep.NorthingToDecimalFeet, mep.ElevationToDecimalFeet });
-            Assert.Equal(0.12, mep.EastingToDecimalMeters, 12);
-            Assert.Equal(0.24, mep.NorthingToDecimalMeters, 12);
+            Assert.Equal(3.048, mep.EastingToDecimalMeters, 12);
+            Assert.Equal(6.096, mep.NorthingToDecimalMeters, 12);
         }
 
         [Fact]

@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using App.Singletons;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -152,7 +151,7 @@ namespace App.Tests
             Assert.Equal(new[] { "WALL", "PIPE", "DUCT" }, points.Select(p => p.Type));
             Assert.True(points[0].Equals(Point(9, 9, 1, "WALL")));
             HangerPoint.SortingBy = SortOrderKind.Order0;
-            Assert.Equal(0, points[2].CompareTo(points[0]));
+            Assert.Equal(1, points[2].CompareTo(points[0]));
             Assert.Equal(-1, points[0].CompareTo(points[2]));
             Assert.Equal(1, points[0].CompareTo(points[1]));
             Assert.True(points[0].Equals(Point(5, 0, 1)));
@@ -162,7 +161,7 @@ namespace App.Tests
             controls.Sort();
             Assert.Equal(new double[] { 8, 3 }, controls.Select(c => c.PointNumber));
             ControlPoint.SortingBy = SortOrderKind.Order0;
-            Assert.Equal(0, controls[0].CompareTo(new ControlPoint { Easting = 1 }));
+            Assert.Equal(1, controls[0].CompareTo(new ControlPoint { Easting = 1 }));
             Assert.Throws<ArgumentNullException>(() => controls[0].CompareTo(null));
         }
 
@@ -282,16 +281,9 @@ namespace App.Tests
         }
 
         [Fact]
-        public void MainFormsStaticInitialiserNeedsADomainNameOfSixCharacters()
+        public void MainFormOpensWhateverTheLengthOfTheDomainName()
         {
-            // The type is initialised without an instance: an instance whose initialiser failed would fail again in its finalizer.
-            if (Environment.UserDomainName.Length < 6)
-            {
-                var e = Assert.Throws<TypeInitializationException>(() => RuntimeHelpers.RunClassConstructor(typeof(MainForm).TypeHandle));
-                Assert.IsType<ArgumentOutOfRangeException>(e.InnerException);
-            }
-            else
-                Assert.Contains("dialog \"33322\": Cancel", Run("$f = new App.Singletons.MainForm doc 2", "$f.ShowDialog", "dialog Cancel"));
+            Assert.Contains("dialog \"33322\": Cancel", Run("$f = new App.Singletons.MainForm doc 2", "$f.ShowDialog", "dialog Cancel"));
         }
     }
 }
