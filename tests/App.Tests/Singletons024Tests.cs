@@ -189,6 +189,15 @@ namespace App.Tests
         }
 
         [Fact]
+        public void RunSegmentCornersNeedNoVectorReadFirstAndKeepTheEndTrim()
+        {
+            var run = new RunSegment { StartPoint = new Point3d(0, 0, 0), EndPoint = new Point3d(10, 0, 0), Width = 4, StartTrim = 1, EndTrim = 5 };
+            Near(new Point3d(0, 3, 0), run.LeftStartCorner);
+            run.IsExtended = true;
+            Near(new Point3d(10, -8, 0), run.RightEndCorner);
+        }
+
+        [Fact]
         public void PointTablesHaveTheColumnsOfTheirKindAndNoRowsWithoutTheirResources()
         {
             string Schema(DataTable t) => string.Join(" ", t.Columns.Cast<DataColumn>().Select(c => c.ColumnName + ":" + c.DataType.Name));
