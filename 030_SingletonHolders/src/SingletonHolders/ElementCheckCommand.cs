@@ -46,7 +46,10 @@ namespace SingletonHolders
                     msg = ErrorFormatter.jce(ex);
                     result = Result.Failed;
                 }
-                InstanceHolder1762.mko(tran);
+                if (result != Result.Succeeded)
+                    StaticHolder106.hnt(tran);
+                else
+                    InstanceHolder1762.mko(tran);
             }
             finally
             {

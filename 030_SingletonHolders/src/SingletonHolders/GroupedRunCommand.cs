@@ -54,7 +54,10 @@ namespace SingletonHolders
                     msg = ErrorFormatter.jce(ex);
                     result = Result.Failed;
                 }
-                InstanceHolder392.kjv(trgr);
+                if (result != Result.Succeeded)
+                    trgr.RollBack();
+                else
+                    InstanceHolder392.kjv(trgr);
             }
             finally
             {

@@ -100,7 +100,10 @@ namespace SingletonHolders
                     msg = ex.GetFullMessage();
                     result = Autodesk.Revit.UI.Result.Failed;
                 }
-                transGroup.Assimilate();
+                if (result == Autodesk.Revit.UI.Result.Succeeded)
+                    transGroup.Assimilate();
+                else
+                    transGroup.RollBack();
             }
             return result;
         }
@@ -245,7 +248,10 @@ namespace SingletonHolders
                     msg = ex.GetFullMessage();
                     result = Autodesk.Revit.UI.Result.Failed;
                 }
-                transGroup.Assimilate();
+                if (result == Autodesk.Revit.UI.Result.Succeeded)
+                    transGroup.Assimilate();
+                else
+                    transGroup.RollBack();
             }
             return result;
         }
