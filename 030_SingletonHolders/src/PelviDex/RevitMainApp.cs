@@ -409,12 +409,14 @@ namespace PelviDex
 
                         try
                         {
-                            Transaction transaction = new Transaction(activeDoc);
-                            TransactionStatus transactionStatus = transaction.Start(StringLookup.Get(32923));
+                            using (Transaction transaction = new Transaction(activeDoc))
+                            {
+                                TransactionStatus transactionStatus = transaction.Start(StringLookup.Get(32923));
 
-                            RevitMainApp.pendingWriter.updateParametersValues(activeDoc);
+                                RevitMainApp.pendingWriter.updateParametersValues(activeDoc);
 
-                            TransactionStatus transactionStatus222 = transaction.Commit();
+                                TransactionStatus transactionStatus222 = transaction.Commit();
+                            }
                         }
                         catch
                         { }
@@ -447,6 +449,10 @@ namespace PelviDex
             }
             catch
             {
+            }
+            finally
+            {
+                transaction.Dispose();
             }
         }
     }
