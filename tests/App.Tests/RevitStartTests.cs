@@ -162,7 +162,29 @@ namespace App.Tests
 
             output = RunHost(Variant("family.xml", "<model ", "<model family=\"true\" "), "SingletonHolders.ConditionalDialogCommand").Replace("\r", "");
             Assert.Contains("SingletonHolders.ConditionalDialogCommand: Failed\nmessage: System.NotImplementedException: its work is not in the code", output);
-            Assert.Contains("transaction '4934' Committed (0 changes)", output);
+            Assert.Contains("transaction '4934' RolledBack (0 changes)", output);
+        }
+
+        [Fact]
+        public void IdleUpdateThatFailsLeavesNoTransactionOpen()
+        {
+            var ui = new UIControlledApplication(new ControlledApplication());
+            Assert.ThrowsAny<TypeLoadException>(() => new RevitMainApp().OnStartup(ui));
+            var app = new UIApplication(new Application());
+            Document document = app.OpenAndActivateDocument(Project).Document;
+            RevitMainApp.BeginPendingWork();
+            try
+            {
+                RevitMainApp.pendingItems.Add(new DevicePoint());
+                RevitMainApp.pendingWriter = new PlacementOptions();
+                ui.RaiseIdling(app);
+                Assert.False(document.IsModifiable);
+                Assert.Contains("transaction '32923' RolledBack (0 changes)", document.Log);
+            }
+            finally
+            {
+                RevitMainApp.EndPendingWork();
+            }
         }
 
         [Fact]
