@@ -124,7 +124,7 @@ namespace SingletonHolders
             FamilyInstance inst = e as FamilyInstance;
             if (inst != null)
             {
-                if (allowElementIds.Contains(inst.Symbol.Family.Id))
+                if (allowElementIds.Count == 0 || allowElementIds.Contains(inst.Symbol.Family.Id))
                 {
                     if (ignoreElementIds.Count > 0)
                     {
