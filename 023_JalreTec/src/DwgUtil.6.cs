@@ -108,7 +108,7 @@ namespace JalreTec
             catch (System.Exception)
             {
                 DialogResult msg = MessageBox.Show("DwgUtil.ConvertFacesToLines() has caused an error!");
-                tr.Abort();
+                if (!tr.IsDisposed) tr.Abort();
             }
         }
 
@@ -150,7 +150,7 @@ namespace JalreTec
             catch (System.Exception)
             {
                 DialogResult E1 = MessageBox.Show("DwgUtil.AddArc() has caused and error!");
-                tr.Abort();
+                if (!tr.IsDisposed) tr.Abort();
             }
         }
 
@@ -220,7 +220,7 @@ namespace JalreTec
             catch (System.Exception)
             {
                 DialogResult msg = MessageBox.Show("DwgUtil.AddText() has caused and error!");
-                tr.Abort();
+                if (!tr.IsDisposed) tr.Abort();
             }
         }
 
