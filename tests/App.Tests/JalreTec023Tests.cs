@@ -99,6 +99,15 @@ namespace App.Tests
         }
 
         [Fact]
+        public void XrecordMgrSavesInADrawingThatHasAnXrefHistoryDictionary()
+        {
+            File.AppendAllText("plan.dwg", "DBDictionary 60 A key=ADSK_DBCOMMANDS_XREF_HISTORY_DICTIONARY\n");
+            Run("$x = new JalreTec.XrecordMgr doc", "$x.SaveLastStartElevation 12.5");
+
+            Assert.Contains("$x.GetLastStartElevation\n= 12.5\n", Run("$x = new JalreTec.XrecordMgr doc", "$x.GetLastStartElevation"));
+        }
+
+        [Fact]
         public void DuctHangerTableDrawsItsBomInPaperSpaceAndRefusesAnUpdate()
         {
             string output = Run("$b = new JalreTec.BomList",
@@ -171,6 +180,13 @@ namespace App.Tests
             Assert.Contains("No group named NoSuchGroup\n= []", output);
             Database db = Open("plan.dwg");
             Assert.Equal(new[] { "32", "33", "50" }, InSpace<Entity>(db, BlockTableRecord.ModelSpace).Select(e => e.Handle.ToString()));
+        }
+
+        [Fact]
+        public void GettingTheDimensionIdsOfALayerErasesNothing()
+        {
+            Assert.Contains("= []", Run("JalreTec.DwgUtil.GetDimObjectIdsOnLayer doc WALLS"));
+            Assert.Equal(new[] { "30", "31", "32", "33", "34", "50" }, InSpace<Entity>(Open("plan.dwg"), BlockTableRecord.ModelSpace).Select(e => e.Handle.ToString()));
         }
 
         [Fact]
@@ -377,6 +393,20 @@ namespace App.Tests
                 "= [(-4,<OR), (0,INSERT), (-4,<OR), (8,WALLS), (8,DUCT), (-4,OR>), (-4,OR>)]", output);
             Assert.Contains("dialog \"What are the drawing units?\": singleLayerListBox=Feet\n= Feet", output);
             Assert.Contains("dialog \"What are the drawing units?\": (no answer, cancelled)\n= Undefined", output);
+        }
+
+        [Fact]
+        public void APolygonsPointsGoRoundItsBase()
+        {
+            Assert.Contains("= [(-1,1,0), (-1,-1,0), (1,-1,0), (1,0.999999999999999,0)]", Run("JalreTec.DwgUtil.SetPolygonPts 4 0,0,0 2"));
+        }
+
+        [Fact]
+        public void AttachingAnAnnotationScaleMakesTheEntityAnnotative()
+        {
+            Run("$s = new JalreTec.AnnotScale 0.25 12 \"1/4in = 1ft\"", "$s.AttachScale doc 51");
+
+            Assert.Equal(AnnotativeStates.True, Get<AttributeReference>(Open("plan.dwg"), "51").Annotative);
         }
 
         [Fact]
