@@ -110,12 +110,12 @@ namespace SingletonHolders
     public sealed class FamilyIdFilter : ISelectionFilter
     {
         private List<ElementId> allowElementIds;
-        private List<ElementId> ignoreElementIds;
+        private List<ElementId> allowSymbolIds;
 
-        public FamilyIdFilter(List<ElementId> elementIds = null, List<ElementId> ignoreIds = null)
+        public FamilyIdFilter(List<ElementId> elementIds = null, List<ElementId> symbolIds = null)
         {
             allowElementIds = elementIds == null ? new List<ElementId>() : new List<ElementId>(elementIds);
-            ignoreElementIds = ignoreIds == null ? new List<ElementId>() : new List<ElementId>(ignoreIds);
+            allowSymbolIds = symbolIds == null ? new List<ElementId>() : new List<ElementId>(symbolIds);
         }
 
         #region ISelectionFilter Members
@@ -126,9 +126,9 @@ namespace SingletonHolders
             {
                 if (allowElementIds.Count == 0 || allowElementIds.Contains(inst.Symbol.Family.Id))
                 {
-                    if (ignoreElementIds.Count > 0)
+                    if (allowSymbolIds.Count > 0)
                     {
-                        if (!ignoreElementIds.Contains(inst.Symbol.Id))
+                        if (!allowSymbolIds.Contains(inst.Symbol.Id))
                             return false;
                     }
                     return true;
