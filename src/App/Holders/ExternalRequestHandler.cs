@@ -144,11 +144,11 @@ namespace App.Holders
                     return;
                 case RequestKind.OutdoorDuctDeviation:
                     CheckDuctDeviation(uiapp, StringLookup.Get(40129), false);
-                    System.Windows.Forms.DialogResult dialogResult = InstanceHolder384.Show(StringLookup.Get(40164));
+                    System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(StringLookup.Get(40164));
                     return;
                 case RequestKind.IndoorDuctDeviation:
                     CheckDuctDeviation(uiapp, StringLookup.Get(40227), true);
-                    System.Windows.Forms.DialogResult dialogResult2 = InstanceHolder384.Show(StringLookup.Get(40266));
+                    System.Windows.Forms.DialogResult dialogResult2 = System.Windows.Forms.MessageBox.Show(StringLookup.Get(40266));
                     return;
                 case RequestKind.IndoorDuctMetadata:
                     CheckDuctMetadata(uiapp, StringLookup.Get(40337));
@@ -164,10 +164,10 @@ namespace App.Holders
                     CheckEquipmentRoomDeviation(uiapp, StringLookup.Get(40417), 3.0);
                     return;
                 case RequestKind.PlaceMarkers:
-                    PelviDex.RevitMainApp.PlaceMarkersAtPoint(Holder422.GetHitPoint(this), Sentinel48.GetHitHwnd(this), uiapp, Sentinel326.GetCallback(this));
+                    PelviDex.RevitMainApp.PlaceMarkersAtPoint(this.hitPoint, this.hitHwnd, uiapp, this.callback);
                     return;
             }
-            InstanceHolder384.Show(StringLookup.Get(40458));
+            System.Windows.Forms.MessageBox.Show(StringLookup.Get(40458));
         }
 
         #endregion

@@ -64,7 +64,7 @@ namespace App.Holders
             set
             {
                 searchText = value;
-                InstanceHolder300.kqn(searchTextBox, value);
+                searchTextBox.Text = value;
             }
         }
 

@@ -111,14 +111,14 @@ namespace App.Holders
         public MouseHook()
         {
             hookProc = edy;
-            var process = SingletonHolder249.jco();
+            var process = System.Diagnostics.Process.GetCurrentProcess();
             try
             {
-                var mainModule = Sentinel366.owp(process);
+                var mainModule = process.MainModule;
                 try
                 {
-                    var handle = GetModuleHandle(Sentinel116.oco(mainModule));
-                    hookHandle = SetWindowsHookEx(WH_MOUSE, hookProc, handle, (UInt32)bnq.miq());
+                    var handle = GetModuleHandle(mainModule.ModuleName);
+                    hookHandle = SetWindowsHookEx(WH_MOUSE, hookProc, handle, (UInt32)AppDomain.GetCurrentThreadId());
                 }
                 finally
                 {

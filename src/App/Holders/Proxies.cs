@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 
@@ -16,15 +15,6 @@ namespace App.Holders
     }
 
     // One-line proxies of App.Holders, each doing what its call site does.
-    internal static class InstanceHolder384 { public static DialogResult Show(string text) => MessageBox.Show(text); }
-    internal static class Holder422 { public static System.Drawing.Point GetHitPoint(ExternalRequestHandler handler) => handler.hitPoint; }
-    internal static class Sentinel48 { public static IntPtr GetHitHwnd(ExternalRequestHandler handler) => handler.hitHwnd; }
-    internal static class Sentinel326 { public static Action<List<Guid>> GetCallback(ExternalRequestHandler handler) => handler.callback; }
-    internal static class InstanceHolder300 { public static void kqn(TextBox textBox, string text) => textBox.Text = text; }
-    internal static class SingletonHolder249 { public static Process jco() => Process.GetCurrentProcess(); }
-    internal static class Sentinel366 { public static ProcessModule owp(Process process) => process.MainModule; }
-    internal static class Sentinel116 { public static string oco(ProcessModule module) => module.ModuleName; }
-    internal static class bnq { public static int miq() => AppDomain.GetCurrentThreadId(); }
     internal static class InstanceHolder066 { public static int Count(List<string> list) => list.Count; }
     internal static class ListMembership { public static bool Contains(List<string> list, string item) => list.Contains(item); }
     internal static class InstanceHolder030 { public static List<string> CreateStringList() => new List<string>(); }
