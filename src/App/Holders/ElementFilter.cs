@@ -24,11 +24,11 @@ namespace App.Holders
 
         public bool AllowElement(Element e)
         {
-            if (e is Wall w && SingletonHolder239.GetWallKind(SingletonHolder103.GetWallType(w)) == WallKind.Basic)
+            if (e is Wall w && w.WallType.Kind == WallKind.Basic)
             {
-                if (InstanceHolder066.Count(typeNames) > 0)
+                if (typeNames.Count > 0)
                 {
-                    if (ListMembership.Contains(typeNames, ElementNameHelper.GetName(SingletonHolder103.GetWallType(w))))
+                    if (typeNames.Contains(w.WallType.Name))
                     {
                         return true;
                     }
@@ -59,9 +59,9 @@ namespace App.Holders
         {
             if (e is WallFoundation wf)
             {
-                if (InstanceHolder066.Count(typeNames) > 0)
+                if (typeNames.Count > 0)
                 {
-                    if (ListMembership.Contains(typeNames, ElementNameHelper.GetName(PointLayoutUtils.GetElement(WallFoundationHelper.GetTypeId(wf), FoundationUtil.GetDocument(e)))))
+                    if (typeNames.Contains(PointLayoutUtils.GetElement(wf.GetTypeId(), e.Document).Name))
                     {
                         return true;
                     }
@@ -73,9 +73,9 @@ namespace App.Holders
 
             if (e is Floor f)
             {
-                if (InstanceHolder066.Count(typeNames) > 0)
+                if (typeNames.Count > 0)
                 {
-                    if (ListMembership.Contains(typeNames, ElementNameHelper.GetName(FloorHelper.GetFloorType(f))))
+                    if (typeNames.Contains(f.FloorType.Name))
                     {
                         return true;
                     }
@@ -87,14 +87,14 @@ namespace App.Holders
 
             if (e is Part p)
             {
-                List<string> la = InstanceHolder030.CreateStringList();
-                SingletonHolder174.Add(la, StringLookup.Get(39757));
-                SingletonHolder174.Add(la, StringLookup.Get(39770));
-                if (ListMembership.Contains(la, Sentinel148.AsString(InstanceHolder305.GetParameter(p, (BuiltInParameter)(-1001125)))))
+                List<string> la = new List<string>();
+                la.Add(StringLookup.Get(39757));
+                la.Add(StringLookup.Get(39770));
+                if (la.Contains(p.get_Parameter((BuiltInParameter)(-1001125)).AsString()))
                 {
-                    if (InstanceHolder066.Count(typeNames) > 0)
+                    if (typeNames.Count > 0)
                     {
-                        if (ListMembership.Contains(typeNames, Sentinel148.AsString(InstanceHolder305.GetParameter(p, (BuiltInParameter)(-1001132)))))
+                        if (typeNames.Contains(p.get_Parameter((BuiltInParameter)(-1001132)).AsString()))
                         {
                             return true;
                         }
@@ -128,9 +128,9 @@ namespace App.Holders
         {
             if (e is CeilingAndFloor caf)
             {
-                if (InstanceHolder066.Count(typeNames) > 0)
+                if (typeNames.Count > 0)
                 {
-                    if (ListMembership.Contains(typeNames, ElementNameHelper.GetName(caf)))
+                    if (typeNames.Contains(caf.Name))
                     {
                         return true;
                     }
@@ -142,13 +142,13 @@ namespace App.Holders
 
             if (e is Part p)
             {
-                List<string> la = InstanceHolder030.CreateStringList();
-                SingletonHolder174.Add(la, StringLookup.Get(39815));
-                if (ListMembership.Contains(la, Sentinel148.AsString(InstanceHolder305.GetParameter(p, (BuiltInParameter)(-1001125)))))
+                List<string> la = new List<string>();
+                la.Add(StringLookup.Get(39815));
+                if (la.Contains(p.get_Parameter((BuiltInParameter)(-1001125)).AsString()))
                 {                                                                       
-                    if (InstanceHolder066.Count(typeNames) > 0)
+                    if (typeNames.Count > 0)
                     {
-                        if (ListMembership.Contains(typeNames, Sentinel148.AsString(InstanceHolder305.GetParameter(p, (BuiltInParameter)(-1001132)))))
+                        if (typeNames.Contains(p.get_Parameter((BuiltInParameter)(-1001132)).AsString()))
                         {
                             return true;
                         }
@@ -184,19 +184,19 @@ namespace App.Holders
         {
             if (e is Part p)
             {
-                if (InstanceHolder066.Count(nameList) > 0)
+                if (nameList.Count > 0)
                 {
-                    string c = ParameterJoiner.Join(Sentinel148.AsString(InstanceHolder305.GetParameter(p, (BuiltInParameter)(-1001126))), StringLookup.Get(15471), Sentinel148.AsString(InstanceHolder305.GetParameter(p, (BuiltInParameter)(-1001132))));
-                    if (!ListMembership.Contains(nameList, c))
+                    string c = string.Concat(p.get_Parameter((BuiltInParameter)(-1001126)).AsString(), StringLookup.Get(15471), p.get_Parameter((BuiltInParameter)(-1001132)).AsString());
+                    if (!nameList.Contains(c))
                     {
                         return false;
                     }
 
                 }
-                if (InstanceHolder066.Count(valueList) > 0)
+                if (valueList.Count > 0)
                 {
-                    string s = SingletonHolder254.AsValueString(InstanceHolder305.GetParameter(p, (BuiltInParameter)(-1001127)));
-                    if (!ListMembership.Contains(valueList, s))
+                    string s = p.get_Parameter((BuiltInParameter)(-1001127)).AsValueString();
+                    if (!valueList.Contains(s))
                     {
                         return false;
                     }
@@ -229,11 +229,11 @@ namespace App.Holders
         {
             if (e is FamilyInstance fi)
             {
-                if (FamilyInstanceCheck.IsTag(fi))
+                if (SingletonHolders.FamilyInstanceState.IsActive(fi))
                 {
-                    if (InstanceHolder066.Count(typeNames) > 0)
+                    if (typeNames.Count > 0)
                     {
-                        if (!ListMembership.Contains(typeNames, ElementNameHelper.GetName(fi)))
+                        if (!typeNames.Contains(fi.Name))
                         {
                             return false;
                         }
@@ -402,9 +402,9 @@ namespace App.Holders
                     {
                         if (typeNames != null)
                         {
-                            if (InstanceHolder066.Count(typeNames) > 0)
+                            if (typeNames.Count > 0)
                             {
-                                if (!ListMembership.Contains(typeNames, ElementNameHelper.GetName(pipe)))
+                                if (!typeNames.Contains(pipe.Name))
                                 {
                                     return false;
                                 }
@@ -415,9 +415,9 @@ namespace App.Holders
                         {
                             if (pipe.Location is LocationCurve lc)
                             {
-                                XYZ p0 = InstanceHolder046.GetEndPoint(CurveAccess.GetCurve(lc), 0);
+                                XYZ p0 = lc.Curve.GetEndPoint(0);
 
-                                XYZ p1 = InstanceHolder046.GetEndPoint(CurveAccess.GetCurve(lc), 1);
+                                XYZ p1 = lc.Curve.GetEndPoint(1);
 
                                 double h = PointLayoutUtils.Distance(p0, p1);
 
@@ -492,9 +492,9 @@ namespace App.Holders
 
                         if (names != null)
                         {
-                            if (InstanceHolder066.Count(names) > 0)
+                            if (names.Count > 0)
                             {
-                                if (!ListMembership.Contains(names, ParameterJoiner.Join(SingletonHolder254.AsValueString(InstanceHolder305.GetParameter(fp, (BuiltInParameter)(-1140339))), StringLookup.Get(15471), SingletonHolder254.AsValueString(InstanceHolder305.GetParameter(fp, (BuiltInParameter)(-1002052))))))
+                                if (!names.Contains(string.Concat(fp.get_Parameter((BuiltInParameter)(-1140339)).AsValueString(), StringLookup.Get(15471), fp.get_Parameter((BuiltInParameter)(-1002052)).AsValueString())))
                                 {
                                     return false;
                                 }
@@ -505,9 +505,9 @@ namespace App.Holders
                         {
                             if (fp.Location is LocationCurve lc)
                             {
-                                XYZ p0 = InstanceHolder046.GetEndPoint(CurveAccess.GetCurve(lc), 0);
+                                XYZ p0 = lc.Curve.GetEndPoint(0);
 
-                                XYZ p1 = InstanceHolder046.GetEndPoint(CurveAccess.GetCurve(lc), 1);
+                                XYZ p1 = lc.Curve.GetEndPoint(1);
 
                                 double h = PointLayoutUtils.Distance(p0, p1);
 
@@ -572,9 +572,9 @@ namespace App.Holders
                         {
                             if (names != null)
                             {
-                                if (InstanceHolder066.Count(names) > 0)
+                                if (names.Count > 0)
                                 {
-                                    if (!ListMembership.Contains(names, ParameterJoiner.Join(SingletonHolder254.AsValueString(InstanceHolder305.GetParameter(fp, (BuiltInParameter)(-1140339))), StringLookup.Get(15471), SingletonHolder254.AsValueString(InstanceHolder305.GetParameter(fp, (BuiltInParameter)(-1002052))))))
+                                    if (!names.Contains(string.Concat(fp.get_Parameter((BuiltInParameter)(-1140339)).AsValueString(), StringLookup.Get(15471), fp.get_Parameter((BuiltInParameter)(-1002052)).AsValueString())))
                                     {
                                         return false;
                                     }
@@ -631,9 +631,9 @@ namespace App.Holders
                         {
                             if (names != null)
                             {
-                                if (InstanceHolder066.Count(names) > 0)
+                                if (names.Count > 0)
                                 {
-                                    if (ListMembership.Contains(names, ParameterJoiner.Join(SingletonHolder254.AsValueString(InstanceHolder305.GetParameter(fp, (BuiltInParameter)(-1140339))), StringLookup.Get(15471), SingletonHolder254.AsValueString(InstanceHolder305.GetParameter(fp, (BuiltInParameter)(-1002052))))))
+                                    if (names.Contains(string.Concat(fp.get_Parameter((BuiltInParameter)(-1140339)).AsValueString(), StringLookup.Get(15471), fp.get_Parameter((BuiltInParameter)(-1002052)).AsValueString())))
                                     {
                                         return true;
                                     }
@@ -703,9 +703,9 @@ namespace App.Holders
                     {
                         if (typeNames != null)
                         {
-                            if (InstanceHolder066.Count(typeNames) > 0)
+                            if (typeNames.Count > 0)
                             {
-                                if (!ListMembership.Contains(typeNames, ElementNameHelper.GetName(cd)))
+                                if (!typeNames.Contains(cd.Name))
                                 {
                                     return false;
                                 }
@@ -716,9 +716,9 @@ namespace App.Holders
                         {
                             if (cd.Location is LocationCurve lc)
                             {
-                                XYZ p0 = InstanceHolder046.GetEndPoint(CurveAccess.GetCurve(lc), 0);
+                                XYZ p0 = lc.Curve.GetEndPoint(0);
 
-                                XYZ p1 = InstanceHolder046.GetEndPoint(CurveAccess.GetCurve(lc), 1);
+                                XYZ p1 = lc.Curve.GetEndPoint(1);
 
                                 double h = PointLayoutUtils.Distance(p0, p1);
 
@@ -786,9 +786,9 @@ namespace App.Holders
 
                         if (cr.Location is LocationCurve lc)
                         {
-                            XYZ p0 = InstanceHolder046.GetEndPoint(CurveAccess.GetCurve(lc), 0);
+                            XYZ p0 = lc.Curve.GetEndPoint(0);
 
-                            XYZ p1 = InstanceHolder046.GetEndPoint(CurveAccess.GetCurve(lc), 1);
+                            XYZ p1 = lc.Curve.GetEndPoint(1);
 
                             double h = PointLayoutUtils.Distance(p0, p1);
 
@@ -857,9 +857,9 @@ namespace App.Holders
 
                         if (ct.Location is LocationCurve lc)
                         {
-                            XYZ p0 = InstanceHolder046.GetEndPoint(CurveAccess.GetCurve(lc), 0);
+                            XYZ p0 = lc.Curve.GetEndPoint(0);
 
-                            XYZ p1 = InstanceHolder046.GetEndPoint(CurveAccess.GetCurve(lc), 1);
+                            XYZ p1 = lc.Curve.GetEndPoint(1);
 
                             double h = PointLayoutUtils.Distance(p0, p1);
 
@@ -928,9 +928,9 @@ namespace App.Holders
 
                         if (dc.Location is LocationCurve lc)
                         {
-                            XYZ p0 = InstanceHolder046.GetEndPoint(CurveAccess.GetCurve(lc), 0);
+                            XYZ p0 = lc.Curve.GetEndPoint(0);
 
-                            XYZ p1 = InstanceHolder046.GetEndPoint(CurveAccess.GetCurve(lc), 1);
+                            XYZ p1 = lc.Curve.GetEndPoint(1);
 
                             double h = PointLayoutUtils.Distance(p0, p1);
 
