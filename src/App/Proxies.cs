@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Resources;
 using Autodesk.Navisworks.Api;
-using Autodesk.Navisworks.OdViewDll.AppFrameBridge;
 using MediaPoint3D = System.Windows.Media.Media3D.Point3D;
 
 namespace App
@@ -29,10 +28,7 @@ namespace App
     internal static class Holder084 { internal static int Compare(ref double value, double other) => value.CompareTo(other); }
     internal static class Holder128 { internal static double GetElevation(MepPoint point) => point.Elevation; }
     internal static class Holder173 { internal static int GetLength(string text) => text.Length; }
-    internal static class Holder179 { internal static string GetDocumentName(Document document) => document.Title; }
     internal static class Holder183 { internal static bool IsDocumentValid(Document document) => !document.IsClear; }
-    internal static class Holder207 { internal static Document GetActiveDocument() => Autodesk.Navisworks.Api.Application.ActiveDocument; }
-    internal static class Holder213 { internal static string SendRequest(string url, string body, string contentType, string headers, HttpMethod method) => HttpRequest.Send(url, body, contentType, headers, method); }
     internal static class Holder409 { internal static double GetNorthing(Point3D point) => point.Y; }
     internal static class ElevationAccess { internal static double GetElevation(Point3D point) => point.Z; }
 
@@ -70,7 +66,6 @@ namespace App
     internal static class SingletonHolder007 { internal static double GetPointNumber(ControlPoint point) => point.PointNumber; }
     internal static class SingletonHolder043 { internal static string FormatNumber(ref double value, CultureInfo culture) => value.ToString(culture); }
     internal static class SingletonHolder061 { internal static double GetZ(ref MediaPoint3D point) => point.Z; }
-    internal static class SingletonHolder075 { internal static ResourceManager fuy() => ImageAssets.ResourceManager; }
     internal static class SingletonHolder1022 { internal static MediaPoint3D GetLocation(PointRecord2 record) => record.Location; }
     internal static class SingletonHolder145 { internal static double GetY(ref MediaPoint3D point) => point.Y; }
     internal static class SingletonHolder152 { internal static void SetZ(ref MediaPoint3D point, double value) => point.Z = value; }

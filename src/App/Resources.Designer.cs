@@ -710,7 +710,7 @@ namespace App
         {
             get
             {
-                return Holder179.GetDocumentName(Holder207.GetActiveDocument());
+                return Autodesk.Navisworks.Api.Application.ActiveDocument.Title;
             }
         }
 
@@ -736,9 +736,9 @@ namespace App
         {
             get
             {
-                if (Holder207.GetActiveDocument() != null)
+                if (Autodesk.Navisworks.Api.Application.ActiveDocument != null)
                 {
-                    return Holder183.IsDocumentValid(Holder207.GetActiveDocument());
+                    return Holder183.IsDocumentValid(Autodesk.Navisworks.Api.Application.ActiveDocument);
                 }
                 return false;
             }
@@ -750,9 +750,9 @@ namespace App
             {
                 if (this.IsAvailable)
                 {
-                    if (SingletonHolder167.IsNullOrEmpty(this.loadedContent))
+                    if (string.IsNullOrEmpty(this.loadedContent))
                     {
-                        this.loadedContent = Holder213.SendRequest(this.sourceUri, "", null, null, Autodesk.Navisworks.OdViewDll.AppFrameBridge.HttpMethod.GET);
+                        this.loadedContent = Autodesk.Navisworks.OdViewDll.AppFrameBridge.HttpRequest.Send(this.sourceUri, "", null, null, Autodesk.Navisworks.OdViewDll.AppFrameBridge.HttpMethod.GET);
                     }
                 }
                 return this.loadedContent;
