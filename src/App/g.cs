@@ -744,7 +744,7 @@ namespace App
         {
             get
             {
-                if (Holder173.GetLength(this.outputFolder) > 0)
+                if (this.outputFolder.Length > 0)
                 {
                     this.outputFolder = ProjectFiles.NormalizeFolder(this.outputFolder);
                 }
@@ -924,11 +924,11 @@ namespace App
         {
             get
             {
-                if (!SingletonHolder167.IsEmpty(this.pointPrefix))
+                if (!string.IsNullOrEmpty(this.pointPrefix))
                 {
-                    return SingletonHolder216.Join(this.pointPrefix, SingletonHolder043.FormatNumber(ref this.pointNumber, Marker117.GetCulture()));
+                    return string.Concat(this.pointPrefix, this.pointNumber.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 }
-                return SingletonHolder043.FormatNumber(ref this.pointNumber, Marker117.GetCulture());
+                return this.pointNumber.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
@@ -1020,7 +1020,7 @@ namespace App
         {
             get
             {
-                return EastingAccess.GetOwn(this) / 12d;
+                return this.Easting / 12d;
             }
         }
 
@@ -1028,7 +1028,7 @@ namespace App
         {
             get
             {
-                return NorthingAccess.GetOwn(this) / 12d;
+                return this.Northing / 12d;
             }
         }
 
@@ -1036,7 +1036,7 @@ namespace App
         {
             get
             {
-                return Marker318.GetElevation(this) / 12d;
+                return this.Elevation / 12d;
             }
         }
 
@@ -1044,7 +1044,7 @@ namespace App
         {
             get
             {
-                return EastingAccess.GetOwn(this);
+                return this.Easting;
             }
         }
 
@@ -1052,7 +1052,7 @@ namespace App
         {
             get
             {
-                return NorthingAccess.GetOwn(this);
+                return this.Northing;
             }
         }
 
@@ -1060,7 +1060,7 @@ namespace App
         {
             get
             {
-                return Marker318.GetElevation(this);
+                return this.Elevation;
             }
         }
 
@@ -1068,7 +1068,7 @@ namespace App
         {
             get
             {
-                return EastingAccess.GetOwn(this) * 0.0254;
+                return this.Easting * 0.0254;
             }
         }
 
@@ -1076,7 +1076,7 @@ namespace App
         {
             get
             {
-                return NorthingAccess.GetOwn(this) * 0.0254;
+                return this.Northing * 0.0254;
             }
         }
 
@@ -1084,7 +1084,7 @@ namespace App
         {
             get
             {
-                return Marker318.GetElevation(this) * 0.0254;
+                return this.Elevation * 0.0254;
             }
         }
 
@@ -1119,7 +1119,7 @@ namespace App
             pointPrefix = "";
             textHeight = 1d;
             scale = 4d;
-            location = SingletonHolder166.CreatePoint();
+            location = new Point3D();
             northing = 0d;
             easting = 0d;
             elevation = 1d;
@@ -1133,23 +1133,23 @@ namespace App
                 throw new ArgumentNullException(ResourceLoader.GetString(67146));
             }
 
-            SortKey sortKey = Marker369.GetSortKey();
+            SortKey sortKey = ControlPoint.SortingBy;
             if (sortKey == SortKey.ByNumber)
             {
-                double number = SingletonHolder007.GetPointNumber(other);
-                return Holder084.Compare(ref number, this.pointNumber);
+                double number = other.PointNumber;
+                return number.CompareTo(this.pointNumber);
             }
-            if (EastingAccess.GetOther(other) > EastingAccess.GetOwn(this))
+            if (other.Easting > this.Easting)
             {
                 return 1;
             }
             double tolerance = 1E-06;
-            if (!(Math.Abs(EastingAccess.GetOther(other) - EastingAccess.GetOwn(this)) < tolerance))
+            if (!(Math.Abs(other.Easting - this.Easting) < tolerance))
             {
                 return -1;
             }
-            double value = NorthingAccess.GetOther(other);
-            return Holder084.Compare(ref value, NorthingAccess.GetOwn(this));
+            double value = other.Northing;
+            return value.CompareTo(this.Northing);
         }
     }
 
@@ -1175,7 +1175,7 @@ namespace App
         {
             get
             {
-                itemName = SingletonHolder369.Clean(Marker184.GetName(item));
+                itemName = item.DisplayName.Trim();
                 return itemName;
             }
         }
@@ -1268,11 +1268,11 @@ namespace App
         {
             get
             {
-                if (!SingletonHolder167.IsEmpty(this.pointPrefix))
+                if (!string.IsNullOrEmpty(this.pointPrefix))
                 {
-                    return Marker035.Join(this.pointPrefix, ResourceLoader.GetString(47738), NumberText.Format(ref this.pointNumber));
+                    return string.Concat(this.pointPrefix, ResourceLoader.GetString(47738), this.pointNumber.ToString());
                 }
-                return NumberText.Format(ref this.pointNumber);
+                return this.pointNumber.ToString();
             }
         }
 
@@ -1400,7 +1400,7 @@ namespace App
         {
             get
             {
-                return Marker299.Round(SingletonHolder182.GetEasting(this.location), 3);
+                return Math.Round(this.location.X, 3);
             }
         }
 
@@ -1408,7 +1408,7 @@ namespace App
         {
             get
             {
-                return Marker299.Round(Holder409.GetNorthing(this.location), 3);
+                return Math.Round(this.location.Y, 3);
             }
         }
 
@@ -1416,7 +1416,7 @@ namespace App
         {
             get
             {
-                return Marker299.Round(ElevationAccess.GetElevation(this.location), 3);
+                return Math.Round(this.location.Z, 3);
             }
         }
 
@@ -1424,7 +1424,7 @@ namespace App
         {
             get
             {
-                return SingletonHolder221.GetEasting(this) / 12d;
+                return this.Easting / 12d;
             }
         }
 
@@ -1432,7 +1432,7 @@ namespace App
         {
             get
             {
-                return Marker379.GetNorthing(this) / 12d;
+                return this.Northing / 12d;
             }
         }
 
@@ -1440,7 +1440,7 @@ namespace App
         {
             get
             {
-                return Holder128.GetElevation(this) / 12d;
+                return this.Elevation / 12d;
             }
         }
 
@@ -1448,7 +1448,7 @@ namespace App
         {
             get
             {
-                return SingletonHolder221.GetEasting(this);
+                return this.Easting;
             }
         }
 
@@ -1456,7 +1456,7 @@ namespace App
         {
             get
             {
-                return Marker379.GetNorthing(this);
+                return this.Northing;
             }
         }
 
@@ -1464,7 +1464,7 @@ namespace App
         {
             get
             {
-                return Holder128.GetElevation(this);
+                return this.Elevation;
             }
         }
 
@@ -1472,7 +1472,7 @@ namespace App
         {
             get
             {
-                return SingletonHolder221.GetEasting(this) * 0.0254;
+                return this.Easting * 0.0254;
             }
         }
 
@@ -1480,7 +1480,7 @@ namespace App
         {
             get
             {
-                return Marker379.GetNorthing(this) * 0.0254;
+                return this.Northing * 0.0254;
             }
         }
 
@@ -1488,7 +1488,7 @@ namespace App
         {
             get
             {
-                return Holder128.GetElevation(this) * 0.0254;
+                return this.Elevation * 0.0254;
             }
         }
 
@@ -1528,25 +1528,25 @@ namespace App
                 throw new ArgumentNullException(ResourceLoader.GetString(67560));
             }
 
-            SortKey sortKey = Marker171.GetSortKey();
+            SortKey sortKey = MepPoint.SortingBy;
             if (sortKey == SortKey.ByNumber)
             {
-                return Holder084.Compare(ref other.pointNumber, this.pointNumber);
+                return other.pointNumber.CompareTo(this.pointNumber);
             }
             if (sortKey == SortKey.ByLocation)
             {
-                return Marker380.CompareText(other.type, this.type);
+                return string.Compare(other.type, this.type);
             }
-            if (SingletonHolder221.GetOtherEasting(other) > SingletonHolder221.GetEasting(this))
+            if (other.Easting > this.Easting)
             {
                 return 1;
             }
-            if (SingletonHolder221.GetOtherEasting(other) != SingletonHolder221.GetEasting(this))
+            if (other.Easting != this.Easting)
             {
                 return -1;
             }
-            double value = Marker379.GetOtherNorthing(other);
-            return Holder084.Compare(ref value, Marker379.GetNorthing(this));
+            double value = other.Northing;
+            return value.CompareTo(this.Northing);
         }
     }
 
@@ -1810,11 +1810,11 @@ namespace App
         {
             get
             {
-                if (!SingletonHolder167.IsEmpty(this.pointPrefix))
+                if (!string.IsNullOrEmpty(this.pointPrefix))
                 {
-                    return SingletonHolder216.Join(this.pointPrefix, NumberText.Format(ref this.pointNumber));
+                    return string.Concat(this.pointPrefix, this.pointNumber.ToString());
                 }
-                return NumberText.Format(ref this.pointNumber);
+                return this.pointNumber.ToString();
             }
         }
 
@@ -1906,11 +1906,11 @@ namespace App
         {
             get
             {
-                return SingletonHolder229.GetX(ref location);
+                return location.X;
             }
             set
             {
-                Marker393.SetX(ref location, value);
+                location.X = value;
             }
         }
 
@@ -1918,11 +1918,11 @@ namespace App
         {
             get
             {
-                return SingletonHolder145.GetY(ref location);
+                return location.Y;
             }
             set
             {
-                SingletonHolder236.SetY(ref location, value);
+                location.Y = value;
             }
         }
 
@@ -1930,11 +1930,11 @@ namespace App
         {
             get
             {
-                return SingletonHolder061.GetZ(ref location);
+                return location.Z;
             }
             set
             {
-                SingletonHolder152.SetZ(ref location, value);
+                location.Z = value;
             }
         }
 
@@ -1944,18 +1944,18 @@ namespace App
             {
                 string format = ResourceLoader.GetString(14735);
                 string[] parts = new string[5];
-                MediaPoint3D point = SingletonHolder1022.GetLocation(this);
-                double value = SingletonHolder229.GetX(ref point);
-                parts[0] = SingletonHolder05.Format(ref value, format);
+                MediaPoint3D point = this.Location;
+                double value = point.X;
+                parts[0] = value.ToString(format);
                 parts[1] = ResourceLoader.GetString(2567);
-                point = SingletonHolder1022.GetLocation(this);
-                value = SingletonHolder145.GetY(ref point);
-                parts[2] = SingletonHolder05.Format(ref value, ResourceLoader.GetString(14735));
+                point = this.Location;
+                value = point.Y;
+                parts[2] = value.ToString(ResourceLoader.GetString(14735));
                 parts[3] = ResourceLoader.GetString(2567);
-                point = SingletonHolder1022.GetLocation(this);
-                value = SingletonHolder061.GetZ(ref point);
-                parts[4] = SingletonHolder05.Format(ref value, ResourceLoader.GetString(14735));
-                this.coordinates = Marker166.Concat(parts);
+                point = this.Location;
+                value = point.Z;
+                parts[4] = value.ToString(ResourceLoader.GetString(14735));
+                this.coordinates = string.Concat(parts);
                 return this.coordinates;
             }
         }
@@ -2033,7 +2033,7 @@ namespace App
                 {
                     x = this.InternalUOM;
                 }
-                return this.FormatCoordinate(x, SingletonHolder145.GetY(ref location));
+                return this.FormatCoordinate(x, location.Y);
             }
         }
 
@@ -2050,7 +2050,7 @@ namespace App
                 {
                     x = this.InternalUOM;
                 }
-                return this.FormatCoordinate(x, SingletonHolder229.GetX(ref location));
+                return this.FormatCoordinate(x, location.X);
             }
         }
 
@@ -2067,7 +2067,7 @@ namespace App
                 {
                     x = this.InternalUOM;
                 }
-                return this.FormatCoordinate(x, SingletonHolder061.GetZ(ref location));
+                return this.FormatCoordinate(x, location.Z);
             }
         }
 
