@@ -110,24 +110,6 @@ namespace App.Singletons
     internal static class InstanceHolder21 { internal static int oxl(DateTime date) => date.Minute; }
     internal static class InstanceHolder08 { internal static int owl(DateTime date) => date.Second; }
 
-    // Embedded XML tables
-    internal static class TypeResolver { internal static Type GetTypeFromHandle(RuntimeTypeHandle handle) => Type.GetTypeFromHandle(handle); }
-    internal static class InstanceHolder028 { internal static Assembly GetAssembly(Type type) => Assembly.GetAssembly(type); }
-    internal static class Slot108 { internal static Stream GetResourceStream(Assembly assembly, string name) => assembly.GetManifestResourceStream(name); }
-    internal static class Holder4242 { internal static XmlDocument CreateDocument() => new XmlDocument(); }
-    internal static class Slot228 { internal static void Load(XmlDocument document, Stream stream) => document.Load(stream); }
-    internal static class InstanceHolder154 { internal static XmlNodeList SelectNodes(XmlNode node, string xpath) => node.SelectNodes(xpath); }
-    internal static class Slot334 { internal static XmlNode SelectSingleNode(XmlNode node, string xpath) => node.SelectSingleNode(xpath); }
-    internal static class NodeText { internal static string GetText(XmlNode node) => node.InnerText; }
-    internal static class Holder180 { internal static string Normalize(string text) => text.Trim(); }
-    internal static class Holder4252 { internal static bool TryParse(string text, out double value) => double.TryParse(text, out value); }
-    internal static class PresetHolderHi { internal static bool TryParse(string text, out int value) => int.TryParse(text, out value); }
-    internal static class Holder1992 { internal static IEnumerator GetEnumerator(IEnumerable items) => items.GetEnumerator(); }
-    internal static class InstanceHolder205 { internal static bool MoveNext(IEnumerator enumerator) => enumerator.MoveNext(); }
-    internal static class EnumeratorCurrent { internal static object GetCurrent(IEnumerator enumerator) => enumerator.Current; }
-    internal static class Slot078 { internal static void Add(TimingTable table, ParameterItem item) => table.Add(item); }
-    internal static class ComponentDisposer { internal static void Dispose(IDisposable disposable) => disposable.Dispose(); }
-
     // Excel
     internal static class Slot198 { internal static void SetOption(Microsoft.Office.Interop.Excel.Application application, bool visible) => application.Visible = visible; }
     internal static class Holder441 { internal static Workbooks GetWorkbooks(Microsoft.Office.Interop.Excel.Application application) => application.Workbooks; }

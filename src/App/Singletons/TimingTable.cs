@@ -20,7 +20,7 @@ namespace App.Singletons
         /// getters' catch never sees it. Every resource name below must be embedded in the assembly
         /// that defines ResTableClass.
         /// </summary>
-        private static System.Reflection.Assembly resourceAssembly = InstanceHolder028.GetAssembly(TypeResolver.GetTypeFromHandle(typeof(VeldaVo.ResTableClass).TypeHandle));
+        private static System.Reflection.Assembly resourceAssembly = Assembly.GetAssembly(Type.GetTypeFromHandle(typeof(VeldaVo.ResTableClass).TypeHandle));
         /// <summary>
         /// One backing field per table property. Each getter tests its own field and returns it
         /// when loading fails.
@@ -51,7 +51,7 @@ namespace App.Singletons
         /// <summary>
         /// Rows with Span fixed at 120.0. Weight1 and Multiplier are not read and keep what a new
         /// ParameterItem holds. This is the only fixed-span table that passes each field through
-        /// Holder180.Normalize before parsing, so a change to that call affects this table alone.
+        /// Trim before parsing, so a change to that call affects this table alone.
         /// </summary>
         public static TimingTable Profile120
         {
@@ -64,24 +64,24 @@ namespace App.Singletons
                     // returning the rows read so far.
                     try
                     {
-                        System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(86747));
+                        System.Xml.XmlDocument document = new XmlDocument();
+                        System.IO.Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(86747));
                         using (stream)
                         {
-                            Slot228.Load(document, stream);
+                            document.Load(stream);
                         }
                         // 86826 selects the row nodes. Every table uses this same query, so every
                         // resource must share that row structure.
-                        System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
+                        System.Xml.XmlNodeList nodeList = document.SelectNodes(ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
-                        System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
+                        System.Collections.IEnumerator enumerator = nodeList.GetEnumerator();
                         // Manual enumeration with try and finally does what foreach would: the
                         // enumerator is released even if a row throws partway through.
                         try
                         {
-                            while (InstanceHolder205.MoveNext(enumerator))
+                            while (enumerator.MoveNext())
                             {
-                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) EnumeratorCurrent.GetCurrent(enumerator);
+                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) enumerator.Current;
                                 // Rows are appended in node order, so table index follows document
                                 // order.
                                 ParameterItem onGroup = new ParameterItem();
@@ -90,17 +90,17 @@ namespace App.Singletons
                                 // field's number. This holds only while each copy stays directly
                                 // after its own parse.
                                 double value = 0.0;
-                                bool flag = Holder4252.TryParse(Holder180.Normalize(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86873)))), out value);
+                                bool flag = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86873)).InnerText.Trim(), out value);
                                 onGroup.Size = value;
-                                bool flag2 = Holder4252.TryParse(Holder180.Normalize(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86880)))), out value);
+                                bool flag2 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86880)).InnerText.Trim(), out value);
                                 onGroup.Length = value;
-                                bool flag3 = Holder4252.TryParse(Holder180.Normalize(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86903)))), out value);
+                                bool flag3 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86903)).InnerText.Trim(), out value);
                                 onGroup.Weight2 = value;
-                                bool flag4 = Holder4252.TryParse(Holder180.Normalize(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86926)))), out value);
+                                bool flag4 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86926)).InnerText.Trim(), out value);
                                 onGroup.Load = value;
                                 // Constant for this table; no span is read from the XML.
                                 onGroup.Span = 120.0;
-                                Slot078.Add(table, onGroup);
+                                table.Add(onGroup);
                             }
                         }
                         finally
@@ -110,7 +110,7 @@ namespace App.Singletons
                             System.IDisposable disposable = enumerator as System.IDisposable;
                             if (disposable != null)
                             {
-                                ComponentDisposer.Dispose(disposable);
+                                disposable.Dispose();
                             }
                         }
                         return table;
@@ -127,7 +127,7 @@ namespace App.Singletons
 
         /// <summary>
         /// Same row query and field keys as Profile120, with Span fixed at 96.0. Field text is
-        /// parsed as it stands, without Holder180.Normalize.
+        /// parsed as it stands, without Trim.
         /// </summary>
         public static TimingTable Profile96
         {
@@ -138,35 +138,35 @@ namespace App.Singletons
                     // As in Profile120, a failure anywhere in the load discards the partial table.
                     try
                     {
-                        System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(86943));
+                        System.Xml.XmlDocument document = new XmlDocument();
+                        System.IO.Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(86943));
                         using (stream)
                         {
-                            Slot228.Load(document, stream);
+                            document.Load(stream);
                         }
-                        System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
+                        System.Xml.XmlNodeList nodeList = document.SelectNodes(ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
-                        System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
+                        System.Collections.IEnumerator enumerator = nodeList.GetEnumerator();
                         try
                         {
-                            while (InstanceHolder205.MoveNext(enumerator))
+                            while (enumerator.MoveNext())
                             {
-                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) EnumeratorCurrent.GetCurrent(enumerator);
+                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) enumerator.Current;
                                 ParameterItem onGroup = new ParameterItem();
                                 double value = 0.0;
                                 // Raw node text goes straight to the parser here; Profile120
                                 // normalizes the same fields first.
-                                bool flag = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86873))), out value);
+                                bool flag = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86873)).InnerText, out value);
                                 onGroup.Size = value;
-                                bool flag2 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86880))), out value);
+                                bool flag2 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86880)).InnerText, out value);
                                 onGroup.Length = value;
-                                bool flag3 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86903))), out value);
+                                bool flag3 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86903)).InnerText, out value);
                                 onGroup.Weight2 = value;
-                                bool flag4 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86926))), out value);
+                                bool flag4 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86926)).InnerText, out value);
                                 onGroup.Load = value;
                                 // Every row gets 96.0 regardless of the XML.
                                 onGroup.Span = 96.0;
-                                Slot078.Add(table, onGroup);
+                                table.Add(onGroup);
                             }
                         }
                         finally
@@ -176,7 +176,7 @@ namespace App.Singletons
                             System.IDisposable disposable = enumerator as System.IDisposable;
                             if (disposable != null)
                             {
-                                ComponentDisposer.Dispose(disposable);
+                                disposable.Dispose();
                             }
                         }
                         return table;
@@ -202,33 +202,33 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87022));
+                        System.Xml.XmlDocument document = new XmlDocument();
+                        System.IO.Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(87022));
                         using (stream)
                         {
-                            Slot228.Load(document, stream);
+                            document.Load(stream);
                         }
-                        System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
+                        System.Xml.XmlNodeList nodeList = document.SelectNodes(ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
-                        System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
+                        System.Collections.IEnumerator enumerator = nodeList.GetEnumerator();
                         try
                         {
-                            while (InstanceHolder205.MoveNext(enumerator))
+                            while (enumerator.MoveNext())
                             {
-                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) EnumeratorCurrent.GetCurrent(enumerator);
+                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) enumerator.Current;
                                 ParameterItem onGroup = new ParameterItem();
                                 double value = 0.0;
-                                bool flag = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86873))), out value);
+                                bool flag = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86873)).InnerText, out value);
                                 onGroup.Size = value;
-                                bool flag2 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86880))), out value);
+                                bool flag2 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86880)).InnerText, out value);
                                 onGroup.Length = value;
-                                bool flag3 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86903))), out value);
+                                bool flag3 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86903)).InnerText, out value);
                                 onGroup.Weight2 = value;
-                                bool flag4 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86926))), out value);
+                                bool flag4 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86926)).InnerText, out value);
                                 onGroup.Load = value;
                                 // Constant for this table, stamped after the four parsed fields.
                                 onGroup.Span = 60.0;
-                                Slot078.Add(table, onGroup);
+                                table.Add(onGroup);
                             }
                         }
                         finally
@@ -236,7 +236,7 @@ namespace App.Singletons
                             System.IDisposable disposable = enumerator as System.IDisposable;
                             if (disposable != null)
                             {
-                                ComponentDisposer.Dispose(disposable);
+                                disposable.Dispose();
                             }
                         }
                         return table;
@@ -261,33 +261,33 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87101));
+                        System.Xml.XmlDocument document = new XmlDocument();
+                        System.IO.Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(87101));
                         using (stream)
                         {
-                            Slot228.Load(document, stream);
+                            document.Load(stream);
                         }
-                        System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
+                        System.Xml.XmlNodeList nodeList = document.SelectNodes(ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
-                        System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
+                        System.Collections.IEnumerator enumerator = nodeList.GetEnumerator();
                         try
                         {
-                            while (InstanceHolder205.MoveNext(enumerator))
+                            while (enumerator.MoveNext())
                             {
-                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) EnumeratorCurrent.GetCurrent(enumerator);
+                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) enumerator.Current;
                                 ParameterItem onGroup = new ParameterItem();
                                 double value = 0.0;
-                                bool flag = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86873))), out value);
+                                bool flag = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86873)).InnerText, out value);
                                 onGroup.Size = value;
-                                bool flag2 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86880))), out value);
+                                bool flag2 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86880)).InnerText, out value);
                                 onGroup.Length = value;
-                                bool flag3 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86903))), out value);
+                                bool flag3 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86903)).InnerText, out value);
                                 onGroup.Weight2 = value;
-                                bool flag4 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86926))), out value);
+                                bool flag4 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86926)).InnerText, out value);
                                 onGroup.Load = value;
                                 // Every row of this table carries 48.0.
                                 onGroup.Span = 48.0;
-                                Slot078.Add(table, onGroup);
+                                table.Add(onGroup);
                             }
                         }
                         finally
@@ -295,7 +295,7 @@ namespace App.Singletons
                             System.IDisposable disposable = enumerator as System.IDisposable;
                             if (disposable != null)
                             {
-                                ComponentDisposer.Dispose(disposable);
+                                disposable.Dispose();
                             }
                         }
                         return table;
@@ -323,47 +323,47 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87180));
+                        System.Xml.XmlDocument document = new XmlDocument();
+                        System.IO.Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(87180));
                         using (stream)
                         {
-                            Slot228.Load(document, stream);
+                            document.Load(stream);
                         }
-                        System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
+                        System.Xml.XmlNodeList nodeList = document.SelectNodes(ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
-                        System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
+                        System.Collections.IEnumerator enumerator = nodeList.GetEnumerator();
                         try
                         {
-                            while (InstanceHolder205.MoveNext(enumerator))
+                            while (enumerator.MoveNext())
                             {
-                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) EnumeratorCurrent.GetCurrent(enumerator);
+                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) enumerator.Current;
                                 ParameterItem onGroup = new ParameterItem();
                                 double value = 0.0;
                                 // Size comes from 87261 here, not from 86873 as in the fixed-span
                                 // tables.
-                                bool flag = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87261))), out value);
+                                bool flag = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87261)).InnerText, out value);
                                 onGroup.Size = value;
-                                bool flag2 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86880))), out value);
+                                bool flag2 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86880)).InnerText, out value);
                                 onGroup.Length = value;
-                                bool flag3 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86903))), out value);
+                                bool flag3 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86903)).InnerText, out value);
                                 onGroup.Weight2 = value;
                                 // In this layout 87278 fills Weight1, a field the fixed-span
                                 // tables never set, and Load moves from 86926 to 87287.
-                                bool flag4 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87278))), out value);
+                                bool flag4 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87278)).InnerText, out value);
                                 onGroup.Weight1 = value;
-                                bool flag5 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87287))), out value);
+                                bool flag5 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87287)).InnerText, out value);
                                 onGroup.Load = value;
                                 // Multiplier is parsed as an int into its own variable; value is
                                 // left untouched by this step.
                                 int count = 0;
-                                bool flag6 = PresetHolderHi.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87294))), out count);
+                                bool flag6 = int.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87294)).InnerText, out count);
                                 onGroup.Multiplier = count;
                                 // Only the span text is normalized before parsing in this layout;
                                 // the other six fields are parsed raw.
-                                bool flag7 = Holder4252.TryParse(Holder180.Normalize(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87307)))), out value);
+                                bool flag7 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87307)).InnerText.Trim(), out value);
                                 // Stored as read. ProfileScaled multiplies the same field by 1000.
                                 onGroup.Span = value;
-                                Slot078.Add(table, onGroup);
+                                table.Add(onGroup);
                             }
                         }
                         finally
@@ -371,7 +371,7 @@ namespace App.Singletons
                             System.IDisposable disposable = enumerator as System.IDisposable;
                             if (disposable != null)
                             {
-                                ComponentDisposer.Dispose(disposable);
+                                disposable.Dispose();
                             }
                         }
                         return table;
@@ -397,40 +397,40 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87330));
+                        System.Xml.XmlDocument document = new XmlDocument();
+                        System.IO.Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(87330));
                         using (stream)
                         {
-                            Slot228.Load(document, stream);
+                            document.Load(stream);
                         }
-                        System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
+                        System.Xml.XmlNodeList nodeList = document.SelectNodes(ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
-                        System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
+                        System.Collections.IEnumerator enumerator = nodeList.GetEnumerator();
                         try
                         {
-                            while (InstanceHolder205.MoveNext(enumerator))
+                            while (enumerator.MoveNext())
                             {
-                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) EnumeratorCurrent.GetCurrent(enumerator);
+                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) enumerator.Current;
                                 ParameterItem onGroup = new ParameterItem();
                                 double value = 0.0;
-                                bool flag = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87261))), out value);
+                                bool flag = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87261)).InnerText, out value);
                                 onGroup.Size = value;
-                                bool flag2 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86880))), out value);
+                                bool flag2 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86880)).InnerText, out value);
                                 onGroup.Length = value;
-                                bool flag3 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86903))), out value);
+                                bool flag3 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86903)).InnerText, out value);
                                 onGroup.Weight2 = value;
-                                bool flag4 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87278))), out value);
+                                bool flag4 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87278)).InnerText, out value);
                                 onGroup.Weight1 = value;
-                                bool flag5 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87287))), out value);
+                                bool flag5 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87287)).InnerText, out value);
                                 onGroup.Load = value;
                                 int count = 0;
-                                bool flag6 = PresetHolderHi.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87294))), out count);
+                                bool flag6 = int.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87294)).InnerText, out count);
                                 onGroup.Multiplier = count;
                                 // Span text is normalized before parsing, as in ProfileFromConfig.
-                                bool flag7 = Holder4252.TryParse(Holder180.Normalize(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87307)))), out value);
+                                bool flag7 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87307)).InnerText.Trim(), out value);
                                 // Unscaled, unlike ProfileScaledLoop.
                                 onGroup.Span = value;
-                                Slot078.Add(table, onGroup);
+                                table.Add(onGroup);
                             }
                         }
                         finally
@@ -438,7 +438,7 @@ namespace App.Singletons
                             System.IDisposable disposable = enumerator as System.IDisposable;
                             if (disposable != null)
                             {
-                                ComponentDisposer.Dispose(disposable);
+                                disposable.Dispose();
                             }
                         }
                         return table;
@@ -464,33 +464,33 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87411));
+                        System.Xml.XmlDocument document = new XmlDocument();
+                        System.IO.Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(87411));
                         using (stream)
                         {
-                            Slot228.Load(document, stream);
+                            document.Load(stream);
                         }
-                        System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
+                        System.Xml.XmlNodeList nodeList = document.SelectNodes(ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
-                        System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
+                        System.Collections.IEnumerator enumerator = nodeList.GetEnumerator();
                         try
                         {
-                            while (InstanceHolder205.MoveNext(enumerator))
+                            while (enumerator.MoveNext())
                             {
-                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) EnumeratorCurrent.GetCurrent(enumerator);
+                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) enumerator.Current;
                                 ParameterItem onGroup = new ParameterItem();
                                 double value = 0.0;
-                                bool flag = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86873))), out value);
+                                bool flag = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86873)).InnerText, out value);
                                 onGroup.Size = value;
-                                bool flag2 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86880))), out value);
+                                bool flag2 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86880)).InnerText, out value);
                                 onGroup.Length = value;
-                                bool flag3 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86903))), out value);
+                                bool flag3 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86903)).InnerText, out value);
                                 onGroup.Weight2 = value;
-                                bool flag4 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86926))), out value);
+                                bool flag4 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86926)).InnerText, out value);
                                 onGroup.Load = value;
                                 // Constant for this table.
                                 onGroup.Span = 3000.0;
-                                Slot078.Add(table, onGroup);
+                                table.Add(onGroup);
                             }
                         }
                         finally
@@ -498,7 +498,7 @@ namespace App.Singletons
                             System.IDisposable disposable = enumerator as System.IDisposable;
                             if (disposable != null)
                             {
-                                ComponentDisposer.Dispose(disposable);
+                                disposable.Dispose();
                             }
                         }
                         return table;
@@ -523,33 +523,33 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87492));
+                        System.Xml.XmlDocument document = new XmlDocument();
+                        System.IO.Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(87492));
                         using (stream)
                         {
-                            Slot228.Load(document, stream);
+                            document.Load(stream);
                         }
-                        System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
+                        System.Xml.XmlNodeList nodeList = document.SelectNodes(ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
-                        System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
+                        System.Collections.IEnumerator enumerator = nodeList.GetEnumerator();
                         try
                         {
-                            while (InstanceHolder205.MoveNext(enumerator))
+                            while (enumerator.MoveNext())
                             {
-                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) EnumeratorCurrent.GetCurrent(enumerator);
+                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) enumerator.Current;
                                 ParameterItem onGroup = new ParameterItem();
                                 double value = 0.0;
-                                bool flag = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86873))), out value);
+                                bool flag = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86873)).InnerText, out value);
                                 onGroup.Size = value;
-                                bool flag2 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86880))), out value);
+                                bool flag2 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86880)).InnerText, out value);
                                 onGroup.Length = value;
-                                bool flag3 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86903))), out value);
+                                bool flag3 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86903)).InnerText, out value);
                                 onGroup.Weight2 = value;
-                                bool flag4 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86926))), out value);
+                                bool flag4 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86926)).InnerText, out value);
                                 onGroup.Load = value;
                                 // Every row gets 2400.0.
                                 onGroup.Span = 2400.0;
-                                Slot078.Add(table, onGroup);
+                                table.Add(onGroup);
                             }
                         }
                         finally
@@ -557,7 +557,7 @@ namespace App.Singletons
                             System.IDisposable disposable = enumerator as System.IDisposable;
                             if (disposable != null)
                             {
-                                ComponentDisposer.Dispose(disposable);
+                                disposable.Dispose();
                             }
                         }
                         return table;
@@ -581,32 +581,32 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87573));
+                        System.Xml.XmlDocument document = new XmlDocument();
+                        System.IO.Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(87573));
                         using (stream)
                         {
-                            Slot228.Load(document, stream);
+                            document.Load(stream);
                         }
-                        System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
+                        System.Xml.XmlNodeList nodeList = document.SelectNodes(ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
-                        System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
+                        System.Collections.IEnumerator enumerator = nodeList.GetEnumerator();
                         try
                         {
-                            while (InstanceHolder205.MoveNext(enumerator))
+                            while (enumerator.MoveNext())
                             {
-                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) EnumeratorCurrent.GetCurrent(enumerator);
+                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) enumerator.Current;
                                 ParameterItem onGroup = new ParameterItem();
                                 double value = 0.0;
-                                bool flag = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86873))), out value);
+                                bool flag = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86873)).InnerText, out value);
                                 onGroup.Size = value;
-                                bool flag2 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86880))), out value);
+                                bool flag2 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86880)).InnerText, out value);
                                 onGroup.Length = value;
-                                bool flag3 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86903))), out value);
+                                bool flag3 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86903)).InnerText, out value);
                                 onGroup.Weight2 = value;
-                                bool flag4 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86926))), out value);
+                                bool flag4 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86926)).InnerText, out value);
                                 onGroup.Load = value;
                                 onGroup.Span = 2200.0;
-                                Slot078.Add(table, onGroup);
+                                table.Add(onGroup);
                             }
                         }
                         finally
@@ -614,7 +614,7 @@ namespace App.Singletons
                             System.IDisposable disposable = enumerator as System.IDisposable;
                             if (disposable != null)
                             {
-                                ComponentDisposer.Dispose(disposable);
+                                disposable.Dispose();
                             }
                         }
                         return table;
@@ -638,32 +638,32 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87654));
+                        System.Xml.XmlDocument document = new XmlDocument();
+                        System.IO.Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(87654));
                         using (stream)
                         {
-                            Slot228.Load(document, stream);
+                            document.Load(stream);
                         }
-                        System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
+                        System.Xml.XmlNodeList nodeList = document.SelectNodes(ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
-                        System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
+                        System.Collections.IEnumerator enumerator = nodeList.GetEnumerator();
                         try
                         {
-                            while (InstanceHolder205.MoveNext(enumerator))
+                            while (enumerator.MoveNext())
                             {
-                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) EnumeratorCurrent.GetCurrent(enumerator);
+                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) enumerator.Current;
                                 ParameterItem onGroup = new ParameterItem();
                                 double value = 0.0;
-                                bool flag = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86873))), out value);
+                                bool flag = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86873)).InnerText, out value);
                                 onGroup.Size = value;
-                                bool flag2 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86880))), out value);
+                                bool flag2 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86880)).InnerText, out value);
                                 onGroup.Length = value;
-                                bool flag3 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86903))), out value);
+                                bool flag3 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86903)).InnerText, out value);
                                 onGroup.Weight2 = value;
-                                bool flag4 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86926))), out value);
+                                bool flag4 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86926)).InnerText, out value);
                                 onGroup.Load = value;
                                 onGroup.Span = 1500.0;
-                                Slot078.Add(table, onGroup);
+                                table.Add(onGroup);
                             }
                         }
                         finally
@@ -671,7 +671,7 @@ namespace App.Singletons
                             System.IDisposable disposable = enumerator as System.IDisposable;
                             if (disposable != null)
                             {
-                                ComponentDisposer.Dispose(disposable);
+                                disposable.Dispose();
                             }
                         }
                         return table;
@@ -695,32 +695,32 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87735));
+                        System.Xml.XmlDocument document = new XmlDocument();
+                        System.IO.Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(87735));
                         using (stream)
                         {
-                            Slot228.Load(document, stream);
+                            document.Load(stream);
                         }
-                        System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
+                        System.Xml.XmlNodeList nodeList = document.SelectNodes(ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
-                        System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
+                        System.Collections.IEnumerator enumerator = nodeList.GetEnumerator();
                         try
                         {
-                            while (InstanceHolder205.MoveNext(enumerator))
+                            while (enumerator.MoveNext())
                             {
-                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) EnumeratorCurrent.GetCurrent(enumerator);
+                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) enumerator.Current;
                                 ParameterItem onGroup = new ParameterItem();
                                 double value = 0.0;
-                                bool flag = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86873))), out value);
+                                bool flag = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86873)).InnerText, out value);
                                 onGroup.Size = value;
-                                bool flag2 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86880))), out value);
+                                bool flag2 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86880)).InnerText, out value);
                                 onGroup.Length = value;
-                                bool flag3 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86903))), out value);
+                                bool flag3 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86903)).InnerText, out value);
                                 onGroup.Weight2 = value;
-                                bool flag4 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86926))), out value);
+                                bool flag4 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86926)).InnerText, out value);
                                 onGroup.Load = value;
                                 onGroup.Span = 1200.0;
-                                Slot078.Add(table, onGroup);
+                                table.Add(onGroup);
                             }
                         }
                         finally
@@ -728,7 +728,7 @@ namespace App.Singletons
                             System.IDisposable disposable = enumerator as System.IDisposable;
                             if (disposable != null)
                             {
-                                ComponentDisposer.Dispose(disposable);
+                                disposable.Dispose();
                             }
                         }
                         return table;
@@ -753,32 +753,32 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87816));
+                        System.Xml.XmlDocument document = new XmlDocument();
+                        System.IO.Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(87816));
                         using (stream)
                         {
-                            Slot228.Load(document, stream);
+                            document.Load(stream);
                         }
-                        System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
+                        System.Xml.XmlNodeList nodeList = document.SelectNodes(ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
-                        System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
+                        System.Collections.IEnumerator enumerator = nodeList.GetEnumerator();
                         try
                         {
-                            while (InstanceHolder205.MoveNext(enumerator))
+                            while (enumerator.MoveNext())
                             {
-                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) EnumeratorCurrent.GetCurrent(enumerator);
+                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) enumerator.Current;
                                 ParameterItem onGroup = new ParameterItem();
                                 double value = 0.0;
-                                bool flag = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86873))), out value);
+                                bool flag = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86873)).InnerText, out value);
                                 onGroup.Size = value;
-                                bool flag2 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86880))), out value);
+                                bool flag2 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86880)).InnerText, out value);
                                 onGroup.Length = value;
-                                bool flag3 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86903))), out value);
+                                bool flag3 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86903)).InnerText, out value);
                                 onGroup.Weight2 = value;
-                                bool flag4 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86926))), out value);
+                                bool flag4 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86926)).InnerText, out value);
                                 onGroup.Load = value;
                                 onGroup.Span = 900.0;
-                                Slot078.Add(table, onGroup);
+                                table.Add(onGroup);
                             }
                         }
                         finally
@@ -786,7 +786,7 @@ namespace App.Singletons
                             System.IDisposable disposable = enumerator as System.IDisposable;
                             if (disposable != null)
                             {
-                                ComponentDisposer.Dispose(disposable);
+                                disposable.Dispose();
                             }
                         }
                         return table;
@@ -811,42 +811,42 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87897));
+                        System.Xml.XmlDocument document = new XmlDocument();
+                        System.IO.Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(87897));
                         using (stream)
                         {
-                            Slot228.Load(document, stream);
+                            document.Load(stream);
                         }
-                        System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
+                        System.Xml.XmlNodeList nodeList = document.SelectNodes(ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
-                        System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
+                        System.Collections.IEnumerator enumerator = nodeList.GetEnumerator();
                         try
                         {
-                            while (InstanceHolder205.MoveNext(enumerator))
+                            while (enumerator.MoveNext())
                             {
-                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) EnumeratorCurrent.GetCurrent(enumerator);
+                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) enumerator.Current;
                                 ParameterItem onGroup = new ParameterItem();
                                 double value = 0.0;
-                                bool flag = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87261))), out value);
+                                bool flag = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87261)).InnerText, out value);
                                 onGroup.Size = value;
-                                bool flag2 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86880))), out value);
+                                bool flag2 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86880)).InnerText, out value);
                                 onGroup.Length = value;
-                                bool flag3 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86903))), out value);
+                                bool flag3 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86903)).InnerText, out value);
                                 onGroup.Weight2 = value;
-                                bool flag4 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87278))), out value);
+                                bool flag4 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87278)).InnerText, out value);
                                 onGroup.Weight1 = value;
-                                bool flag5 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87287))), out value);
+                                bool flag5 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87287)).InnerText, out value);
                                 onGroup.Load = value;
                                 int count = 0;
-                                bool flag6 = PresetHolderHi.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87294))), out count);
+                                bool flag6 = int.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87294)).InnerText, out count);
                                 onGroup.Multiplier = count;
-                                bool flag7 = Holder4252.TryParse(Holder180.Normalize(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87307)))), out value);
+                                bool flag7 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87307)).InnerText.Trim(), out value);
                                 // This runs after all other fields have been copied, so only Span
                                 // is scaled. A row text of 2.4 gives 2400.0 and 0.9 gives 900.0,
                                 // the same numbers that Profile2400 and Profile900 stamp.
                                 value *= 1000.0;
                                 onGroup.Span = value;
-                                Slot078.Add(table, onGroup);
+                                table.Add(onGroup);
                             }
                         }
                         finally
@@ -854,7 +854,7 @@ namespace App.Singletons
                             System.IDisposable disposable = enumerator as System.IDisposable;
                             if (disposable != null)
                             {
-                                ComponentDisposer.Dispose(disposable);
+                                disposable.Dispose();
                             }
                         }
                         return table;
@@ -880,40 +880,40 @@ namespace App.Singletons
                 {
                     try
                     {
-                        System.Xml.XmlDocument document = Holder4242.CreateDocument();
-                        System.IO.Stream stream = Slot108.GetResourceStream(resourceAssembly, ResourceLoader.GetString(87980));
+                        System.Xml.XmlDocument document = new XmlDocument();
+                        System.IO.Stream stream = resourceAssembly.GetManifestResourceStream(ResourceLoader.GetString(87980));
                         using (stream)
                         {
-                            Slot228.Load(document, stream);
+                            document.Load(stream);
                         }
-                        System.Xml.XmlNodeList nodeList = InstanceHolder154.SelectNodes(document, ResourceLoader.GetString(86826));
+                        System.Xml.XmlNodeList nodeList = document.SelectNodes(ResourceLoader.GetString(86826));
                         TimingTable table = new TimingTable();
-                        System.Collections.IEnumerator enumerator = Holder1992.GetEnumerator(nodeList);
+                        System.Collections.IEnumerator enumerator = nodeList.GetEnumerator();
                         try
                         {
-                            while (InstanceHolder205.MoveNext(enumerator))
+                            while (enumerator.MoveNext())
                             {
-                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) EnumeratorCurrent.GetCurrent(enumerator);
+                                System.Xml.XmlNode currentNode = (System.Xml.XmlNode) enumerator.Current;
                                 ParameterItem onGroup = new ParameterItem();
                                 double value = 0.0;
-                                bool flag = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87261))), out value);
+                                bool flag = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87261)).InnerText, out value);
                                 onGroup.Size = value;
-                                bool flag2 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86880))), out value);
+                                bool flag2 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86880)).InnerText, out value);
                                 onGroup.Length = value;
-                                bool flag3 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(86903))), out value);
+                                bool flag3 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(86903)).InnerText, out value);
                                 onGroup.Weight2 = value;
-                                bool flag4 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87278))), out value);
+                                bool flag4 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87278)).InnerText, out value);
                                 onGroup.Weight1 = value;
-                                bool flag5 = Holder4252.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87287))), out value);
+                                bool flag5 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87287)).InnerText, out value);
                                 onGroup.Load = value;
                                 int count = 0;
-                                bool flag6 = PresetHolderHi.TryParse(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87294))), out count);
+                                bool flag6 = int.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87294)).InnerText, out count);
                                 onGroup.Multiplier = count;
-                                bool flag7 = Holder4252.TryParse(Holder180.Normalize(NodeText.GetText(Slot334.SelectSingleNode(currentNode, ResourceLoader.GetString(87307)))), out value);
+                                bool flag7 = double.TryParse(currentNode.SelectSingleNode(ResourceLoader.GetString(87307)).InnerText.Trim(), out value);
                                 // Same step as ProfileScaled: a row text of 1.5 gives 1500.0.
                                 value *= 1000.0;
                                 onGroup.Span = value;
-                                Slot078.Add(table, onGroup);
+                                table.Add(onGroup);
                             }
                         }
                         finally
@@ -921,7 +921,7 @@ namespace App.Singletons
                             System.IDisposable disposable = enumerator as System.IDisposable;
                             if (disposable != null)
                             {
-                                ComponentDisposer.Dispose(disposable);
+                                disposable.Dispose();
                             }
                         }
                         return table;
