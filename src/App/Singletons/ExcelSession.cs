@@ -14,28 +14,28 @@ namespace App.Singletons
         public ExcelSession()
         {
             this.application = new Microsoft.Office.Interop.Excel.Application();
-            Slot198.SetOption(this.application, true);
+            this.application.Visible = true;
         }
 
         public ExcelSession(string path, string sheetName)
         {
             this.application = new Microsoft.Office.Interop.Excel.Application();
-            Slot198.SetOption(this.application, true);
+            this.application.Visible = true;
             // Type.Missing fills each optional Open argument so that Excel's defaults apply.
-            this.workbook = Slot364.Open(Holder441.GetWorkbooks(this.application), path, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-            Sheets worksheets = Slot288.GetWorksheets(this.workbook);
+            this.workbook = this.application.Workbooks.Open(path, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+            Sheets worksheets = this.workbook.Worksheets;
             int num = 0;
             num = this.FindSheetIndex(worksheets, sheetName);
             // Excel sheet indexes start at 1, so only a positive result counts as a match.
             if (num > 0)
             {
-                this.worksheet = (Worksheet) Slot138.GetItem(worksheets, num);
+                this.worksheet = (Worksheet) worksheets[num];
             }
             else
             {
                 // A missing sheet only produces a warning. Construction still completes, with
                 // worksheet left null.
-                System.Windows.Forms.DialogResult result = MessageDisplay.Show(Holder348.Concat(ResourceLoader.GetString(88146), sheetName, ResourceLoader.GetString(88167)));
+                System.Windows.Forms.DialogResult result = MessageBox.Show(string.Concat(ResourceLoader.GetString(88146), sheetName, ResourceLoader.GetString(88167)));
             }
         }
 
@@ -43,8 +43,8 @@ namespace App.Singletons
         {
             // false closes the workbook without saving, so unsaved edits are dropped without a
             // prompt.
-            Slot303.Close(this.workbook, false, Type.Missing, Type.Missing);
-            Slot395.Close(Holder441.GetWorkbooks(this.application));
+            this.workbook.Close(false, Type.Missing, Type.Missing);
+            this.application.Workbooks.Close();
             this.application.Quit();
         }
     }

@@ -22,7 +22,6 @@ namespace App.Singletons
     // Strings and numbers
     internal static class Holder4172 { internal static bool jir(string text) => string.IsNullOrEmpty(text); }
     internal static class InstanceHolder209 { internal static string odo(string a, string b) => string.Concat(a, b); }
-    internal static class Holder348 { internal static string Concat(string a, string b, string c) => string.Concat(a, b, c); }
     internal static class jj { internal static string iey(ref double value) => value.ToString(); }
     internal static class InstanceHolder056 { internal static int nrh(ref double value, double other) => value.CompareTo(other); }
     internal static class InstanceHolder373 { internal static int oqs(string a, string b) => string.Compare(a, b); }
@@ -97,7 +96,6 @@ namespace App.Singletons
     internal static class InstanceHolder367 { internal static string oqe(Document doc) => doc.Name; }
     internal static class MessageDisplay
     {
-        internal static DialogResult Show(string text) => MessageBox.Show(text);
         internal static DialogResult jwd(string text) => MessageBox.Show(text);
     }
 
@@ -109,17 +107,4 @@ namespace App.Singletons
     internal static class InstanceHolder17 { internal static int oxd(DateTime date) => date.Hour; }
     internal static class InstanceHolder21 { internal static int oxl(DateTime date) => date.Minute; }
     internal static class InstanceHolder08 { internal static int owl(DateTime date) => date.Second; }
-
-    // Excel
-    internal static class Slot198 { internal static void SetOption(Microsoft.Office.Interop.Excel.Application application, bool visible) => application.Visible = visible; }
-    internal static class Holder441 { internal static Workbooks GetWorkbooks(Microsoft.Office.Interop.Excel.Application application) => application.Workbooks; }
-    internal static class Slot364
-    {
-        internal static Workbook Open(Workbooks workbooks, string path, object a, object b, object c, object d, object e, object f, object g, object h, object i, object j, object k, object l, object m, object n) =>
-            workbooks.Open(path, a, b, c, d, e, f, g, h, i, j, k, l, m, n);
-    }
-    internal static class Slot288 { internal static Sheets GetWorksheets(Workbook workbook) => workbook.Worksheets; }
-    internal static class Slot138 { internal static object GetItem(Sheets sheets, int index) => sheets[index]; }
-    internal static class Slot303 { internal static void Close(Workbook workbook, object saveChanges, object fileName, object routeWorkbook) => workbook.Close(saveChanges, fileName, routeWorkbook); }
-    internal static class Slot395 { internal static void Close(Workbooks workbooks) => workbooks.Close(); }
 }
