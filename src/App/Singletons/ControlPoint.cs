@@ -52,7 +52,7 @@ namespace App.Singletons
             this.prefix = "";
             this.textHeight = 1;
             this.scale = new Scale3d(4);
-            this.location = Holder234.lnh();
+            this.location = Point3d.Origin;
             this.eastingValue = 0;
             this.northingValue = 0;
             this.elevationValue = 1;
@@ -66,7 +66,7 @@ namespace App.Singletons
         {
             get
             {
-                return hfz(this.mepSystem);
+                return this.mepSystem.ToString();
             }
         }
 
@@ -140,13 +140,13 @@ namespace App.Singletons
         {
             get
             {
-                if (!Holder4172.jir(this.prefix))
+                if (!string.IsNullOrEmpty(this.prefix))
                 {
-                    return InstanceHolder209.odo(this.prefix, jj.iey(ref this.pointNumber));
+                    return string.Concat(this.prefix, this.pointNumber.ToString());
                 }
                 else
                 {
-                    return jj.iey(ref this.pointNumber);
+                    return this.pointNumber.ToString();
                 }
             }
         }
@@ -422,23 +422,23 @@ namespace App.Singletons
         {
             if (other == null)
             {
-                throw InstanceHolder176.oav(ResourceLoader.czs(92254));
+                throw new ArgumentNullException(ResourceLoader.czs(92254));
             }
 
-            switch (InstanceHolder180.obd())
+            switch (ControlPoint.SortingBy)
             {
                 case SortOrderKind.Order1:
-                    double number = Holder229.lmy(other);
-                    return InstanceHolder056.nrh(ref number, this.pointNumber);
+                    double number = other.PointNumber;
+                    return number.CompareTo(this.pointNumber);
                 default:
-                    if (Holder215.llw(other) > Holder215.llx(this))
+                    if (other.Easting > this.Easting)
                     {
                         return 1;
                     }
-                    else if (Holder215.llw(other) == Holder215.llx(this))
+                    else if (other.Easting == this.Easting)
                     {
-                        double northing = Holder239.lns(other);
-                        return InstanceHolder056.nrh(ref northing, Holder239.lnt(this));
+                        double northing = other.Northing;
+                        return northing.CompareTo(this.Northing);
                     }
                     break;
             }

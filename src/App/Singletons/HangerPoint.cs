@@ -65,7 +65,7 @@ namespace App.Singletons
             this.layer = ResourceLoader.czs(10664);
             this.pointNumber = 1;
             this.type = PipeType.PIPE.ToString();
-            this.textHeight = Holder271.lqd(1d);
+            this.textHeight = JalreTec.DwgUtil.MetricCheck(1d);
             this.Shape = ShapeKind.Shape3;
         }
 
@@ -76,8 +76,8 @@ namespace App.Singletons
             this.location = p1;
             this.pointNumber = 1;
             this.type = PipeType.PIPE.ToString();
-            this.scale = new Scale3d(Holder271.lqd(1d));
-            this.textHeight = Holder271.lqd(1d);
+            this.scale = new Scale3d(JalreTec.DwgUtil.MetricCheck(1d));
+            this.textHeight = JalreTec.DwgUtil.MetricCheck(1d);
             this.Shape = ShapeKind.Shape3;
         }
 
@@ -89,7 +89,7 @@ namespace App.Singletons
             this.pointNumber = 1;
             this.type = type_;
             this.scale = new Scale3d(scale_);
-            this.textHeight = Holder271.lqd(1d);
+            this.textHeight = JalreTec.DwgUtil.MetricCheck(1d);
             this.Shape = ShapeKind.Shape3;
         }
 
@@ -106,13 +106,13 @@ namespace App.Singletons
         {
             get
             {
-                if (!Holder4172.jir(this.prefix))
+                if (!string.IsNullOrEmpty(this.prefix))
                 {
-                    return InstanceHolder209.odo(this.prefix, jj.iey(ref this.pointNumber));
+                    return string.Concat(this.prefix, this.pointNumber.ToString());
                 }
                 else
                 {
-                    return jj.iey(ref this.pointNumber);
+                    return this.pointNumber.ToString();
                 }
             }
         }
@@ -121,7 +121,7 @@ namespace App.Singletons
         {
             get
             {
-                return hkg(Holder3182.jax(this));
+                return this.MepSys.ToString();
             }
         }
 
@@ -457,23 +457,23 @@ namespace App.Singletons
         {
             if (other == null) return -1;
 
-            switch (Slot116.mnj())
+            switch (HangerPoint.SortingBy)
             {
                 case SortOrderKind.Order1:
-                    if (Holder4172.jir(aoj.kqk(this)) && Holder4172.jir(aoj.kqj(other)))
+                    if (string.IsNullOrEmpty(this.PointPrefix) && string.IsNullOrEmpty(other.PointPrefix))
                     {
-                        double number = Holder425.mca(other);
-                        return InstanceHolder056.nrh(ref number, Holder425.mcb(this));
+                        double number = other.PointNumber;
+                        return number.CompareTo(this.PointNumber);
                     }
-                    return InstanceHolder373.oqs(InstanceHolder216.oef(other), InstanceHolder216.oeg(this));
+                    return string.Compare(other.PointString, this.PointString);
                 case SortOrderKind.Order2:
-                    return InstanceHolder373.oqs(other.type, this.type);
+                    return string.Compare(other.type, this.type);
                 default:
-                    if (afs.jyi(other) > afs.jyj(this)) { return 1; }
-                    else if (afs.jyi(other) == afs.jyj(this))
+                    if (other.Easting > this.Easting) { return 1; }
+                    else if (other.Easting == this.Easting)
                     {
-                        double northing = Holder35.ien(other);
-                        return InstanceHolder056.nrh(ref northing, Holder35.ieo(this));
+                        double northing = other.Northing;
+                        return northing.CompareTo(this.Northing);
 
                     }
                     break;
@@ -491,22 +491,22 @@ namespace App.Singletons
         {
             if (other == null) return false;
 
-            switch (Slot116.mnj())
+            switch (HangerPoint.SortingBy)
             {
                 case SortOrderKind.Order0:
-                    if (afs.jyi(other) > afs.jyj(this))
+                    if (other.Easting > this.Easting)
                     {
                         return false;
                     }
-                    if (afs.jyi(other) == afs.jyj(this))
+                    if (other.Easting == this.Easting)
                     {
-                        return Holder35.ien(other) == Holder35.ieo(this);
+                        return other.Northing == this.Northing;
                     }
                     break;
                 case SortOrderKind.Order2:
-                    return InstanceHolder346.ooo(other.type, this.type);
+                    return other.type == this.type;
                 default:
-                    return InstanceHolder346.ooo(InstanceHolder216.oef(other), InstanceHolder216.oeg(this));
+                    return other.PointString == this.PointString;
             }
             return false;
         }

@@ -18,16 +18,6 @@ namespace App.Singletons
         public double Weight1 { get; set; }
     }
 
-    public sealed partial class ControlPoint
-    {
-        private static string hfz(MEPsystem system) => system.ToString();
-    }
-
-    public sealed partial class HangerPoint
-    {
-        private static string hkg(MEPsystem system) => system.ToString();
-    }
-
     public sealed partial class ExcelSession
     {
         /// <summary>The 1-based index of the sheet of that name (as Excel, without regard to case), or 0 when there is none.</summary>
@@ -72,7 +62,7 @@ namespace App.Singletons
         {
             for (int i = 0; i < points.Count; i++)
             {
-                circles.Add(new Circle(points[i], Vector3d.ZAxis, Holder271.lqd(1d)));
+                circles.Add(new Circle(points[i], Vector3d.ZAxis, JalreTec.DwgUtil.MetricCheck(1d)));
                 if (i > 0) lines.Add(new Line(points[i - 1], points[i]));
             }
         }
@@ -139,7 +129,7 @@ namespace App.Singletons
         /// <summary>Marks each hanger point with a cross on the screen while the line is dragged.</summary>
         private void UpdatePreview()
         {
-            double size = Support.RealWorldScale(1);
+            double size = JalreTec.DwgUtil.MetricCheck(1);
             foreach (Point3d point in selectedPoints)
             {
                 Document.Editor.DrawVector(point - new Vector3d(size, size, 0), point + new Vector3d(size, size, 0), 2, false);

@@ -38,9 +38,9 @@ namespace App.Singletons
 
                 case PatternKind.XgEndToEnd:
                     {
-                        d1 = this.node2.DistanceTo(new Point2d(Holder014.kwg(x).X, Holder014.kwg(x).Y));
+                        d1 = this.node2.DistanceTo(new Point2d(x.Location.X, x.Location.Y));
 
-                        d2 = this.node2.DistanceTo(new Point2d(Holder014.kwg(y).X, Holder014.kwg(y).Y));
+                        d2 = this.node2.DistanceTo(new Point2d(y.Location.X, y.Location.Y));
 
                         break;
                     }
@@ -48,9 +48,9 @@ namespace App.Singletons
 
                 case PatternKind.XgOuterToInner:
                     {
-                        d1 = this.node1.DistanceTo(new Point2d(Holder014.kwg(x).X, Holder014.kwg(x).Y));
+                        d1 = this.node1.DistanceTo(new Point2d(x.Location.X, x.Location.Y));
 
-                        d2 = this.node1.DistanceTo(new Point2d(Holder014.kwg(y).X, Holder014.kwg(y).Y));
+                        d2 = this.node1.DistanceTo(new Point2d(y.Location.X, y.Location.Y));
 
                         break;
                     }
@@ -58,9 +58,9 @@ namespace App.Singletons
 
                 case PatternKind.HgEndToEnd:
                     {
-                        d1 = this.node4.DistanceTo(new Point2d(Holder014.kwg(x).X, Holder014.kwg(x).Y));
+                        d1 = this.node4.DistanceTo(new Point2d(x.Location.X, x.Location.Y));
 
-                        d2 = this.node4.DistanceTo(new Point2d(Holder014.kwg(y).X, Holder014.kwg(y).Y));
+                        d2 = this.node4.DistanceTo(new Point2d(y.Location.X, y.Location.Y));
 
                         break;
                     }
@@ -68,9 +68,9 @@ namespace App.Singletons
 
                 case PatternKind.HgOuterToInner:
                     {
-                        d1 = this.node3.DistanceTo(new Point2d(Holder014.kwg(x).X, Holder014.kwg(x).Y));
+                        d1 = this.node3.DistanceTo(new Point2d(x.Location.X, x.Location.Y));
 
-                        d2 = this.node3.DistanceTo(new Point2d(Holder014.kwg(y).X, Holder014.kwg(y).Y));
+                        d2 = this.node3.DistanceTo(new Point2d(y.Location.X, y.Location.Y));
 
                         break;
                     }

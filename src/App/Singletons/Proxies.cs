@@ -20,61 +20,11 @@ namespace App.Singletons
     }
 
     // Strings and numbers
-    internal static class Holder4172 { internal static bool jir(string text) => string.IsNullOrEmpty(text); }
-    internal static class InstanceHolder209 { internal static string odo(string a, string b) => string.Concat(a, b); }
-    internal static class jj { internal static string iey(ref double value) => value.ToString(); }
-    internal static class InstanceHolder056 { internal static int nrh(ref double value, double other) => value.CompareTo(other); }
-    internal static class InstanceHolder373 { internal static int oqs(string a, string b) => string.Compare(a, b); }
-    internal static class InstanceHolder346 { internal static bool ooo(string a, string b) => a == b; }
-    internal static class InstanceHolder176 { internal static ArgumentNullException oav(string paramName) => new ArgumentNullException(paramName); }
     internal static class Holder3202 { internal static string jbb(Exception exception) => exception.Message; }
     internal static class Slot374 { internal static string nhg(string text) => text.Trim(); }
     internal static class Holder37 { internal static bool IsValidPair(string key, string value) => !string.IsNullOrEmpty(key) && !string.IsNullOrEmpty(value); }
 
-    // Point accessors and sort modes
-    internal static class Holder229 { internal static double lmy(ControlPoint point) => point.PointNumber; }
-    internal static class Holder215
-    {
-        internal static double llw(ControlPoint point) => point.Easting;
-        internal static double llx(ControlPoint point) => point.Easting;
-    }
-    internal static class Holder239
-    {
-        internal static double lns(ControlPoint point) => point.Northing;
-        internal static double lnt(ControlPoint point) => point.Northing;
-    }
-    internal static class InstanceHolder180 { internal static SortOrderKind obd() => ControlPoint.SortingBy; }
-    internal static class Slot116 { internal static SortOrderKind mnj() => HangerPoint.SortingBy; }
-    internal static class aoj
-    {
-        internal static string kqk(HangerPoint point) => point.PointPrefix;
-        internal static string kqj(HangerPoint point) => point.PointPrefix;
-    }
-    internal static class Holder425
-    {
-        internal static double mca(HangerPoint point) => point.PointNumber;
-        internal static double mcb(HangerPoint point) => point.PointNumber;
-    }
-    internal static class InstanceHolder216
-    {
-        internal static string oef(HangerPoint point) => point.PointString;
-        internal static string oeg(HangerPoint point) => point.PointString;
-    }
-    internal static class afs
-    {
-        internal static double jyi(HangerPoint point) => point.Easting;
-        internal static double jyj(HangerPoint point) => point.Easting;
-    }
-    internal static class Holder35
-    {
-        internal static double ien(HangerPoint point) => point.Northing;
-        internal static double ieo(HangerPoint point) => point.Northing;
-    }
-    internal static class Holder3182 { internal static DRADATOR.MEPsystem jax(HangerPoint point) => point.MepSys; }
-    internal static class Holder014 { internal static Point3d kwg(HangerPoint point) => point.Location; }
-
     // Geometry and units: sizes are given in inches and scaled to the drawing's units (DwgUtil.MetricCheck)
-    internal static class Holder234 { internal static Point3d lnh() => Point3d.Origin; }
     internal static class Holder060 { internal static Vector3d kzu(Point3d from, Point3d to) => to - from; }
     internal static class aoe { internal static double kpx(Vector3d vector) => vector.Length; }
     internal static class InstanceHolder106 { internal static Vector3d nvd(ref Vector3d vector) => vector.GetPerpendicularVector(); }
