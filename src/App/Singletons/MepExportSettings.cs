@@ -182,13 +182,13 @@ namespace App.Singletons
             this.sortMode = PatternKind.None;
             this.layoutName = ResourceLoader.czs(3024);
             this.retryCount = 0;
-            this.stepCount = Holder012.kwc(Holder1852.iqn());
+            this.stepCount = System.DateTime.Now.Year;
             this.maxPoints = 8000;
-            this.startIndex = InstanceHolder09.own(Holder1852.iqn());
-            this.endIndex = Slot422.nky(Holder1852.iqn());
-            this.levelCount = InstanceHolder17.oxd(Holder1852.iqn());
-            this.columnCount = InstanceHolder21.oxl(Holder1852.iqn());
-            this.rowCount = InstanceHolder08.owl(Holder1852.iqn());
+            this.startIndex = System.DateTime.Now.Month;
+            this.endIndex = System.DateTime.Now.Day;
+            this.levelCount = System.DateTime.Now.Hour;
+            this.columnCount = System.DateTime.Now.Minute;
+            this.rowCount = System.DateTime.Now.Second;
             this.increment = 1;
             this.drawingScale = 144.0;
             this.unitsPerFoot = 12.0;
@@ -972,7 +972,7 @@ namespace App.Singletons
             {
                 if (this.layoutName.Length > 0)
                 {
-                    this.layoutName = Slot374.nhg(this.layoutName);
+                    this.layoutName = this.layoutName.Trim();
                 }
                 else
                 {

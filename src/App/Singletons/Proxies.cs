@@ -21,7 +21,6 @@ namespace App.Singletons
 
     // Strings and numbers
     internal static class Holder3202 { internal static string jbb(Exception exception) => exception.Message; }
-    internal static class Slot374 { internal static string nhg(string text) => text.Trim(); }
     internal static class Holder37 { internal static bool IsValidPair(string key, string value) => !string.IsNullOrEmpty(key) && !string.IsNullOrEmpty(value); }
 
     // Geometry and units: sizes are given in inches and scaled to the drawing's units (DwgUtil.MetricCheck)
@@ -48,13 +47,4 @@ namespace App.Singletons
     {
         internal static DialogResult jwd(string text) => MessageBox.Show(text);
     }
-
-    // Dates
-    internal static class Holder1852 { internal static DateTime iqn() => DateTime.Now; }
-    internal static class Holder012 { internal static int kwc(DateTime date) => date.Year; }
-    internal static class InstanceHolder09 { internal static int own(DateTime date) => date.Month; }
-    internal static class Slot422 { internal static int nky(DateTime date) => date.Day; }
-    internal static class InstanceHolder17 { internal static int oxd(DateTime date) => date.Hour; }
-    internal static class InstanceHolder21 { internal static int oxl(DateTime date) => date.Minute; }
-    internal static class InstanceHolder08 { internal static int owl(DateTime date) => date.Second; }
 }
