@@ -92,7 +92,7 @@ namespace App.Singletons
         {
             m_Doc = doc;
 
-            string filePath = InstanceHolder367.oqe(doc);
+            string filePath = doc.Name;
 
             m_ErrLogger = new JalreTec.ErrorLog(filePath);
         }

@@ -53,11 +53,11 @@ namespace App.Singletons
         {
             m_ActionStatus = 0;
             vertices = new Point3dCollection();
-            m_redColor = Support.GetColor(0, 255, 0);
-            m_yellowColor = Support.GetColor(255, 255, 0);
+            m_redColor = Autodesk.AutoCAD.Colors.Color.FromRgb(0, 255, 0);
+            m_yellowColor = Autodesk.AutoCAD.Colors.Color.FromRgb(255, 255, 0);
             m_labelStyle = new Autodesk.AutoCAD.GraphicsInterface.TextStyle();
             m_labelStyle.Font = new Autodesk.AutoCAD.GraphicsInterface.FontDescriptor(ResourceLoader.czs(91624), false, true, 0, 0);
-            m_labelStyle.TextSize = Support.RealWorldScale(8);
+            m_labelStyle.TextSize = JalreTec.DwgUtil.MetricCheck(8);
         }
 
         public Point3dCollection Points

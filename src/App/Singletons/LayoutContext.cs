@@ -81,8 +81,8 @@ namespace App.Singletons
         {
             get
             {
-                this.plane = Slot087.mld(new Point3d(1, 1, this.settings.DrawingScale)
-                    , acy.jsv());
+                this.plane = new Plane(new Point3d(1, 1, this.settings.DrawingScale)
+                    , Vector3d.ZAxis);
 
                 return this.plane;
             }

@@ -218,7 +218,7 @@ namespace App.Singletons
         {
             get
             {
-                this.distance = aoe.kpx(Holder060.kzu(this.StartPoint, this.EndPoint));
+                this.distance = Holder060.kzu(this.StartPoint, this.EndPoint).Length;
                 return this.distance;
             }
 

@@ -198,7 +198,7 @@ namespace App.Singletons
             }
             catch (System.Exception exception)
             {
-                MessageDisplay.jwd(Holder3202.jbb(exception));
+                MessageBox.Show(exception.Message);
             }
         }
 
@@ -246,7 +246,7 @@ namespace App.Singletons
             {
                 BlockReference blockReference = (BlockReference)transaction.GetObject(point.BlockId_, OpenMode.ForRead);
                 Extents3d extents = blockReference.GeometricExtents;
-                Holder1232.ilq(this.document, extents.MinPoint, extents.MaxPoint, default(Point3d), 5.0);
+                JalreTec.DwgUtil.Zoom(this.document, extents.MinPoint, extents.MaxPoint, default(Point3d), 5.0);
                 transaction.Commit();
             }
         }

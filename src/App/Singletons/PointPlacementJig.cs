@@ -48,7 +48,7 @@ namespace App.Singletons
             this.secondaryColor = Color.FromRgb(255, 255, 0);
             this.textStyle = new TextStyle();
             this.textStyle.Font = new FontDescriptor(ResourceLoader.GetString(91624), false, true, 0, 0);
-            this.textStyle.TextSize = Holder271.ScaleToScreen(8d);
+            this.textStyle.TextSize = JalreTec.DwgUtil.MetricCheck(8d);
         }
 
         public Point3dCollection Points

@@ -74,8 +74,8 @@ namespace App.Singletons
         {
             get
             {
-                this.plane = Slot087.mld(new Point3d(1, 1, this.plane_elev)
-                    , acy.jsv());
+                this.plane = new Plane(new Point3d(1, 1, this.plane_elev)
+                    , Vector3d.ZAxis);
 
                 return this.plane;
             }

@@ -216,7 +216,7 @@ namespace App.Singletons
                 }
                 Point3d point = this.node1;
                 Vector3d forward = this.ForwardVector;
-                Vector3d a = InstanceHolder106.nvd(ref forward);
+                Vector3d a = forward.GetPerpendicularVector();
                 return point + a.GetNormal() * (this.width / 2.0 + this.startTrim + trim);
             }
 
@@ -233,7 +233,7 @@ namespace App.Singletons
                 }
                 Point3d point = this.node1;
                 Vector3d backward = this.BackwardVector;
-                Vector3d a = InstanceHolder106.nvd(ref backward);
+                Vector3d a = backward.GetPerpendicularVector();
                 return point + a.GetNormal() * (this.width / 2.0 + this.startTrim + trim);
             }
 
@@ -250,7 +250,7 @@ namespace App.Singletons
                 }
                 Point3d point = this.node2;
                 Vector3d forward = this.ForwardVector;
-                Vector3d a = InstanceHolder106.nvd(ref forward);
+                Vector3d a = forward.GetPerpendicularVector();
                 return point + a.GetNormal() * (this.width / 2.0 + this.startTrim + trim);
             }
 
@@ -267,7 +267,7 @@ namespace App.Singletons
                 }
                 Point3d point = this.node2;
                 Vector3d backward = this.BackwardVector;
-                Vector3d a = InstanceHolder106.nvd(ref backward);
+                Vector3d a = backward.GetPerpendicularVector();
                 return point + a.GetNormal() * (this.width / 2.0 + this.startTrim + trim);
             }
 
