@@ -16,10 +16,10 @@ namespace SingletonHolders
         {
             commandData = cmdData;
             Result result = Result.Succeeded;
-            Transaction tran = InstanceHolder2122.mni(InstanceHolder1882.mlm(InstanceHolder1012.meq(InstanceHolder2392.mpm(commandData))));
+            Transaction tran = new Transaction(commandData.Application.ActiveUIDocument.Document);
             try
             {
-                InstanceHolder2212.moc(tran, StringLookup.cvi(8347));
+                tran.Start(StringLookup.cvi(8347));
                 try
                 {
                     if (!cxf())
@@ -28,7 +28,7 @@ namespace SingletonHolders
                         result = Result.Failed;
                     }
                     else
-                        ElementRegenerator.oda(InstanceHolder1882.mlm(InstanceHolder1012.meq(InstanceHolder2392.mpm(commandData))));
+                        ElementRegenerator.oda(commandData.Application.ActiveUIDocument.Document);
                 }
                 catch (Exception ex)
                 {
@@ -36,14 +36,14 @@ namespace SingletonHolders
                     result = Result.Failed;
                 }
                 if (result == Result.Succeeded)
-                    InstanceHolder1762.mko(tran);
+                    tran.Commit();
                 else
-                    StaticHolder106.hnt(tran);
+                    tran.RollBack();
             }
             finally
             {
                 if (tran != null)
-                    Disposer.iyg(tran);
+                    tran.Dispose();
             }
             return result;
         }

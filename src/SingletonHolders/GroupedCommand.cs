@@ -31,10 +31,10 @@ namespace SingletonHolders
                     return Result.Failed;
                 }
             }
-            TransactionGroup trgr = InstanceHolder030.jgu(InstanceHolder1882.mlm(InstanceHolder1012.meq(InstanceHolder2392.mpm(commandData))));
+            TransactionGroup trgr = new TransactionGroup(commandData.Application.ActiveUIDocument.Document);
             try
             {
-                InstanceHolder217.jvu(trgr, StringLookup.cvi(13542));
+                trgr.Start(StringLookup.cvi(13542));
                 try
                 {
                     if (!dbk())
@@ -53,12 +53,12 @@ namespace SingletonHolders
                 if (result != Result.Succeeded)
                     trgr.RollBack();
                 else
-                    InstanceHolder392.kjv(trgr);
+                    trgr.Assimilate();
             }
             finally
             {
                 if (trgr != null)
-                    Disposer.iyg(trgr);
+                    trgr.Dispose();
             }
             return result;
         }

@@ -37,10 +37,10 @@ namespace SingletonHolders
             }
             Result result = Result.Succeeded;
             commandData = cmdData;
-            TransactionGroup trgr = InstanceHolder030.jgu(InstanceHolder1882.mlm(InstanceHolder1012.meq(InstanceHolder2392.mpm(commandData))));
+            TransactionGroup trgr = new TransactionGroup(commandData.Application.ActiveUIDocument.Document);
             try
             {
-                InstanceHolder217.jvu(trgr, StringLookup.cvi(14268));
+                trgr.Start(StringLookup.cvi(14268));
                 try
                 {
                     if (!dbu())
@@ -57,12 +57,12 @@ namespace SingletonHolders
                 if (result != Result.Succeeded)
                     trgr.RollBack();
                 else
-                    InstanceHolder392.kjv(trgr);
+                    trgr.Assimilate();
             }
             finally
             {
                 if (trgr != null)
-                    Disposer.iyg(trgr);
+                    trgr.Dispose();
             }
             return result;
         }

@@ -10,9 +10,6 @@ using Autodesk.Revit.UI;
 namespace SingletonHolders
 {
     // One-line proxies of the Revit add-in (RevitMainApp, SingletonHolders.cs and the files beside it), each doing what its call site does.
-    internal static class InstanceHolder2212 { public static TransactionStatus moc(Transaction transaction, string name) => transaction.Start(name); }
-    internal static class InstanceHolder1762 { public static TransactionStatus mko(Transaction transaction) => transaction.Commit(); }
-    internal static class StaticHolder106 { public static TransactionStatus hnt(Transaction transaction) => transaction.RollBack(); }
     internal static class InstanceHolder260 { public static DialogResult jzg(string text) => MessageBox.Show(text); }
     internal static class InstanceHolder2422 { public static DialogResult mps(Form form) => form.ShowDialog(); }
     internal static class InstanceHolder119 { public static string jnw(IFormatProvider provider, string format, object[] args) => string.Format(provider, format, args); }
@@ -41,12 +38,4 @@ namespace SingletonHolders
     internal static class FamilyInstanceState { public static bool IsActive(FamilyInstance instance) => instance.Symbol.IsActive; }
     internal static class ErrorFormatter { public static string jce(Exception exception) => exception.ToString(); }
     // The single-file commands': the command data's application, its active document, a transaction or group on it, dispose.
-    internal static class InstanceHolder2392 { public static UIApplication mpm(ExternalCommandData commandData) => commandData.Application; }
-    internal static class InstanceHolder1012 { public static UIDocument meq(UIApplication application) => application.ActiveUIDocument; }
-    internal static class InstanceHolder1882 { public static Document mlm(UIDocument document) => document.Document; }
-    internal static class InstanceHolder2122 { public static Transaction mni(Document document) => new Transaction(document); }
-    internal static class InstanceHolder030 { public static TransactionGroup jgu(Document document) => new TransactionGroup(document); }
-    internal static class InstanceHolder217 { public static TransactionStatus jvu(TransactionGroup group, string name) => group.Start(name); }
-    internal static class InstanceHolder392 { public static TransactionStatus kjv(TransactionGroup group) => group.Assimilate(); }
-    internal static class Disposer { public static void iyg(IDisposable disposable) => disposable.Dispose(); }
 }

@@ -25,10 +25,10 @@ namespace SingletonHolders
             }
             commandData = cmdData;
             Result result = Result.Succeeded;
-            Transaction tran = InstanceHolder2122.mni(InstanceHolder1882.mlm(InstanceHolder1012.meq(InstanceHolder2392.mpm(commandData))));
+            Transaction tran = new Transaction(commandData.Application.ActiveUIDocument.Document);
             try
             {
-                InstanceHolder2212.moc(tran, StringLookup.cvi(10162));
+                tran.Start(StringLookup.cvi(10162));
                 try
                 {
                     cxm();
@@ -40,14 +40,14 @@ namespace SingletonHolders
                     result = Result.Failed;
                 }
                 if (result != Result.Succeeded)
-                    StaticHolder106.hnt(tran);
+                    tran.RollBack();
                 else
-                    InstanceHolder1762.mko(tran);
+                    tran.Commit();
             }
             finally
             {
                 if (tran != null)
-                    Disposer.iyg(tran);
+                    tran.Dispose();
             }
             return result;
         }

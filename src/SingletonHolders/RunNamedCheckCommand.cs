@@ -25,10 +25,10 @@ namespace SingletonHolders
             }
             commandData = cmdData;
             Result result = Result.Succeeded;
-            Transaction tran = InstanceHolder2122.mni(InstanceHolder1882.mlm(InstanceHolder1012.meq(InstanceHolder2392.mpm(commandData))));
+            Transaction tran = new Transaction(commandData.Application.ActiveUIDocument.Document);
             try
             {
-                InstanceHolder2212.moc(tran, StringLookup.cvi(8310));
+                tran.Start(StringLookup.cvi(8310));
                 try
                 {
                     if (!cxc())
@@ -36,7 +36,7 @@ namespace SingletonHolders
                         msg = failureMessage;
                         result = Result.Failed;
                     }
-                    ElementRegenerator.oda(InstanceHolder1882.mlm(InstanceHolder1012.meq(InstanceHolder2392.mpm(commandData))));
+                    ElementRegenerator.oda(commandData.Application.ActiveUIDocument.Document);
                 }
                 catch (Exception ex)
                 {
@@ -45,17 +45,17 @@ namespace SingletonHolders
                 }
                 if (result != Result.Succeeded)
                 {
-                    StaticHolder106.hnt(tran);
+                    tran.RollBack();
                 }
                 else
                 {
-                    InstanceHolder1762.mko(tran);
+                    tran.Commit();
                 }
             }
             finally
             {
                 if (tran != null)
-                    Disposer.iyg(tran);
+                    tran.Dispose();
             }
             return result;
         }

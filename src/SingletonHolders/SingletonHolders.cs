@@ -499,13 +499,13 @@ namespace SingletonHolders
                 Document document = cmdData.Application.ActiveUIDocument.Document;
                 using (Transaction transaction = new Transaction(document))
                 {
-                    TransactionStatus transactionStatus = InstanceHolder2212.moc(transaction, StringLookup.cvi(1397));
+                    TransactionStatus transactionStatus = transaction.Start(StringLookup.cvi(1397));
                     Family family2 = SelectionHelpers.dlh(document);
                     if (family2 != null)
                     {
                         el.gdh = SelectionHelpers.dlq(family2);
                     }
-                    TransactionStatus dxf = InstanceHolder1762.mko(transaction);
+                    TransactionStatus dxf = transaction.Commit();
                 }
                 DialogResult dialogResult = InstanceHolder2422.mps(el);
                 result = Result.Succeeded;
@@ -719,7 +719,7 @@ namespace SingletonHolders
             commandData = cmdData;
             using (Transaction transaction = new Transaction(commandData.Application.ActiveUIDocument.Document))
             {
-                InstanceHolder2212.moc(transaction, StringLookup.cvi(1766));
+                transaction.Start(StringLookup.cvi(1766));
                 try
                 {
                     string title = StringLookup.cvi(1797);
@@ -753,11 +753,11 @@ namespace SingletonHolders
                 }
                 if (result == Result.Succeeded)
                 {
-                    TransactionStatus olr = InstanceHolder1762.mko(transaction);
+                    TransactionStatus olr = transaction.Commit();
                 }
                 else
                 {
-                    TransactionStatus old = StaticHolder106.hnt(transaction);
+                    TransactionStatus old = transaction.RollBack();
                 }
             }
             return result;
@@ -875,7 +875,7 @@ namespace SingletonHolders
             {
                 using (Transaction transaction = new Transaction(document))
                 {
-                    TransactionStatus transactionStatus = InstanceHolder2212.moc(transaction, StringLookup.cvi(4934));
+                    TransactionStatus transactionStatus = transaction.Start(StringLookup.cvi(4934));
                     try
                     {
                         if (!cwl())
@@ -893,7 +893,7 @@ namespace SingletonHolders
                         msg = ErrorFormatter.jce(ex);
                         result = Result.Failed;
                     }
-                    TransactionStatus olr = result == Result.Succeeded ? InstanceHolder1762.mko(transaction) : StaticHolder106.hnt(transaction);
+                    TransactionStatus olr = result == Result.Succeeded ? transaction.Commit() : transaction.RollBack();
                 }
             }
             return result;
@@ -925,7 +925,7 @@ namespace SingletonHolders
             {
                 using (Transaction transaction = new Transaction(document))
                 {
-                    TransactionStatus transactionStatus = InstanceHolder2212.moc(transaction, StringLookup.cvi(5558));
+                    TransactionStatus transactionStatus = transaction.Start(StringLookup.cvi(5558));
                     try
                     {
                         if (!cwp())
@@ -943,7 +943,7 @@ namespace SingletonHolders
                         msg = ErrorFormatter.jce(ex);
                         result = Result.Failed;
                     }
-                    TransactionStatus olr = result == Result.Succeeded ? InstanceHolder1762.mko(transaction) : StaticHolder106.hnt(transaction);
+                    TransactionStatus olr = result == Result.Succeeded ? transaction.Commit() : transaction.RollBack();
                 }
             }
             return result;
@@ -973,7 +973,7 @@ namespace SingletonHolders
             commandData = cmdData;
             using (Transaction transaction = new Transaction(commandData.Application.ActiveUIDocument.Document))
             {
-                InstanceHolder2212.moc(transaction, StringLookup.cvi(5680));
+                transaction.Start(StringLookup.cvi(5680));
                 try
                 {
                     if (!cws())
@@ -993,11 +993,11 @@ namespace SingletonHolders
                 }
                 if (result == Result.Succeeded)
                 {
-                    TransactionStatus olr = InstanceHolder1762.mko(transaction);
+                    TransactionStatus olr = transaction.Commit();
                 }
                 else
                 {
-                    TransactionStatus old = StaticHolder106.hnt(transaction);
+                    TransactionStatus old = transaction.RollBack();
                 }
             }
             return result;
@@ -1028,7 +1028,7 @@ namespace SingletonHolders
             Document document = commandData.Application.ActiveUIDocument.Document;
             using (Transaction transaction = new Transaction(document))
             {
-                TransactionStatus transactionStatus = InstanceHolder2212.moc(transaction, StringLookup.cvi(5786));
+                TransactionStatus transactionStatus = transaction.Start(StringLookup.cvi(5786));
                 try
                 {
                     if (!cwv())
@@ -1042,7 +1042,7 @@ namespace SingletonHolders
                     msg = ErrorFormatter.jce(ex);
                     result = Result.Failed;
                 }
-                TransactionStatus olr = result == Result.Succeeded ? InstanceHolder1762.mko(transaction) : StaticHolder106.hnt(transaction);
+                TransactionStatus olr = result == Result.Succeeded ? transaction.Commit() : transaction.RollBack();
             }
             return result;
         }

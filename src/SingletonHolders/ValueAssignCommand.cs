@@ -24,13 +24,13 @@ namespace SingletonHolders
             }
             Result result = Result.Succeeded;
             commandData = cmdData;
-            Transaction tran = InstanceHolder2122.mni(InstanceHolder1882.mlm(InstanceHolder1012.meq(InstanceHolder2392.mpm(commandData))));
+            Transaction tran = new Transaction(commandData.Application.ActiveUIDocument.Document);
             try
             {
-                InstanceHolder2212.moc(tran, StringLookup.cvi(10133));
+                tran.Start(StringLookup.cvi(10133));
                 try
                 {
-                    string temp = SelectionHelpers.dkz(InstanceHolder1882.mlm(InstanceHolder1012.meq(InstanceHolder2392.mpm(commandData))), null, "");
+                    string temp = SelectionHelpers.dkz(commandData.Application.ActiveUIDocument.Document, null, "");
                     result = Result.Succeeded;
                 }
                 catch (Exception ex)
@@ -39,14 +39,14 @@ namespace SingletonHolders
                     result = Result.Failed;
                 }
                 if (result == Result.Succeeded)
-                    InstanceHolder1762.mko(tran);
+                    tran.Commit();
                 else
-                    StaticHolder106.hnt(tran);
+                    tran.RollBack();
             }
             finally
             {
                 if (tran != null)
-                    Disposer.iyg(tran);
+                    tran.Dispose();
             }
             return result;
         }
