@@ -73,7 +73,7 @@ namespace SingletonHolders
                 this.element == null ? null : this.element.ToString(),
                 this.type == null ? null : this.type.ToString()
             };
-            return InstanceHolder119.jnw(provider, format, args);
+            return string.Format(provider, format, args);
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -96,11 +96,11 @@ namespace SingletonHolders
 
         static AssemblyLoader()
         {
-            AssemblyEvents.jda(InstanceHolder3032.mul(), new ResolveEventHandler(cqy));
-            StaticHolder044.hix(InstanceHolder3032.mul(), new ResolveEventHandler(cqw));
-            Assembly executingAssembly = InstanceHolder268.jzw();
+            AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(cqy);
+            AppDomain.CurrentDomain.ResourceResolve += new ResolveEventHandler(cqw);
+            Assembly executingAssembly = Assembly.GetExecutingAssembly();
             string name = cqx(executingAssembly);
-            loadedAssembly = AssemblyFactory.nnw(name);
+            loadedAssembly = Assembly.Load(name);
         }
 
         public AssemblyLoader()
@@ -218,7 +218,7 @@ namespace SingletonHolders
 
         static RibbonIcons()
         {
-            icon = csv(InstanceHolder268.jzw(), StringLookup.cvi(725));
+            icon = csv(Assembly.GetExecutingAssembly(), StringLookup.cvi(725));
         }
 
         public RibbonIcons()
@@ -230,7 +230,7 @@ namespace SingletonHolders
     {
         private int mode;
 
-        public CultureInfo culture = StaticHolder041.hip();
+        public CultureInfo culture = CultureInfo.CurrentCulture;
 
         public string statusText;
 
@@ -322,7 +322,7 @@ namespace SingletonHolders
         {
             get
             {
-                return SingletonHolder114.kxb(this.normalizedName);
+                return this.normalizedName.Trim();
             }
             set
             {
@@ -334,7 +334,7 @@ namespace SingletonHolders
         {
             get
             {
-                return SingletonHolder114.kxb(this.normalizedLabel);
+                return this.normalizedLabel.Trim();
             }
             set
             {
@@ -346,7 +346,7 @@ namespace SingletonHolders
         {
             get
             {
-                return SingletonHolder114.kxb(this.normalizedPath);
+                return this.normalizedPath.Trim();
             }
             set
             {
@@ -473,7 +473,7 @@ namespace SingletonHolders
             }
             catch (Exception ex)
             {
-                msg = ErrorFormatter.jce(ex);
+                msg = ex.ToString();
                 result = Result.Failed;
             }
             return result;
@@ -507,12 +507,12 @@ namespace SingletonHolders
                     }
                     TransactionStatus dxf = transaction.Commit();
                 }
-                DialogResult dialogResult = InstanceHolder2422.mps(el);
+                DialogResult dialogResult = el.ShowDialog();
                 result = Result.Succeeded;
             }
             catch (Exception ex)
             {
-                msg = ErrorFormatter.jce(ex);
+                msg = ex.ToString();
                 result = Result.Failed;
             }
             return result;
@@ -537,7 +537,7 @@ namespace SingletonHolders
             }
             catch (Exception ex)
             {
-                msg = ErrorFormatter.jce(ex);
+                msg = ex.ToString();
                 return Result.Failed;
             }
         }
@@ -565,7 +565,7 @@ namespace SingletonHolders
             }
             catch (Exception ex)
             {
-                msg = ErrorFormatter.jce(ex);
+                msg = ex.ToString();
                 return Result.Failed;
             }
         }
@@ -610,7 +610,7 @@ namespace SingletonHolders
             }
             catch (Exception ex)
             {
-                msg = ErrorFormatter.jce(ex);
+                msg = ex.ToString();
                 return Result.Failed;
             }
         }
@@ -630,12 +630,12 @@ namespace SingletonHolders
         {
             try
             {
-                DialogResult dialogResult = InstanceHolder2422.mps(new AboutForm(){Settings = RevitMainApp.ToolSettings});
+                DialogResult dialogResult = (new AboutForm(){Settings = RevitMainApp.ToolSettings}).ShowDialog();
                 return Result.Succeeded;
             }
             catch (Exception ex)
             {
-                msg = ErrorFormatter.jce(ex);
+                msg = ex.ToString();
                 return Result.Failed;
             }
         }
@@ -660,7 +660,7 @@ namespace SingletonHolders
             }
             catch (Exception ex)
             {
-                msg = ErrorFormatter.jce(ex);
+                msg = ex.ToString();
                 return Result.Failed;
             }
         }
@@ -686,9 +686,9 @@ namespace SingletonHolders
             outputStream = null;
             maxValue = int.MaxValue;
             minValue = int.MinValue;
-            inputStream = InstanceHolder088.jlk(0);
-            outputStream = InstanceHolder088.jlk(0);
-            syncRoot = SingletonHolder225.lfy();
+            inputStream = new MemoryStream(0);
+            outputStream = new MemoryStream(0);
+            syncRoot = new object();
         }
 
         public ResourceCache()
@@ -724,9 +724,9 @@ namespace SingletonHolders
                 {
                     string title = StringLookup.cvi(1797);
                     string message = StringLookup.cvi(1886);
-                    List<string> options = sg.icx();
-                    SingletonHolder371.lrq(options, StringLookup.cvi(1921));
-                    SingletonHolder371.lrq(options, StringLookup.cvi(1940));
+                    List<string> options = new List<string>();
+                    options.Add(StringLookup.cvi(1921));
+                    options.Add(StringLookup.cvi(1940));
                     int choice = ds.fbv(title, message, options);
                     if (choice == 0)
                     {
@@ -748,7 +748,7 @@ namespace SingletonHolders
                 }
                 catch (Exception ex)
                 {
-                    msg = ErrorFormatter.jce(ex);
+                    msg = ex.ToString();
                     result = Result.Failed;
                 }
                 if (result == Result.Succeeded)
@@ -798,7 +798,7 @@ namespace SingletonHolders
                 }
                 catch (Exception ex)
                 {
-                    msg = ErrorFormatter.jce(ex);
+                    msg = ex.ToString();
                     result = Result.Failed;
                 }
                 TransactionStatus transactionStatus2 = result == Result.Succeeded ? transactionGroup.Assimilate() : transactionGroup.RollBack();
@@ -841,7 +841,7 @@ namespace SingletonHolders
                 }
                 catch (Exception ex)
                 {
-                    msg = ErrorFormatter.jce(ex);
+                    msg = ex.ToString();
                     result = Result.Failed;
                 }
                 TransactionStatus transactionStatus2 = result == Result.Succeeded ? transactionGroup.Assimilate() : transactionGroup.RollBack();
@@ -867,9 +867,9 @@ namespace SingletonHolders
             Result result = Result.Succeeded;
             commandData = cmdData;
             Document document = commandData.Application.ActiveUIDocument.Document;
-            if (!SingletonHolder102.kwd(document))
+            if (!document.IsFamilyDocument)
             {
-                DialogResult dialogResult = InstanceHolder260.jzg(StringLookup.cvi(4784));
+                DialogResult dialogResult = MessageBox.Show(StringLookup.cvi(4784));
             }
             else
             {
@@ -885,12 +885,12 @@ namespace SingletonHolders
                         }
                         else
                         {
-                            DialogResult dialogResult2 = InstanceHolder260.jzg(StringLookup.cvi(4971));
+                            DialogResult dialogResult2 = MessageBox.Show(StringLookup.cvi(4971));
                         }
                     }
                     catch (Exception ex)
                     {
-                        msg = ErrorFormatter.jce(ex);
+                        msg = ex.ToString();
                         result = Result.Failed;
                     }
                     TransactionStatus olr = result == Result.Succeeded ? transaction.Commit() : transaction.RollBack();
@@ -917,9 +917,9 @@ namespace SingletonHolders
             Result result = Result.Succeeded;
             commandData = cmdData;
             Document document = commandData.Application.ActiveUIDocument.Document;
-            if (!SingletonHolder102.kwd(document))
+            if (!document.IsFamilyDocument)
             {
-                DialogResult dialogResult = InstanceHolder260.jzg(StringLookup.cvi(5424));
+                DialogResult dialogResult = MessageBox.Show(StringLookup.cvi(5424));
             }
             else
             {
@@ -935,12 +935,12 @@ namespace SingletonHolders
                         }
                         else
                         {
-                            DialogResult dialogResult2 = InstanceHolder260.jzg(StringLookup.cvi(5583));
+                            DialogResult dialogResult2 = MessageBox.Show(StringLookup.cvi(5583));
                         }
                     }
                     catch (Exception ex)
                     {
-                        msg = ErrorFormatter.jce(ex);
+                        msg = ex.ToString();
                         result = Result.Failed;
                     }
                     TransactionStatus olr = result == Result.Succeeded ? transaction.Commit() : transaction.RollBack();
@@ -988,7 +988,7 @@ namespace SingletonHolders
                 }
                 catch (Exception ex)
                 {
-                    msg = ErrorFormatter.jce(ex);
+                    msg = ex.ToString();
                     result = Result.Failed;
                 }
                 if (result == Result.Succeeded)
@@ -1039,7 +1039,7 @@ namespace SingletonHolders
                 }
                 catch (Exception ex)
                 {
-                    msg = ErrorFormatter.jce(ex);
+                    msg = ex.ToString();
                     result = Result.Failed;
                 }
                 TransactionStatus olr = result == Result.Succeeded ? transaction.Commit() : transaction.RollBack();

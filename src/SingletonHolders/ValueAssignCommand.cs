@@ -35,7 +35,7 @@ namespace SingletonHolders
                 }
                 catch (Exception ex)
                 {
-                    msg = ErrorFormatter.jce(ex);
+                    msg = ex.ToString();
                     result = Result.Failed;
                 }
                 if (result == Result.Succeeded)
