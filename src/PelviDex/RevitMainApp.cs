@@ -363,7 +363,7 @@ namespace PelviDex
 
         public static void BeginPendingWork()
         {
-            pendingItems = StaticHolder118.GetPendingPoints();
+            pendingItems = new List<DevicePoint>();
 
             processedCount = 0;
 

@@ -259,11 +259,11 @@ namespace SingletonHolders
     {
         public SortAxis SortAxis = SortAxis.Second;
 
-        XYZ firstPoint = VectorFactory.Create();
+        XYZ firstPoint = new XYZ();
 
-        XYZ secondPoint = VectorFactory.Create();
-        XYZ thirdPoint = VectorFactory.Create();
-        XYZ fourthPoint = VectorFactory.Create();
+        XYZ secondPoint = new XYZ();
+        XYZ thirdPoint = new XYZ();
+        XYZ fourthPoint = new XYZ();
 
         public PointComparer(SortAxis sortType)
         {
@@ -278,20 +278,20 @@ namespace SingletonHolders
             switch (SortAxis)
             {
                 case SortAxis.Second:
-                    dX = secondPoint.DistanceTo(new XYZ(PointSource.GetLocation(x).X, PointSource.GetLocation(x).Y, 0));
-                    dY = secondPoint.DistanceTo(new XYZ(PointSource.GetLocation(y).X, PointSource.GetLocation(y).Y, 0));
+                    dX = secondPoint.DistanceTo(new XYZ(x.Location.X, x.Location.Y, 0));
+                    dY = secondPoint.DistanceTo(new XYZ(y.Location.X, y.Location.Y, 0));
                     break;
                 case SortAxis.First:
-                    dX = firstPoint.DistanceTo(new XYZ(PointSource.GetLocation(x).X, PointSource.GetLocation(x).Y, 0));
-                    dY = firstPoint.DistanceTo(new XYZ(PointSource.GetLocation(y).X, PointSource.GetLocation(y).Y, 0));
+                    dX = firstPoint.DistanceTo(new XYZ(x.Location.X, x.Location.Y, 0));
+                    dY = firstPoint.DistanceTo(new XYZ(y.Location.X, y.Location.Y, 0));
                     break;
                 case SortAxis.Fourth:
-                    dX = fourthPoint.DistanceTo(new XYZ(PointSource.GetLocation(x).X, PointSource.GetLocation(x).Y, 0));
-                    dY = fourthPoint.DistanceTo(new XYZ(PointSource.GetLocation(y).X, PointSource.GetLocation(y).Y, 0));
+                    dX = fourthPoint.DistanceTo(new XYZ(x.Location.X, x.Location.Y, 0));
+                    dY = fourthPoint.DistanceTo(new XYZ(y.Location.X, y.Location.Y, 0));
                     break;
                 case SortAxis.Third:
-                    dX = thirdPoint.DistanceTo(new XYZ(PointSource.GetLocation(x).X, PointSource.GetLocation(x).Y, 0));
-                    dY = thirdPoint.DistanceTo(new XYZ(PointSource.GetLocation(y).X, PointSource.GetLocation(y).Y, 0));
+                    dX = thirdPoint.DistanceTo(new XYZ(x.Location.X, x.Location.Y, 0));
+                    dY = thirdPoint.DistanceTo(new XYZ(y.Location.X, y.Location.Y, 0));
                     break;
             }
 
@@ -699,7 +699,7 @@ namespace SingletonHolders
             {
                 if (this.fileName.Length > 0)
                 {
-                    this.fileName = TextNormalizer.Normalize(this.fileName);
+                    this.fileName = this.fileName.Trim();
                 }
                 else
                 {

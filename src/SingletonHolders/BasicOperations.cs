@@ -61,7 +61,7 @@ namespace SingletonHolders
 
         public const string ApplicationCode = "CALVETO";
 
-        public static List<FamilyPlacement> CachedRecords = StaticHolder180.GetFamilyPlacements();
+        public static List<FamilyPlacement> CachedRecords = new List<FamilyPlacement>();
 
         static int iViewType = 0, iViewDCType = 0;
         public struct NamedPlacement
@@ -178,7 +178,7 @@ namespace SingletonHolders
         public bool AllowElement(Element e)
         {
             if (e.Category != null)
-                return SingletonHolder178.IsSupported(e.Category);
+                return e.Category.AllowsBoundParameters;
             return false;
         }
         public bool AllowReference(Reference r, XYZ p)
@@ -370,15 +370,15 @@ namespace SingletonHolders
 
             if (part != null)
             {
-                List<string> names = Helper.GetStructureMepNames();
+                List<string> names = new List<string>();
                 names.Add(StringLookup.Get(39168));
                 names.Add(StringLookup.Get(39181));
 
-                if (names.Contains(param_text.text_paramvalue(part.get_Parameter(SelectionHelpers.PartCategoryParameter))))
+                if (names.Contains(part.get_Parameter(SelectionHelpers.PartCategoryParameter).AsString()))
                 {
                     if (allowElementNames.Count > 0)
                     {
-                        if (allowElementNames.Contains(param_text.text_paramvalue(part.get_Parameter(SelectionHelpers.PartTypeParameter))))
+                        if (allowElementNames.Contains(part.get_Parameter(SelectionHelpers.PartTypeParameter).AsString()))
                             return true;
                         else
                             return false;
@@ -431,14 +431,14 @@ namespace SingletonHolders
             if (part != null)
             {
 
-                List<string> names = Helper.GetStructureMepNames();
+                List<string> names = new List<string>();
                 names.Add(StringLookup.Get(39226));
 
-                if (names.Contains(param_text.text_paramvalue(part.get_Parameter(SelectionHelpers.PartCategoryParameter))))
+                if (names.Contains(part.get_Parameter(SelectionHelpers.PartCategoryParameter).AsString()))
                 {
                     if (allowElementNames.Count > 0)
                     {
-                        if (allowElementNames.Contains(param_text.text_paramvalue(part.get_Parameter(SelectionHelpers.PartTypeParameter))))
+                        if (allowElementNames.Contains(part.get_Parameter(SelectionHelpers.PartTypeParameter).AsString()))
                             return true;
                         else
                             return false;
@@ -480,7 +480,7 @@ namespace SingletonHolders
                 if (allowElementNames.Count > 0)
                 {
 
-                    string val = param_text.text_paramvalue(inst.get_Parameter(SelectionHelpers.PartFamilyParameter)) + StringLookup.Get(15572) + param_text.text_paramvalue(inst.get_Parameter(SelectionHelpers.PartTypeParameter));
+                    string val = inst.get_Parameter(SelectionHelpers.PartFamilyParameter).AsString() + StringLookup.Get(15572) + inst.get_Parameter(SelectionHelpers.PartTypeParameter).AsString();
 
                     if (!allowElementNames.Contains(val))
                     {
@@ -491,7 +491,7 @@ namespace SingletonHolders
                 if (allowElementDescNames.Count > 0)
                 {
 
-                    string val2 = SingletonHolder037.DisplayValue(inst.get_Parameter(SelectionHelpers.PartDescriptionParameter));
+                    string val2 = inst.get_Parameter(SelectionHelpers.PartDescriptionParameter).AsValueString();
 
                     if (!allowElementDescNames.Contains(val2))
                     {
