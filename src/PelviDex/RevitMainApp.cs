@@ -436,7 +436,7 @@ namespace PelviDex
             {
                 if (SelectionHelpers.HasToposurfaces(args.Document))
                 {
-                    ElementRegenerator.Regenerate(args.Document);
+                    args.Document.Regenerate();
                 }
             }
             catch (Exception)

@@ -39,7 +39,7 @@ namespace SingletonHolders
                     {
                         XYZ p1 = locCurve.Curve.GetEndPoint(0);
                         XYZ p2 = locCurve.Curve.GetEndPoint(1);
-                        double length = SelectionHelpers.PointDistance(p1, p2);
+                        double length = p1.DistanceTo(p2);
 
                         if (this.maxLength > -1)
                             retVal = retVal && length < this.maxLength;

@@ -718,7 +718,7 @@ namespace SingletonHolders
                                 XYZ pt1 = loc.Curve.GetEndPoint(0);
                                 XYZ pt2 = loc.Curve.GetEndPoint(1);
 
-                                double len = SelectionHelpers.PointDistance(pt1, pt2);
+                                double len = pt1.DistanceTo(pt2);
 
                                 if (maxlen > -1)
                                     bln = bln && len < maxlen;
@@ -811,7 +811,7 @@ namespace SingletonHolders
                                 XYZ pt1 = loc.Curve.GetEndPoint(0);
                                 XYZ pt2 = loc.Curve.GetEndPoint(1);
 
-                                double len = SelectionHelpers.PointDistance(pt1, pt2);
+                                double len = pt1.DistanceTo(pt2);
 
                                 if (maxlen > -1)
                                     bln = bln && len < maxlen;
@@ -886,7 +886,7 @@ namespace SingletonHolders
                                 XYZ pt1 = loc.Curve.GetEndPoint(0);
                                 XYZ pt2 = loc.Curve.GetEndPoint(1);
 
-                                double len = SelectionHelpers.PointDistance(pt1, pt2);
+                                double len = pt1.DistanceTo(pt2);
 
                                 if (maxlen > -1)
                                     bln = bln && len < maxlen;
@@ -961,7 +961,7 @@ namespace SingletonHolders
                                 XYZ pt1 = loc.Curve.GetEndPoint(0);
                                 XYZ pt2 = loc.Curve.GetEndPoint(1);
 
-                                double len = SelectionHelpers.PointDistance(pt1, pt2);
+                                double len = pt1.DistanceTo(pt2);
 
                                 if (maxlen > -1)
                                     bln = bln && len < maxlen;

@@ -28,7 +28,7 @@ namespace SingletonHolders
                         result = Result.Failed;
                     }
                     else
-                        ElementRegenerator.oda(commandData.Application.ActiveUIDocument.Document);
+                        commandData.Application.ActiveUIDocument.Document.Regenerate();
                 }
                 catch (Exception ex)
                 {

@@ -37,7 +37,7 @@ namespace SingletonHolders
                         msg = failureMessage;
                         result = Result.Failed;
                     }
-                    ElementRegenerator.oda(commandData.Application.ActiveUIDocument.Document);
+                    commandData.Application.ActiveUIDocument.Document.Regenerate();
                     if (result != Result.Failed)
                         result = Result.Succeeded;
                 }

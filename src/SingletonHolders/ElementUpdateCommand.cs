@@ -41,7 +41,7 @@ namespace SingletonHolders
                     {
                         result = Result.Succeeded;
                     }
-                    ElementRegenerator.oda(commandData.Application.ActiveUIDocument.Document);
+                    commandData.Application.ActiveUIDocument.Document.Regenerate();
                 }
                 catch (Exception ex)
                 {

@@ -392,7 +392,7 @@ namespace SingletonHolders
                     }
                     else
                     {
-                        ElementRegenerator.Regenerate(commandData.Application.ActiveUIDocument.Document);
+                        commandData.Application.ActiveUIDocument.Document.Regenerate();
                     }
                 }
                 catch (System.Exception ex)
@@ -436,7 +436,7 @@ namespace SingletonHolders
                         msg = m_msg;
                         result = Autodesk.Revit.UI.Result.Failed;
                     }
-                    ElementRegenerator.Regenerate(commandData.Application.ActiveUIDocument.Document);
+                    commandData.Application.ActiveUIDocument.Document.Regenerate();
                 }
                 catch (System.Exception ex)
                 {
@@ -476,10 +476,10 @@ namespace SingletonHolders
                 {
                     if (SelectionHelpers.HasToposurfaces(commandData.Application.ActiveUIDocument.Document))
                     {
-                        ElementRegenerator.Regenerate(commandData.Application.ActiveUIDocument.Document);
+                        commandData.Application.ActiveUIDocument.Document.Regenerate();
                     }
                     CleanupElements();
-                    ElementRegenerator.Regenerate(commandData.Application.ActiveUIDocument.Document);
+                    commandData.Application.ActiveUIDocument.Document.Regenerate();
                 }
                 catch (System.Exception ex)
                 {
@@ -657,7 +657,7 @@ namespace SingletonHolders
                 {
                     if (SelectionHelpers.HasToposurfaces(commandData.Application.ActiveUIDocument.Document))
                     {
-                        ElementRegenerator.Regenerate(commandData.Application.ActiveUIDocument.Document);
+                        commandData.Application.ActiveUIDocument.Document.Regenerate();
                     }
                     int sortedCount = SortParameters(commandData.Application.ActiveUIDocument);
                 }

@@ -36,7 +36,7 @@ namespace SingletonHolders
                         msg = failureMessage;
                         result = Result.Failed;
                     }
-                    ElementRegenerator.oda(commandData.Application.ActiveUIDocument.Document);
+                    commandData.Application.ActiveUIDocument.Document.Regenerate();
                 }
                 catch (Exception ex)
                 {

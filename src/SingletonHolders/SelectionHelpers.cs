@@ -28,14 +28,4 @@ namespace SingletonHolders
         /// <summary>The sleeve types SleeveSelectionFilter checks: its work is not in the code.</summary>
         public static List<ElementId> GetSleeveTypeIds(Document document, bool checkSleeveState) => throw new NotImplementedException("its work is not in the code");
     }
-
-    /// <summary>
-    /// Regenerates the document after the commands' changes and before an export.
-    /// </summary>
-    internal static class ElementRegenerator
-    {
-        public static void Regenerate(Document document) => document.Regenerate();
-
-        public static void oda(Document document) => document.Regenerate();
-    }
 }

@@ -118,7 +118,7 @@ namespace SingletonHolders
 
         public StorageContext(Document document)
         {
-            documentElement = SelectionHelpers.dhv(document);
+            documentElement = document.ProjectInformation;
             paramCounts = new Dictionary<string, int>();
             groupMembers = new Dictionary<string, List<string>>();
             groupLabels = new Dictionary<string, string>();
@@ -737,7 +737,7 @@ namespace SingletonHolders
                         }
                         else
                         {
-                            ElementRegenerator.oda(commandData.Application.ActiveUIDocument.Document);
+                            commandData.Application.ActiveUIDocument.Document.Regenerate();
                         }
                     }
                     else if (choice == 1 && !cwa())
@@ -983,7 +983,7 @@ namespace SingletonHolders
                     }
                     else
                     {
-                        ElementRegenerator.oda(commandData.Application.ActiveUIDocument.Document);
+                        commandData.Application.ActiveUIDocument.Document.Regenerate();
                     }
                 }
                 catch (Exception ex)
