@@ -31,18 +31,6 @@ namespace Remote
         private string secret;
     }
 
-    internal static class RequestFactory
-    {
-        /// <summary>A request's headers, none yet.</summary>
-        internal static Dictionary<string, string> Create() => new Dictionary<string, string>();
-    }
-
-    internal static class RequestContext
-    {
-        /// <summary>The headers every request carries beside its token: none.</summary>
-        internal static Dictionary<string, string> GetDefault() => new Dictionary<string, string>();
-    }
-
     internal static class TokenSource
     {
         internal static SignInSession Load() => SignInSession.Current;
@@ -56,11 +44,6 @@ namespace Remote
     internal static class ValueExtractor
     {
         internal static string Extract(SignInSession session) => session.Token;
-    }
-
-    internal static class StringUtil
-    {
-        internal static bool IsNullOrEmpty(string value) => string.IsNullOrEmpty(value);
     }
 
     internal static class HttpRequestHelper

@@ -17,7 +17,7 @@ namespace Remote
         public RemoteDocument()
         {
             cachedResponse = string.Empty;
-            request = RequestFactory.Create();
+            request = new System.Collections.Generic.Dictionary<string, string>();
             tokenSource = TokenSource.Load();
         }
 
@@ -67,9 +67,9 @@ namespace Remote
             {
                 if (IsActive)
                 {
-                    if (StringUtil.IsNullOrEmpty(cachedResponse))
+                    if (string.IsNullOrEmpty(cachedResponse))
                     {
-                        cachedResponse = HttpRequestHelper.Send(tokenSource, secret, RequestContext.GetDefault(), HttpMethod.Post, ParsingMode.Nested, "", "");
+                        cachedResponse = HttpRequestHelper.Send(tokenSource, secret, new System.Collections.Generic.Dictionary<string, string>(), HttpMethod.Post, ParsingMode.Nested, "", "");
                     }
                 }
                 return cachedResponse;
