@@ -38,8 +38,6 @@ namespace SingletonHolders
                         result = Result.Failed;
                     }
                     commandData.Application.ActiveUIDocument.Document.Regenerate();
-                    if (result != Result.Failed)
-                        result = Result.Succeeded;
                 }
                 catch (Exception ex)
                 {
