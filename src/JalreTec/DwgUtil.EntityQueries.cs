@@ -108,7 +108,6 @@ namespace JalreTec
             catch (System.Exception)
             {
                 DialogResult msg = MessageBox.Show("DwgUtil.ConvertFacesToLines() has caused an error!");
-                if (!tr.IsDisposed) tr.Abort();
             }
         }
 
@@ -150,7 +149,6 @@ namespace JalreTec
             catch (System.Exception)
             {
                 DialogResult E1 = MessageBox.Show("DwgUtil.AddArc() has caused and error!");
-                if (!tr.IsDisposed) tr.Abort();
             }
         }
 
@@ -220,7 +218,6 @@ namespace JalreTec
             catch (System.Exception)
             {
                 DialogResult msg = MessageBox.Show("DwgUtil.AddText() has caused and error!");
-                if (!tr.IsDisposed) tr.Abort();
             }
         }
 

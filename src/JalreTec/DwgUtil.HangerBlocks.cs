@@ -722,10 +722,6 @@ namespace JalreTec
             {
                 System.Windows.Forms.DialogResult end;
                 end = System.Windows.Forms.MessageBox.Show("Error Adding Block");
-                if (!tr.IsDisposed)
-                {
-                    tr.Abort();
-                }
             }
 
         }

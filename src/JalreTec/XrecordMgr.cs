@@ -261,7 +261,6 @@ namespace JalreTec
             catch (Exception ex)
             {
                 _errlog.WriteLogEx(ex);
-                if (!tr.IsDisposed) tr.Abort();
             }
         }
 
@@ -328,7 +327,6 @@ namespace JalreTec
             catch (Exception ex)
             {
                 _errlog.WriteLogEx(ex);
-                if (!tr.IsDisposed) tr.Abort();
             }
         }
 
@@ -390,7 +388,6 @@ namespace JalreTec
             catch (Exception ex)
             {
                 _errlog.WriteLogEx(ex);
-                if (!tr.IsDisposed) tr.Abort();
             }
         }
 
@@ -457,7 +454,6 @@ namespace JalreTec
             catch (Exception ex)
             {
                 _errlog.WriteLogEx(ex);
-                if (!tr.IsDisposed) tr.Abort();
             }
         }
 
@@ -520,7 +516,6 @@ namespace JalreTec
             catch (Exception ex)
             {
                 _errlog.WriteLogEx(ex);
-                if (!tr.IsDisposed) tr.Abort();
             }
         }
 
@@ -1220,7 +1215,6 @@ namespace JalreTec
             catch (Exception ex)
             {
                 _errlog.WriteLogEx(ex);
-                if (!tr.IsDisposed) tr.Abort();
             }
         }
 
