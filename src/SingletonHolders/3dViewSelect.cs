@@ -171,7 +171,30 @@ namespace SingletonHolders
             {
                 type = Type.GetType(string.Format(StringLookup.cvi(40531), typeName, assemblyName));
             }
+            if (!IsStoredDataType(type ?? Type.GetType(System.Reflection.Assembly.CreateQualifiedName(assemblyName, typeName))))
+            {
+                throw new System.Runtime.Serialization.SerializationException(typeName);
+            }
             return type;
+        }
+
+        // the stored data holds this assembly's classes, the generic collections and primitive values alone
+        private static bool IsStoredDataType(Type type)
+        {
+            if (type == null)
+            {
+                return false;
+            }
+            if (type.IsArray)
+            {
+                return IsStoredDataType(type.GetElementType());
+            }
+            if (type.IsPrimitive || type == typeof(string) || type.Assembly == typeof(SameAssemblyTypeBinder).Assembly)
+            {
+                return true;
+            }
+            return type.IsGenericType && type.Namespace == typeof(List<>).Namespace && type.Assembly == typeof(object).Assembly
+                && Array.TrueForAll(type.GetGenericArguments(), IsStoredDataType);
         }
     }
 

@@ -168,6 +168,15 @@ namespace App.Tests
             File.Delete(sharedFile);
         }
 
+        [Serializable]
+        private sealed class ForeignRecord
+        {
+            public static bool Read;
+
+            [System.Runtime.Serialization.OnDeserialized]
+            private void OnRead(System.Runtime.Serialization.StreamingContext context) => Read = true;
+        }
+
         [Fact]
         public void DataStoreKeepsAnElementsDataOnItsTypeAndReadsNoneFromAnUnreadableValue()
         {
@@ -189,6 +198,13 @@ namespace App.Tests
 
                 document.GetElement(new ElementId(50)).LookupParameter("Layout data").Set("not base 64");
                 Assert.Null(store.Load(wall, false));
+                using (var stream = new MemoryStream())
+                {
+                    new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new ForeignRecord());
+                    document.GetElement(new ElementId(50)).LookupParameter("Layout data").Set(Convert.ToBase64String(stream.ToArray()));
+                }
+                Assert.Null(store.Load(wall, false));
+                Assert.False(ForeignRecord.Read);
                 Assert.Empty(store.Load(wall, true).dictString_);
                 transaction.RollBack();
             }
