@@ -113,9 +113,10 @@ namespace App.Tests
         public void PointPlacementJigMovesThenRotatesTheGroup()
         {
             string output = Run(Points, "$jig = new App.Singletons.PointPlacementJig", "$jig.markers $p1|$p2|$p3",
-                "doc.Editor.Drag $jig", "50,50,0", "$p3.Location", "$jig.Mode 1", "doc.Editor.Drag $jig", "50,60,0",
+                "doc.Editor.Drag $jig", "50,50,0", "$p3.Location", "doc.Editor.Drag $jig", "91427", "$jig.Mode", "$jig.needsRedraw False", "doc.Editor.Drag $jig", "50,60,0",
                 "$p1.Location", "$p2.Location", "$p3.Location", "doc.Editor.Drag $jig", "12477", "$jig.isComplete").Replace("Command: ", "");
             Assert.Contains("$p3.Location\n= (60,60,0)\n", output);
+            Assert.Contains("= Keyword 91427\n$jig.Mode\n= 1\n", output);
             Assert.Contains("$p1.Location\n= (50,50,0)\n$p2.Location\n= (50,60,0)\n$p3.Location\n= (40,60,0)\n", output);
             Assert.Contains("= Keyword 12477\n$jig.isComplete\n= True", output);
         }
@@ -166,12 +167,14 @@ namespace App.Tests
         }
 
         [Fact]
-        public void PointComparerOrdersPointsByTheirDistanceFromTheOrigin()
+        public void PointComparerOrdersPointsByTheirDistanceFromTheModesNode()
         {
             NewDrawing();
             var points = new List<HangerPoint> { Point(10, 10, 1), Point(-3, 4, 2), Point(1, 0, 3) };
             points.Sort(new PointComparer(PatternKind.HgOuterToInner));
             Assert.Equal(new double[] { 3, 2, 1 }, points.Select(p => p.PointNumber));
+            points.Sort(new PointComparer(PatternKind.XgEndToEnd) { node2 = new Point2d(10, 10) });
+            Assert.Equal(new double[] { 1, 3, 2 }, points.Select(p => p.PointNumber));
         }
 
         [Fact]

@@ -89,6 +89,9 @@ namespace App.Singletons
 			jigPromptPointOptions.UserInputControls = UserInputControls.DoNotEchoCancelForCtrlC | UserInputControls.Accept3dCoordinates | UserInputControls.AcceptMouseUpAsPoint | UserInputControls.NoZDirectionOrtho;
 			jigPromptPointOptions.BasePoint = this.SupportPoints[this.activeIndex].Location;
 			jigPromptPointOptions.UseBasePoint = true;
+			jigPromptPointOptions.Keywords.Add(StringTable.Get(91269));
+			jigPromptPointOptions.Keywords.Add(StringTable.Get(17549));
+			jigPromptPointOptions.Keywords.Add((this.currentIndex == 0) ? StringTable.Get(91278) : StringTable.Get(14322));
 			jigPromptPointOptions.Keywords.Add(StringTable.Get(91291));
 			jigPromptPointOptions.Keywords.Add(StringTable.Get(12477));
 			jigPromptPointOptions.Keywords.Add(this.optionEnabled ? StringTable.Get(91302) : StringTable.Get(91317));

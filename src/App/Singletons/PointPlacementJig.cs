@@ -84,6 +84,9 @@ namespace App.Singletons
                                         UserInputControls.Accept3dCoordinates | UserInputControls.NoZDirectionOrtho;
             options.BasePoint = markers[currentIndex].Location;
             options.UseBasePoint = true;
+            options.Keywords.Add(ResourceLoader.GetString(91418));
+            options.Keywords.Add(ResourceLoader.GetString(17549));
+            options.Keywords.Add(mode == 0 ? ResourceLoader.GetString(91427) : ResourceLoader.GetString(14322));
             options.Keywords.Add(ResourceLoader.GetString(91440));
             options.Keywords.Add(ResourceLoader.GetString(12477));
             options.Keywords.Add(!alternateUnits ? ResourceLoader.GetString(91466) : ResourceLoader.GetString(91451));
