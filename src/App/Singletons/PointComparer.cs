@@ -12,10 +12,10 @@ namespace App.Singletons
     public sealed class PointComparer : IComparer<HangerPoint>
     {
         public PatternKind SortMode = PatternKind.XgEndToEnd;
-        private Point2d node1 = new Point2d(0.0, 0.0);
-        private Point2d node2 = new Point2d(0.0, 0.0);
-        private Point2d node3 = new Point2d(0.0, 0.0);
-        private Point2d node4 = new Point2d(0.0, 0.0);
+        public Point2d node1 = new Point2d(0.0, 0.0);
+        public Point2d node2 = new Point2d(0.0, 0.0);
+        public Point2d node3 = new Point2d(0.0, 0.0);
+        public Point2d node4 = new Point2d(0.0, 0.0);
 
 
         public PointComparer(PatternKind e)
