@@ -1515,6 +1515,7 @@ namespace App
         {
             this.location = loc;
             this.type = desc;
+            this.scale = scl;
             this.pointNumber = 1.0;
             this.layer = ResourceLoader.GetString(5465);
             this.pointPrefix = "";

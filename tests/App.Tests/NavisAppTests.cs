@@ -108,6 +108,7 @@ namespace App.Tests
                 MepPoint.SortingBy = SortKey.ByLocation;
                 meps.Sort();
                 Assert.Equal(new[] { "SLEEVE", "PIPE", "DUCT" }, meps.ConvertAll(p => p.Type));
+                Assert.Equal(new[] { 1d, 1d, 1d }, meps.ConvertAll(p => p.Scale));
 
                 MepPoint.SortingBy = SortKey.None;
                 meps = Enumerable.Range(1, 20).Select(i => new MepPoint(new Point3D(i, 0, 0))).ToList();
