@@ -62,7 +62,7 @@ namespace JalreTec
                             {
                                 db.ObjectId entId = enumerator.Current;
                                 db.Entity ent = (db.Entity)t.GetObject(entId, db.OpenMode.ForRead);
-                                if (ent.GetType().ToString() == "AcDbAttributeDefinition")
+                                if (ent is db.AttributeDefinition)
                                 {
                                     db.AttributeDefinition attDef = (db.AttributeDefinition)ent;
                                     db.AttributeReference attRef = new db.AttributeReference();

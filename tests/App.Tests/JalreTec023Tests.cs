@@ -283,6 +283,18 @@ namespace App.Tests
         }
 
         [Fact]
+        public void InsertBlockMsGivesTheReferenceTheAttributesOfItsBlock()
+        {
+            Run("JalreTec.DwgUtil.InsertBlockMs doc SLEEVE.dwg \"\" 5,5,0 false");
+
+            Database db = Open("plan.dwg");
+            BlockReference sleeve = InSpace<BlockReference>(db, BlockTableRecord.ModelSpace).Single(b => b.Name == "SLEEVE");
+            AttributeReference[] attributes = sleeve.AttributeCollection.Cast<ObjectId>().Select(id => Get<AttributeReference>(db, id.Handle.ToString())).ToArray();
+            Assert.Equal(new[] { "POINTSTRING", "DESC", "TYPE", "LAYER", "OWNER" }, attributes.Select(a => a.Tag));
+            Near(new Point3d(5, 6, 0), attributes[0].Position);
+        }
+
+        [Fact]
         public void ARodStrapHangerGetsItsAttributesAndDynamicProperties()
         {
             Run("JalreTec.DwgUtil.AddBlockRodStrap 1 0,0,0 10,0,0 20 0 RodStrap RodStrap.dwg doc 3/8 HS-1 0.375 HANGERS");
