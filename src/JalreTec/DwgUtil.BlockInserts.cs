@@ -120,10 +120,8 @@ namespace JalreTec
                         db.Database blockDb = new db.Database(false, false);
                         try
                         {
-                            string symbolName = System.IO.Path.ChangeExtension(dwgName, "");
-                            symbolName = gtp.u.RemoveSpecialChar(symbolName, false);
                             blockDb.ReadDwgFile(dwgName, System.IO.FileShare.Read, true, "");
-                            db.ObjectId btrId = thisDb.Insert(symbolName, blockDb, false);
+                            db.ObjectId btrId = thisDb.Insert(blockName, blockDb, false);
                         }
                         catch (Autodesk.AutoCAD.Runtime.Exception ex)
                         {
@@ -319,10 +317,8 @@ namespace JalreTec
                     db.Database blockDb = new db.Database(false, false);
                     try
                     {
-                        string symbolName = System.IO.Path.ChangeExtension(dwgName, "");
-                        symbolName = gtp.u.RemoveSpecialChar(symbolName, false);
                         blockDb.ReadDwgFile(dwgName, System.IO.FileShare.Read, true, "");
-                        db.ObjectId btrId = thisDb.Insert(symbolName, blockDb, false);
+                        db.ObjectId btrId = thisDb.Insert(blockName, blockDb, false);
                     }
                     catch (Autodesk.AutoCAD.Runtime.Exception ex)
                     {

@@ -295,6 +295,17 @@ namespace App.Tests
         }
 
         [Fact]
+        public void BlocksReadFromAFullPathAreDefinedUnderTheirBlockName()
+        {
+            string output = Run("JalreTec.DwgUtil.InsertBlockModel doc 10,10,0 RodStrap " + dir + "/RodStrap.dwg false 0 1 DUCT",
+                "JalreTec.DwgUtil.InsertPtBlockMs doc " + dir + "/ SLEEVE 40,40,0 1,1,1 SLEEVES P-101 sleeve desc 0 SLEEVES Role Obj");
+
+            Assert.Contains("= OK", output);
+            Database db = Open("plan.dwg");
+            Assert.Equal(new[] { "HANGER", "RodStrap", "SLEEVE" }, InSpace<BlockReference>(db, BlockTableRecord.ModelSpace).Select(b => b.Name));
+        }
+
+        [Fact]
         public void ARodStrapHangerGetsItsAttributesAndDynamicProperties()
         {
             Run("JalreTec.DwgUtil.AddBlockRodStrap 1 0,0,0 10,0,0 20 0 RodStrap RodStrap.dwg doc 3/8 HS-1 0.375 HANGERS");
