@@ -157,13 +157,13 @@ namespace JalreTec
                     if (expl)
                     {
                         blkRef.ExplodeToOwnerSpace();
-                        blkRef.Erase();
                         blkRef.Visible = false;
+                        blkRef.Erase();
                         blkRef.DowngradeOpen();
                     }
 
                     db.BlockTableRecord btre = (db.BlockTableRecord)transaction.GetObject(blockTable[blockName], db.OpenMode.ForRead, false);
-                    ApplyAttributeValues(blkRef, btre, doc.Database.TransactionManager);
+                    if (!expl) ApplyAttributeValues(blkRef, btre, doc.Database.TransactionManager);
                     br = blkRef;
                 }
                 transaction.Commit();

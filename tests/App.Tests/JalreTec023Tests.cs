@@ -306,6 +306,18 @@ namespace App.Tests
         }
 
         [Fact]
+        public void ABlockInsertedExplodedLeavesItsEntitiesAndNoReference()
+        {
+            Run("JalreTec.DwgUtil.InsertBlockModel doc 30,30,0 HANGER HANGER.dwg true 0 1 DUCT");
+
+            Database db = Open("plan.dwg");
+            Assert.Equal(new[] { "50" }, InSpace<BlockReference>(db, BlockTableRecord.ModelSpace).Select(b => b.Handle.ToString()));
+            Line part = InSpace<Line>(db, BlockTableRecord.ModelSpace).Last();
+            Near(new Point3d(29, 30, 0), part.StartPoint);
+            Near(new Point3d(31, 30, 0), part.EndPoint);
+        }
+
+        [Fact]
         public void ARodStrapHangerGetsItsAttributesAndDynamicProperties()
         {
             Run("JalreTec.DwgUtil.AddBlockRodStrap 1 0,0,0 10,0,0 20 0 RodStrap RodStrap.dwg doc 3/8 HS-1 0.375 HANGERS");

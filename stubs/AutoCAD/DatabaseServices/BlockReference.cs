@@ -126,6 +126,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId AppendAttribute(AttributeReference attribute)
         {
             if (owner._db == null) throw new Runtime.Exception(ErrorStatus.NotInDatabase);
+            if (owner.IsErased) throw new Runtime.Exception(ErrorStatus.WasErased);
             owner.Touch();
             owner._db.Register(attribute, owner, null);
             return attribute.ObjectId;
