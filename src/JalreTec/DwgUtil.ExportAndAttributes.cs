@@ -230,23 +230,23 @@ namespace JalreTec
             try{
                 ObjectSnapModes oMode = ObjectSnapModes.ModeCenter;
                 if (mode == "GEND") {
-                    oMode = ObjectSnapModes.ModeCenter;
-                } else if (mode == "CEN") {
-                    oMode = ObjectSnapModes.ModeEnd;
-                } else if (mode == "END") {
-                    oMode = ObjectSnapModes.ModeIns;
-                } else if (mode == "GEN") {
-                    oMode = ObjectSnapModes.ModeMid;
-                } else if (mode == "INT") {
-                    oMode = ObjectSnapModes.ModeNear;
-                } else if (mode == "LOC") {
-                    oMode = ObjectSnapModes.ModeNode;
-                } else if (mode == "MID") {
-                    oMode = ObjectSnapModes.ModePerpendicular;
-                } else if (mode == "NOD") {
-                    oMode = ObjectSnapModes.ModeQuad;
-                } else if (mode == "QUA") {
                     oMode = ObjectSnapModes.ModeTangent;
+                } else if (mode == "CEN") {
+                    oMode = ObjectSnapModes.ModeCenter;
+                } else if (mode == "END") {
+                    oMode = ObjectSnapModes.ModeEnd;
+                } else if (mode == "GEN") {
+                    oMode = ObjectSnapModes.ModeIns;
+                } else if (mode == "INT") {
+                    oMode = ObjectSnapModes.ModeMid;
+                } else if (mode == "LOC") {
+                    oMode = ObjectSnapModes.ModeNear;
+                } else if (mode == "MID") {
+                    oMode = ObjectSnapModes.ModeNode;
+                } else if (mode == "NOD") {
+                    oMode = ObjectSnapModes.ModePerpendicular;
+                } else if (mode == "QUA") {
+                    oMode = ObjectSnapModes.ModeQuad;
                 }
                 Point3dCollection ptList = new Point3dCollection();
                 Point3dCollection ptTemp = new Point3dCollection(); 
