@@ -133,7 +133,7 @@ namespace JalreTec
 
             try
             {
-                curDoc.Database.DxfOut(filePath + fileName + LORLENEX_Utilities.Resources.strDxf, 16, ACAD_DB.DwgVersion.AC1032);
+                curDoc.Database.DxfOut(filePath + fileName + LORLENEX_Utilities.Resources.strDxf, 16, ACAD_DB.DwgVersion.AC1009);
 
                 ACAD_App.DocumentCollection acDocMgr = ACAD.DocumentManager;
                 if (File.Exists(filePath + fileName + LORLENEX_Utilities.Resources.strDxf))

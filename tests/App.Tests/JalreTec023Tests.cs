@@ -345,6 +345,7 @@ namespace App.Tests
             Assert.Contains("dialog \"\" The DXF file was created.: OK", output);
             Assert.Contains("DxfOut doc " + dir + "/ copy\n= True", output);
             Assert.Contains("Overwrite existing files?: No\n= False", output);
+            Assert.Equal("# DXF AC1009", File.ReadLines("out.dxf").First());
             Database dxf = Open("out.dxf");
             Assert.Empty(InSpace<Hatch>(dxf, BlockTableRecord.ModelSpace));
             Near(new Point3d(100 / 12.0, 0, 0), Get<Line>(dxf, "30").EndPoint);

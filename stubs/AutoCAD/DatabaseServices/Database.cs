@@ -9,7 +9,7 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public enum DwgVersion { Current = 0, AC1032 = 33, MC0To0 = 0, Newest = 33 }
+    public enum DwgVersion { Current = 0, AC1009 = 16, AC1032 = 33, MC0To0 = 0, Newest = 33 }
 
     public partial class Database : IDisposable
     {
@@ -133,8 +133,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
             Filename = fileName;
         }
 
-        // The DXF output is the stand-in's own drawing file too (no DXF reader runs here).
-        public void DxfOut(string fileName, int precision, DwgVersion version) => AcadStandIn.DrawingFile.Write(this, fileName);
+        // The DXF output is the stand-in's own drawing file too (no DXF reader runs here), headed by the version asked for.
+        public void DxfOut(string fileName, int precision, DwgVersion version) =>
+            File.WriteAllLines(fileName, new[] { "# DXF " + version }.Concat(AcadStandIn.DrawingFile.Lines(this)));
         public void DxfOut(string fileName, int precision, bool dataOnly) => AcadStandIn.DrawingFile.Write(this, fileName);
 
         /// <summary>Copies the model space of another drawing into a new block of this one, with the blocks and layers it uses.</summary>
