@@ -27,7 +27,7 @@ namespace JalreTec
         public static bool DxfOut(Document curDoc, string outDir, string outName)
         {
             Database acCurDb = curDoc.Database;
-            outName += ".dwg";
+            outName += ".dxf";
             if (System.IO.File.Exists(outDir + outName)) {
                 if (DialogResult.Yes == LorlenexExUtilities.RevisionTrackUtil.dwMsgWrapper(string.Concat(outDir, outName, "\nAlready exists\nOverwrite existing files?"), 
                                                                                  "Overwrite",

@@ -351,7 +351,7 @@ namespace App.Tests
             Near(new Point3d(100 / 12.0, 0, 0), Get<Line>(dxf, "30").EndPoint);
             Assert.False(Layer(dxf, "LOCKED").IsLocked);
             Assert.Null(Layer(dxf, "DuctHangerTable"));
-            Assert.True(File.Exists("copy.dwg"));
+            Assert.True(File.Exists("copy.dxf"));
         }
 
         [Fact]
