@@ -527,7 +527,7 @@ namespace JalreTec
                 {
                     //Get the dictionary that contains the group
                     DBDictionary groupDict = (DBDictionary)tr.GetObject(doc.Database.GroupDictionaryId, OpenMode.ForRead);
-                    Group outGroup = (Group)tr.GetObject(idGroup, OpenMode.ForRead);
+                    Group outGroup = (Group)idGroup.Open(OpenMode.ForWrite); //stays open for the caller after this transaction ends
                     tr.Commit();
                     return outGroup;
                 }
