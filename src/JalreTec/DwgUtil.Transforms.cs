@@ -235,7 +235,9 @@ namespace JalreTec
         public static bool RotateEnts(Document doc, ArrayList layers, Point3d basePoint, Vector3d startDirection, Vector3d endDirection)
         {
             // 绕此点旋转图元的变换矩阵
-            Matrix3d BaseMat = Matrix3d.Rotation(startDirection.GetAngleTo(endDirection), startDirection.CrossProduct(endDirection), basePoint);
+            // (parallel or opposite directions have no cross product: turn about the axis square to the start direction nearest Z)
+            Vector3d axis = startDirection.CrossProduct(endDirection);
+            Matrix3d BaseMat = Matrix3d.Rotation(startDirection.GetAngleTo(endDirection), axis.IsZeroLength() ? startDirection.GetPerpendicularVector().CrossProduct(startDirection) : axis, basePoint);
 
             Transaction tran = DBTransMrg.StartTransaction(doc.Database);
             try
@@ -288,7 +290,9 @@ namespace JalreTec
         public static bool RotateEnts(Document doc, ObjectIdCollection objectIds, Point3d basePoint, Vector3d startDirection, Vector3d endDirection)
         {
             // 绕此点旋转图元的变换矩阵
-            Matrix3d BaseMat = Matrix3d.Rotation(startDirection.GetAngleTo(endDirection), startDirection.CrossProduct(endDirection), basePoint);
+            // (parallel or opposite directions have no cross product: turn about the axis square to the start direction nearest Z)
+            Vector3d axis = startDirection.CrossProduct(endDirection);
+            Matrix3d BaseMat = Matrix3d.Rotation(startDirection.GetAngleTo(endDirection), axis.IsZeroLength() ? startDirection.GetPerpendicularVector().CrossProduct(startDirection) : axis, basePoint);
 
             Transaction tran = DBTransMrg.StartTransaction(doc.Database);
             try
@@ -329,7 +333,9 @@ namespace JalreTec
         public static bool RotateEnts(Document doc, ObjectId[] objectIds, Point3d basePoint, Vector3d startDirection, Vector3d endDirection)
         {
             // 绕此点旋转图元的变换矩阵
-            Matrix3d BaseMat = Matrix3d.Rotation(startDirection.GetAngleTo(endDirection), startDirection.CrossProduct(endDirection), basePoint);
+            // (parallel or opposite directions have no cross product: turn about the axis square to the start direction nearest Z)
+            Vector3d axis = startDirection.CrossProduct(endDirection);
+            Matrix3d BaseMat = Matrix3d.Rotation(startDirection.GetAngleTo(endDirection), axis.IsZeroLength() ? startDirection.GetPerpendicularVector().CrossProduct(startDirection) : axis, basePoint);
 
             Transaction tran = DBTransMrg.StartTransaction(doc.Database);
             try

@@ -231,6 +231,20 @@ namespace App.Tests
         }
 
         [Fact]
+        public void EntitiesRotateFromOneDirectionToTheSameOrTheOpposite()
+        {
+            string output = Run("JalreTec.DwgUtil.RotateEnts doc (ArrayList)DUCT 60,25,0 1,0,0 2,0,0",
+                "JalreTec.DwgUtil.RotateEnts doc (ObjectIdCollection)31 100,0,0 1,0,0 -1,0,0",
+                "JalreTec.DwgUtil.RotateEnts doc (ObjectId[])30 0,0,0 0,1,0 0,-1,0");
+
+            Assert.Equal(3, output.Split(new[] { "\n= True\n" }, StringSplitOptions.None).Length - 1);
+            Database db = Open("plan.dwg");
+            Near(new Point3d(50, 25, 10), Get<Arc>(db, "32").Center);
+            Near(new Point3d(100, -50, 0), Get<Line>(db, "31").EndPoint);
+            Near(new Point3d(-100, 0, 0), Get<Line>(db, "30").EndPoint);
+        }
+
+        [Fact]
         public void AMoveThatMeetsALockedLayerIsUndoneWhole()
         {
             string output = Run("JalreTec.DwgUtil.MoveEnts doc (ObjectId[])30|33 5 0,1,0");

@@ -23,6 +23,7 @@ namespace Autodesk.AutoCAD.Geometry
 
         public static Matrix3d Rotation(double angle, Vector3d axis, Point3d center)
         {
+            if (axis.IsZeroLength()) throw new Runtime.Exception(Runtime.ErrorStatus.InvalidInput, "zero rotation axis");
             Vector3d k = axis.GetNormal();
             double c = Math.Cos(angle), s = Math.Sin(angle);
             Func<Vector3d, Vector3d> rot = v => v * c + k.CrossProduct(v) * s + k * (k.DotProduct(v) * (1 - c));
