@@ -463,17 +463,18 @@ namespace JalreTec
             }
             int ModelResult = 0;
             int PaperResult = 0;
+            HashSet<ObjectId> doneBlocks = new HashSet<ObjectId>();
             if(ModelAndOrPaper == 1 || ModelAndOrPaper ==3) {
-                ModelResult = UpdateBlockAttributes(db, modelId, blockName, attbName, ref attbValue, IncrementAttVal,OnlyIfBlank);
+                ModelResult = UpdateBlockAttributes(db, modelId, blockName, attbName, ref attbValue, IncrementAttVal,OnlyIfBlank, doneBlocks);
             }
 
             if(ModelAndOrPaper == 2 || ModelAndOrPaper == 3) {
-                PaperResult = UpdateBlockAttributes(db, paperId, blockName, attbName, ref attbValue, IncrementAttVal,OnlyIfBlank);
+                PaperResult = UpdateBlockAttributes(db, paperId, blockName, attbName, ref attbValue, IncrementAttVal,OnlyIfBlank, doneBlocks);
             }
             return (ModelResult + PaperResult);
         }
 
-        private static int UpdateBlockAttributes(Database db, ObjectId btrId, string blockName, string attbName, ref string attbValue, bool IncrementAttVal, bool OnlyIfBlank)
+        private static int UpdateBlockAttributes(Database db, ObjectId btrId, string blockName, string attbName, ref string attbValue, bool IncrementAttVal, bool OnlyIfBlank, HashSet<ObjectId> doneBlocks)
         {
             int res = 0;
             using (Transaction Ts = db.TransactionManager.StartTransaction()) {
@@ -513,8 +514,9 @@ namespace JalreTec
                                 }
                             }
 
-                            //do this for nested blocks
-                            res += UpdateBlockAttributes(db, br.BlockTableRecord, blockName, attbName, ref attbValue, IncrementAttVal, OnlyIfBlank);
+                            //do this for nested blocks, once per block definition
+                            if (doneBlocks.Add(br.BlockTableRecord))
+                                res += UpdateBlockAttributes(db, br.BlockTableRecord, blockName, attbName, ref attbValue, IncrementAttVal, OnlyIfBlank, doneBlocks);
                         }
                     }
                 }

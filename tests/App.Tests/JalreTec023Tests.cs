@@ -456,6 +456,18 @@ namespace App.Tests
         }
 
         [Fact]
+        public void AttributesOfABlockNestedInAnotherAreNumberedOnceForAllItsReferences()
+        {
+            File.AppendAllText("plan.dwg", "BlockTableRecord 60 1 name=OUTER\nBlockReference 61 60 block=40\nAttributeReference 62 61 tag=RODSIZE textString=3/8\n" +
+                "BlockReference 63 D block=60 position=10,10,0\nBlockReference 64 D block=60 position=20,10,0\n");
+
+            Assert.Contains("\n= 2\n", Run("JalreTec.DwgUtil.UpdateAttributesInDatabase db HANGER RODSIZE 1 true false 1"));
+            Database db = Open("plan.dwg");
+            Assert.Equal("1", Get<AttributeReference>(db, "51").TextString);
+            Assert.Equal("2", Get<AttributeReference>(db, "62").TextString);
+        }
+
+        [Fact]
         public void APolygonsPointsGoRoundItsBase()
         {
             Assert.Contains("= [(-1,1,0), (-1,-1,0), (1,-1,0), (1,0.999999999999999,0)]", Run("JalreTec.DwgUtil.SetPolygonPts 4 0,0,0 2"));
