@@ -527,7 +527,7 @@ namespace JalreTec
                 {
                     //Get the dictionary that contains the group
                     DBDictionary groupDict = (DBDictionary)tr.GetObject(doc.Database.GroupDictionaryId, OpenMode.ForRead);
-                    Group outGroup = (Group)idGroup.Open(OpenMode.ForWrite); //stays open for the caller after this transaction ends
+                    Group outGroup = (Group)tr.GetObject(idGroup, OpenMode.ForRead);
                     tr.Commit();
                     return outGroup;
                 }
@@ -585,6 +585,7 @@ namespace JalreTec
                         return false;
                     }
 
+                    grp = (Group)tr.GetObject(grp.ObjectId, OpenMode.ForWrite); //the group closed with the transaction it was got in
                     foreach (ObjectId es in ss.Value.GetObjectIds())
                     {
                         grp.Append(es);//Add them one at a time

@@ -183,12 +183,12 @@ namespace App.Tests
         }
 
         [Fact]
-        public void AGroupGotByItsIdIsLeftOpenForTheCallerToFill()
+        public void AGroupGotByItsIdIsFilledWithTheEntitiesOfALayer()
         {
             File.AppendAllText("plan.dwg", "Group 60 B key=WALLGROUP\n");
-            string output = Run("$g = JalreTec.DwgUtil.GetGroup doc 60", "$g.IsWriteEnabled", "JalreTec.DwgUtil.AddEntsToGroup doc WALLS $g");
+            string output = Run("$g = JalreTec.DwgUtil.GetGroup doc 60", "JalreTec.DwgUtil.AddEntsToGroup doc WALLS $g");
 
-            Assert.Contains("$g.IsWriteEnabled\n= True\n", output);
+            Assert.Contains("AddEntsToGroup doc WALLS $g\n= True\n", output);
             Assert.Equal(new[] { "30", "31", "34" }, Get<Group>(Open("plan.dwg"), "60").GetAllEntityIds().Select(id => id.Handle.ToString()));
         }
 

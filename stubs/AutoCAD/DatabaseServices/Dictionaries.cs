@@ -99,7 +99,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool Selectable { get => selectable; set { Touch(); selectable = value; } }
         public int NumEntities => GetAllEntityIds().Length;
 
-        public void Append(ObjectId id) { Touch(); if (!entities.Contains(id)) entities.Add(id); }
+        public void Append(ObjectId id) { if (!IsWriteEnabled) throw new Runtime.Exception(ErrorStatus.NotOpenForWrite); Touch(); if (!entities.Contains(id)) entities.Add(id); }
         public void Append(ObjectIdCollection ids) { foreach (ObjectId id in ids) Append(id); }
         public void Remove(ObjectId id) { Touch(); entities.Remove(id); }
         public ObjectId[] GetAllEntityIds() => entities.Where(id => id.IsValid && !id.IsErased).ToArray();

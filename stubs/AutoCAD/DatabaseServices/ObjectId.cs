@@ -24,15 +24,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Handle Handle => Target?.Handle ?? new Handle(0);
         public RXClass ObjectClass => Target?.GetRXClass();
 
-        /// <summary>Opens the object without a transaction: it stays open (for write, if asked) when transactions end.</summary>
-        public DBObject Open(OpenMode mode)
-        {
-            DBObject obj = Target ?? throw new Runtime.Exception(IsNull ? ErrorStatus.NullObjectId : ErrorStatus.NotInDatabase);
-            if (obj.IsErased) throw new Runtime.Exception(ErrorStatus.WasErased);
-            if (mode == OpenMode.ForWrite) obj.OpenForWrite(false);
-            return obj;
-        }
-
         public static bool operator ==(ObjectId a, ObjectId b) => a.value == b.value;
         public static bool operator !=(ObjectId a, ObjectId b) => a.value != b.value;
         public bool Equals(ObjectId o) => o.value == value;
