@@ -120,6 +120,8 @@ namespace JalreTec
                         db.Database blockDb = new db.Database(false, false);
                         try
                         {
+                            string symbolName = System.IO.Path.ChangeExtension(dwgName, "");
+                            symbolName = gtp.u.RemoveSpecialChar(symbolName, false);
                             blockDb.ReadDwgFile(dwgName, System.IO.FileShare.Read, true, "");
                             db.ObjectId btrId = thisDb.Insert(blockName, blockDb, false);
                         }
@@ -317,6 +319,8 @@ namespace JalreTec
                     db.Database blockDb = new db.Database(false, false);
                     try
                     {
+                        string symbolName = System.IO.Path.ChangeExtension(dwgName, "");
+                        symbolName = gtp.u.RemoveSpecialChar(symbolName, false);
                         blockDb.ReadDwgFile(dwgName, System.IO.FileShare.Read, true, "");
                         db.ObjectId btrId = thisDb.Insert(blockName, blockDb, false);
                     }

@@ -230,7 +230,7 @@ namespace JalreTec
             try{
                 ObjectSnapModes oMode = ObjectSnapModes.ModeCenter;
                 if (mode == "GEND") {
-                    oMode = ObjectSnapModes.ModeTangent;
+                    oMode = ObjectSnapModes.ModeCenter;
                 } else if (mode == "CEN") {
                     oMode = ObjectSnapModes.ModeCenter;
                 } else if (mode == "END") {
@@ -238,13 +238,13 @@ namespace JalreTec
                 } else if (mode == "GEN") {
                     oMode = ObjectSnapModes.ModeIns;
                 } else if (mode == "INT") {
-                    oMode = ObjectSnapModes.ModeMid;
+                    oMode = ObjectSnapModes.ModeIntersection;
                 } else if (mode == "LOC") {
                     oMode = ObjectSnapModes.ModeNear;
                 } else if (mode == "MID") {
-                    oMode = ObjectSnapModes.ModeNode;
+                    oMode = ObjectSnapModes.ModeMid;
                 } else if (mode == "NOD") {
-                    oMode = ObjectSnapModes.ModePerpendicular;
+                    oMode = ObjectSnapModes.ModeNode;
                 } else if (mode == "QUA") {
                     oMode = ObjectSnapModes.ModeQuad;
                 }
