@@ -143,7 +143,7 @@ namespace JalreTec
                 newTable.Cells[rowIndex + 2, 1].TextString = hangerItem.Quantity.ToString();
                 newTable.Cells[rowIndex + 2, 2].Alignment = CellAlignment.MiddleLeft;
                 newTable.Cells[rowIndex + 2, 2].TextString = hangerItem.Description;
-                string strPartNum = hangerItem.Item;
+                string strPartNum = hangerItem.PartNumber;
 
                 if (strPartNum == "WWL")
                 {
@@ -152,8 +152,8 @@ namespace JalreTec
                 }
                 else if (strPartNum == "Strap")
                 {
-                    newTable.Cells[rowIndex + 2, 3].TextString = Converter.DistanceToString(hangerItem.StrapWidth, DistanceUnitFormat.Architectural, 3);
-                    newTable.Cells[rowIndex + 2, 4].TextString = hangerItem.StrapGauge.ToString();
+                    newTable.Cells[rowIndex + 2, 3].TextString = Converter.DistanceToString(hangerItem.Length, DistanceUnitFormat.Architectural, 3);
+                    newTable.Cells[rowIndex + 2, 4].TextString = Converter.DistanceToString(hangerItem.RodSize, DistanceUnitFormat.Architectural, 3);
                     newTable.Cells[rowIndex + 2, 5].TextString = Converter.DistanceToString(hangerItem.SupportWidth, DistanceUnitFormat.Architectural, 3);
                 }
                 else if (strPartNum == "WWB")

@@ -111,8 +111,8 @@ namespace App.Tests
         public void DuctHangerTableDrawsItsBomInPaperSpaceAndRefusesAnUpdate()
         {
             string output = Run("$b = new JalreTec.BomList",
-                "$i = new JalreTec.DuctHangerItem \"Strap hanger\" 4 1 18 24", "$i.Item Strap", "$i.PartNumber Strap", "$b.AddItem $i",
-                "$j = new JalreTec.DuctHangerItem \"Trapeze\" 2 0.375 36", "$j.Item HAC-X", "$b.AddItem $j",
+                "$i = new JalreTec.DuctHangerItem \"Strap hanger\" 4 0.5 24", "$i.Item S1", "$i.PartNumber Strap", "$b.AddItem $i",
+                "$j = new JalreTec.DuctHangerItem \"Trapeze\" 2 0.375 36", "$j.Item T2", "$j.PartNumber HAC-X", "$b.AddItem $j",
                 "$t = new JalreTec.DuctHangerTable \"Duct Hangers\" 1,20,0 $b doc", "$t.DrawTable", "$t.UpdateTable");
 
             Assert.Contains("$t.DrawTable\n= True", output);
@@ -120,9 +120,10 @@ namespace App.Tests
             Assert.EndsWith("= False", output.Substring(0, output.IndexOf("Changed in the drawing")).TrimEnd());
             Table table = InSpace<Table>(Open("plan.dwg"), BlockTableRecord.PaperSpace).Single();
             Assert.Equal("DuctHangerTable", table.Layer);
-            Assert.Equal(new[] { "Duct Hangers", "Item", "Strap", "HAC-X" }, Enumerable.Range(0, 4).Select(r => table.Cells[r, 0].TextString));
+            // The part columns follow the part number, not the item label, and each value stands under its heading.
+            Assert.Equal(new[] { "Duct Hangers", "Item", "S1", "T2" }, Enumerable.Range(0, 4).Select(r => table.Cells[r, 0].TextString));
             Assert.Equal(new[] { "Item", "Multiplier", "Description", "Length", "RodSize", "Width" }, Enumerable.Range(0, 6).Select(c => table.Cells[1, c].TextString));
-            Assert.Equal(new[] { "4", "Strap hanger", "1\"", "18", "2'-0\"" }, Enumerable.Range(1, 5).Select(c => table.Cells[2, c].TextString));
+            Assert.Equal(new[] { "4", "Strap hanger", "0\"", "1/2\"", "2'-0\"" }, Enumerable.Range(1, 5).Select(c => table.Cells[2, c].TextString));
             Assert.Equal("3'-0\"", table.Cells[3, 3].TextString);
             Assert.Equal(10, table.Width, 9);
         }
