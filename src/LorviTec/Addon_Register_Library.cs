@@ -403,7 +403,7 @@ namespace LorviTec
         private static void ProductIDInfo(string regKey, ref AcadVerInfo AcadIntInfo)
         {
             AcadIntInfo.ProdRelease = regKey.Substring(5, 1);
-            AcadIntInfo.ProdID = regKey.Substring(6, 3);
+            AcadIntInfo.ProdID = regKey.Substring(6, 3).TrimStart('0');
             AcadIntInfo.ProdLan = regKey.Substring(10);
         }
 

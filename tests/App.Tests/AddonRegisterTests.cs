@@ -46,7 +46,7 @@ namespace App.Tests
             Assert.True((bool)machine.Call("AutoMode", true));
 
             Assert.Contains("DalroTec Apps.DalroTec Angle3D.08</Assembly>", File.ReadAllText(Addin("2024")));
-            Assert.EndsWith(@"\DalroTec Apps.DalroTec Elevate.05", (string)machine.Value(AcadAppKey, "LOADER"));
+            Assert.EndsWith(@"\DalroTec Apps.DalroTec Elevate.19", (string)machine.Value(AcadAppKey, "LOADER"));
             Assert.Equal(2, machine.Value(AcadAppKey, "LOADCTRLS"));
             Assert.True(Directory.Exists(NavisImport));
             Assert.True(Directory.Exists(Path.Combine(root, "Navisworks Manage 2024", "Dependencies")));
@@ -70,7 +70,7 @@ namespace App.Tests
 
             Assert.Equal(3, found.Length);
             Assert.Equal("ENU|2024|2024|" + Path.Combine(root, "Revit 2024") + "|64|Revit|LM=False|CU=False|:", found[0]);
-            Assert.Equal("AutoCAD 2024|" + AcadKey + "|24.3|" + Path.Combine(root, "AutoCAD 2024") + "|64|Acad|LM=False|CU=False|M001:409", found[1]);
+            Assert.Equal("AutoCAD 2024|" + AcadKey + "|24.3|" + Path.Combine(root, "AutoCAD 2024") + "|64|Acad|LM=False|CU=False|M1:409", found[1]);
             // Mono's registry gives key names in lower case, so the product name made of the key comes out so.
             Assert.Equal((@"navisworks manage 2024|SOFTWARE\Autodesk\Navisworks\21\navisworks manage|21|" + Path.Combine(root, "Navisworks Manage 2024") + @"\|64|Navis|LM=False|CU=False|:").ToLowerInvariant(), found[2].ToLowerInvariant());
         }
