@@ -264,7 +264,7 @@ namespace JalreTec
     /// <param name="ErrorString">The last error message, created by you. Should be at least TL_MAX_ERRSTRING_LEN</param>
     /// <param name="ErrorLength">Max length of the allocated ErrorString.</param>
     [DllImport(TRIMBLE_LIB, SetLastError = false)]
-    public static extern TL_ERROR_CODE TLGetError(H_TLFILE hFile, string ErrorString, UIntPtr ErrorLength);
+    public static extern TL_ERROR_CODE TLGetError(H_TLFILE hFile, System.Text.StringBuilder ErrorString, UIntPtr ErrorLength);
 
     [DllImport(TRIMBLE_LIB, SetLastError = false)]
     public static extern Guid TLGenerateGUID();

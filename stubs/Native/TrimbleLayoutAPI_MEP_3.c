@@ -1,8 +1,10 @@
 /* Stand-in for the Trimble Layout MEP file library (TrimbleLayoutAPI_MEP_3.dll) that 008_JalreTec's MEPFileAPI
- * declares: only the entry points TrimSupp.WriteMEP/ReadMEP call. It keeps a layout point file as its own plain
- * binary layout (header, format version, file record, then the layers and points as the records MEPFileAPI
- * marshals), written on TLCreate and TLClose, read by TLOpen; each handle keeps its last error for TLGetErrorString.
- * Strings are UTF-16 as the marshaller passes them (CharSet.Unicode). */
+ * declares: the entry points TrimSupp.WriteMEP/ReadMEP call, and TLGetError. It keeps a layout point file as its own
+ * plain binary layout (header, format version, file record, then the layers and points as the records MEPFileAPI
+ * marshals), written on TLCreate and TLClose, read by TLOpen; each handle keeps its last error for TLGetErrorString,
+ * and TLGetError also writes it as text into the caller's buffer.
+ * Strings are UTF-16 as the marshaller passes them (CharSet.Unicode); TLGetError's buffer, declared without a CharSet,
+ * is 8-bit text. */
 #include "TrimbleShared.h"
 
 enum { TL_NoError = 0, TL_CouldNotCreateFile = 2, TL_CouldNotOpenFile = 3, TL_InvalidHandle = 4, TL_CouldNotAddLayer = 7,
@@ -65,6 +67,13 @@ void TLInit(void) { global_error = TL_NoError; }
 void TLExit(void) { }
 
 int32_t TLGetErrorString(H_TLFILE hFile) { return hFile.p ? hFile.p->error : global_error; }
+
+int32_t TLGetError(H_TLFILE hFile, char *ErrorString, size_t ErrorLength)
+{
+    int32_t error = TLGetErrorString(hFile);
+    if (ErrorString && ErrorLength) snprintf(ErrorString, ErrorLength, "Trimble Layout error %d", error);
+    return error;
+}
 
 GUID TLGenerateGUID(void) { return new_guid(); }
 

@@ -55,6 +55,19 @@ namespace App.Tests
         }
 
         [Fact]
+        public void MepLastErrorComesBackAsTextInTheCallersBuffer()
+        {
+            MEPFileAPI.TLInit();
+            var record = new MEPFileAPI.TL_FILEREC();
+            MEPFileAPI.H_TLFILE hFile = MEPFileAPI.TLOpen(Path.Combine(dir, "missing.mep"), ref record, (UIntPtr)System.Runtime.InteropServices.Marshal.SizeOf(record));
+            var text = new System.Text.StringBuilder(256);
+
+            Assert.Equal(MEPFileAPI.TL_ERROR_CODE.TL_CouldNotOpenFile, MEPFileAPI.TLGetError(hFile, text, (UIntPtr)text.Capacity));
+            Assert.Equal("Trimble Layout error 3", text.ToString());
+            MEPFileAPI.TLExit();
+        }
+
+        [Fact]
         public void PointFilesThatCannotBeCreatedFailAndMissingOnesReadEmpty()
         {
             Assert.False(TrimSupp.WriteTFL(Path.Combine(dir, "no-such-folder", "layout.tfl"), TrimblePoints()));
