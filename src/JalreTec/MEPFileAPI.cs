@@ -278,7 +278,7 @@ namespace JalreTec
     /// <param name="RecordSize">Size of the Record in bytes</param>
     /// <returns>The file handle</returns>
     [DllImport(TRIMBLE_LIB, SetLastError = false, CharSet = CharSet.Unicode)]
-    public static extern H_TLFILE TLCreate(string FileNamePath, TL_FILEREC Record, TL_FORMAT Version, UIntPtr RecordSize);
+    public static extern H_TLFILE TLCreate(string FileNamePath, ref TL_FILEREC Record, TL_FORMAT Version, UIntPtr RecordSize);
 
     /// <summary>
     /// Open an existing TL data file.
@@ -308,7 +308,7 @@ namespace JalreTec
     /// <param name="RecordSize">Size of the Record in bytes</param>
     /// <returns>TRUE if successful, otherwise FALSE (and set the error)</returns>
     [DllImport(TRIMBLE_LIB, SetLastError = false)]
-    public static extern bool TLAddLayer(H_TLFILE hFile, TL_LAYER_RECORD Record, UIntPtr RecordSize);
+    public static extern bool TLAddLayer(H_TLFILE hFile, ref TL_LAYER_RECORD Record, UIntPtr RecordSize);
 
     /// <summary>
     /// Get the first layer. Use TLGetNextLayer to get the others.

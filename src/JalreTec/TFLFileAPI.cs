@@ -226,7 +226,7 @@ namespace JalreTec
         };
 
         [DllImport(TRIMBLE_LIB, CharSet = CharSet.Unicode)]
-        public static extern H_TFLFILE TFLCreate(String FileNamePath, TFL_FILEREC Record, TFL_FORMAT Version, UIntPtr RecordSize);
+        public static extern H_TFLFILE TFLCreate(String FileNamePath, ref TFL_FILEREC Record, TFL_FORMAT Version, UIntPtr RecordSize);
 
         [DllImport(TRIMBLE_LIB, CharSet = CharSet.Unicode)]
         public static extern H_TFLFILE TFLOpen(String FileNamePath, ref TFL_FILEREC Record, UIntPtr RecordSize);
@@ -474,7 +474,7 @@ namespace JalreTec
 
         [DllImport(TRIMBLE_LIB)]
         [return: MarshalAs(UnmanagedType.I1)]
-        public static extern bool TFLAddLine(H_TFLFILE hFile, TFL_LINE_RECORD Record, UIntPtr RecordSize);
+        public static extern bool TFLAddLine(H_TFLFILE hFile, ref TFL_LINE_RECORD Record, UIntPtr RecordSize);
 
         [DllImport(TRIMBLE_LIB)]
         [return: MarshalAs(UnmanagedType.I1)]
@@ -513,7 +513,7 @@ namespace JalreTec
 
         [DllImport(TRIMBLE_LIB)]
         [return: MarshalAs(UnmanagedType.I1)]
-        public static extern bool TFLAddArc(H_TFLFILE hFile, TFL_ARC_RECORD Record, UIntPtr RecordSize);
+        public static extern bool TFLAddArc(H_TFLFILE hFile, ref TFL_ARC_RECORD Record, UIntPtr RecordSize);
 
         [DllImport(TRIMBLE_LIB)]
         [return: MarshalAs(UnmanagedType.I1)]
@@ -546,7 +546,7 @@ namespace JalreTec
 
         [DllImport(TRIMBLE_LIB)]
         [return: MarshalAs(UnmanagedType.I1)]
-        public static extern bool TFLAddBlob(H_TFLFILE hFile, TFL_LINKED_BLOB_RECORD Record, UIntPtr RecordSize);
+        public static extern bool TFLAddBlob(H_TFLFILE hFile, ref TFL_LINKED_BLOB_RECORD Record, UIntPtr RecordSize);
 
         [DllImport(TRIMBLE_LIB)]
         [return: MarshalAs(UnmanagedType.I1)]
@@ -576,7 +576,7 @@ namespace JalreTec
 
         [DllImport(TRIMBLE_LIB)]
         [return: MarshalAs(UnmanagedType.I1)]
-        public static extern bool TFLAddLayer(H_TFLFILE hFile, TFL_LAYER_RECORD Record, UIntPtr RecordSize);
+        public static extern bool TFLAddLayer(H_TFLFILE hFile, ref TFL_LAYER_RECORD Record, UIntPtr RecordSize);
 
         [DllImport(TRIMBLE_LIB, CharSet = CharSet.Unicode)]
         [return: MarshalAs(UnmanagedType.I1)]
@@ -631,7 +631,7 @@ namespace JalreTec
 
         [DllImport(TRIMBLE_LIB)]
         [return: MarshalAs(UnmanagedType.I1)]
-        public static extern bool TFLAddAttrib(H_TFLFILE hFile, TFL_ATTRIBREC Record, UIntPtr RecordSize);
+        public static extern bool TFLAddAttrib(H_TFLFILE hFile, ref TFL_ATTRIBREC Record, UIntPtr RecordSize);
 
         [DllImport(TRIMBLE_LIB)]
         [return: MarshalAs(UnmanagedType.I1)]

@@ -50,7 +50,7 @@ namespace JalreTec
             TFLFileAPI.H_TFLFILE hFile = new TFLFileAPI.H_TFLFILE();
             TFLFileAPI.TFL_FILEREC tTFLFileInfo = new TFLFileAPI.TFL_FILEREC() { ScaleFactor = 1.0 };
 
-            hFile = TFLFileAPI.TFLCreate(Filename, tTFLFileInfo, fileVersion, (UIntPtr)System.Runtime.InteropServices.Marshal.SizeOf(tTFLFileInfo));
+            hFile = TFLFileAPI.TFLCreate(Filename, ref tTFLFileInfo, fileVersion, (UIntPtr)System.Runtime.InteropServices.Marshal.SizeOf(tTFLFileInfo));
 
             if (hFile.p == UIntPtr.Zero)
             {
@@ -84,7 +84,7 @@ namespace JalreTec
             {
                 TFLFileAPI.TFL_LAYER_RECORD tTFLLayerRec = tLayerList[i];
                 tTFLLayerRec.ID = TFLFileAPI.TFLGenerateGUID();
-                _ = TFLFileAPI.TFLAddLayer(hFile, tTFLLayerRec, (UIntPtr)System.Runtime.InteropServices.Marshal.SizeOf(tTFLLayerRec));
+                _ = TFLFileAPI.TFLAddLayer(hFile, ref tTFLLayerRec, (UIntPtr)System.Runtime.InteropServices.Marshal.SizeOf(tTFLLayerRec));
                 tLayerList[i] = tTFLLayerRec;
             }
 
@@ -149,7 +149,7 @@ namespace JalreTec
 
             tTFLFileInfo.Units = MEPFileAPI.TL_UNITS.TL_Meters;
             tTFLFileInfo.DispUnits = WorkingUnits;
-            hFile = MEPFileAPI.TLCreate(Filename, tTFLFileInfo, MEPfileVersion, (UIntPtr)System.Runtime.InteropServices.Marshal.SizeOf(tTFLFileInfo));
+            hFile = MEPFileAPI.TLCreate(Filename, ref tTFLFileInfo, MEPfileVersion, (UIntPtr)System.Runtime.InteropServices.Marshal.SizeOf(tTFLFileInfo));
 
             if (hFile.Pointer == UIntPtr.Zero)
             {
@@ -177,7 +177,7 @@ namespace JalreTec
             {
                 MEPFileAPI.TL_LAYER_RECORD tTFLLayerRec = tLayerList[i];
                 tTFLLayerRec.ID = MEPFileAPI.TLGenerateGUID();
-                _ = MEPFileAPI.TLAddLayer(hFile, tTFLLayerRec, (UIntPtr)System.Runtime.InteropServices.Marshal.SizeOf(tTFLLayerRec));
+                _ = MEPFileAPI.TLAddLayer(hFile, ref tTFLLayerRec, (UIntPtr)System.Runtime.InteropServices.Marshal.SizeOf(tTFLLayerRec));
                 tLayerList[i] = tTFLLayerRec;
             }
 

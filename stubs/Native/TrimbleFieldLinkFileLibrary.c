@@ -93,13 +93,13 @@ void TFLExit(void) { }
 
 GUID TFLGenerateGUID(void) { return new_guid(); }
 
-H_TFLFILE TFLCreate(const char16_t *FileNamePath, TFL_FILEREC Record, int32_t Version, size_t RecordSize)
+H_TFLFILE TFLCreate(const char16_t *FileNamePath, const TFL_FILEREC *Record, int32_t Version, size_t RecordSize)
 {
     H_TFLFILE h = { NULL };
     TFLFILE *f;
-    if (RecordSize != sizeof Record || !FileNamePath || !(f = new_file())) return h;
+    if (RecordSize != sizeof *Record || !FileNamePath || !(f = new_file())) return h;
     f->version = Version;
-    f->rec = Record;
+    f->rec = *Record;
     f->cspace.ID = TFLGenerateGUID();
     memcpy(f->cspace.Name, u"Default", sizeof u"Default");
     if (!to_utf8(FileNamePath, f->path, sizeof f->path) || !save(f)) { free_file(f); return h; }
@@ -152,9 +152,9 @@ uint8_t TFLGetDefaultCSpace(H_TFLFILE hFile, TFL_COORD_SPACE_RECORD *Record, siz
     return 1;
 }
 
-uint8_t TFLAddLayer(H_TFLFILE hFile, TFL_LAYER_RECORD Record, size_t RecordSize)
+uint8_t TFLAddLayer(H_TFLFILE hFile, const TFL_LAYER_RECORD *Record, size_t RecordSize)
 {
-    return hFile.p && table_add(&hFile.p->layers, &Record, RecordSize) && changed(hFile.p);
+    return hFile.p && table_add(&hFile.p->layers, Record, RecordSize) && changed(hFile.p);
 }
 
 uint8_t TFLAddDPoint(H_TFLFILE hFile, TFL_DESIGN_POINT_RECORD *Record, size_t RecordSize)

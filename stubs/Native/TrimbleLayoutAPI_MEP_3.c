@@ -77,14 +77,14 @@ int32_t TLGetError(H_TLFILE hFile, char *ErrorString, size_t ErrorLength)
 
 GUID TLGenerateGUID(void) { return new_guid(); }
 
-H_TLFILE TLCreate(const char16_t *FileNamePath, TL_FILEREC Record, int32_t Version, size_t RecordSize)
+H_TLFILE TLCreate(const char16_t *FileNamePath, const TL_FILEREC *Record, int32_t Version, size_t RecordSize)
 {
     H_TLFILE h = { NULL };
     TLFILE *f;
-    if (RecordSize != sizeof Record) { fail(NULL, TL_InvalidRecordSize); return h; }
+    if (RecordSize != sizeof *Record) { fail(NULL, TL_InvalidRecordSize); return h; }
     if (!FileNamePath || !(f = calloc(1, sizeof *f))) { fail(NULL, TL_CouldNotCreateFile); return h; }
     f->version = Version;
-    f->rec = Record;
+    f->rec = *Record;
     if (!to_utf8(FileNamePath, f->path, sizeof f->path) || !save(f)) { free_file(f); fail(NULL, TL_CouldNotCreateFile); return h; }
     h.p = f;
     return h;
@@ -115,15 +115,15 @@ void TLClose(H_TLFILE *hFile)
 }
 
 /* Declared without a return MarshalAs, so it answers a 4-byte BOOL. */
-int32_t TLAddLayer(H_TLFILE hFile, TL_LAYER_RECORD Record, size_t RecordSize)
+int32_t TLAddLayer(H_TLFILE hFile, const TL_LAYER_RECORD *Record, size_t RecordSize)
 {
     TLFILE *f = hFile.p;
     TL_LAYER_RECORD *d;
     if (!f) return fail(NULL, TL_InvalidHandle);
-    if (RecordSize != sizeof Record) return fail(f, TL_InvalidRecordSize);
+    if (RecordSize != sizeof *Record) return fail(f, TL_InvalidRecordSize);
     if (!(d = realloc(f->layers, (f->nlayers + 1) * sizeof *d))) return fail(f, TL_CouldNotAddLayer);
     f->layers = d;
-    f->layers[f->nlayers++] = Record;
+    f->layers[f->nlayers++] = *Record;
     return f->dirty = 1;
 }
 
