@@ -235,9 +235,7 @@ namespace JalreTec
         public static bool RotateEnts(Document doc, ArrayList layers, Point3d basePoint, Vector3d startDirection, Vector3d endDirection)
         {
             // 绕此点旋转图元的变换矩阵
-            // (parallel or opposite directions have no cross product: turn about the axis square to the start direction nearest Z)
-            Vector3d axis = startDirection.CrossProduct(endDirection);
-            Matrix3d BaseMat = Matrix3d.Rotation(startDirection.GetAngleTo(endDirection), axis.IsZeroLength() ? startDirection.GetPerpendicularVector().CrossProduct(startDirection) : axis, basePoint);
+            Matrix3d BaseMat = RotationFromTo(startDirection, endDirection, basePoint);
 
             Transaction tran = DBTransMrg.StartTransaction(doc.Database);
             try
@@ -290,9 +288,7 @@ namespace JalreTec
         public static bool RotateEnts(Document doc, ObjectIdCollection objectIds, Point3d basePoint, Vector3d startDirection, Vector3d endDirection)
         {
             // 绕此点旋转图元的变换矩阵
-            // (parallel or opposite directions have no cross product: turn about the axis square to the start direction nearest Z)
-            Vector3d axis = startDirection.CrossProduct(endDirection);
-            Matrix3d BaseMat = Matrix3d.Rotation(startDirection.GetAngleTo(endDirection), axis.IsZeroLength() ? startDirection.GetPerpendicularVector().CrossProduct(startDirection) : axis, basePoint);
+            Matrix3d BaseMat = RotationFromTo(startDirection, endDirection, basePoint);
 
             Transaction tran = DBTransMrg.StartTransaction(doc.Database);
             try
@@ -333,9 +329,7 @@ namespace JalreTec
         public static bool RotateEnts(Document doc, ObjectId[] objectIds, Point3d basePoint, Vector3d startDirection, Vector3d endDirection)
         {
             // 绕此点旋转图元的变换矩阵
-            // (parallel or opposite directions have no cross product: turn about the axis square to the start direction nearest Z)
-            Vector3d axis = startDirection.CrossProduct(endDirection);
-            Matrix3d BaseMat = Matrix3d.Rotation(startDirection.GetAngleTo(endDirection), axis.IsZeroLength() ? startDirection.GetPerpendicularVector().CrossProduct(startDirection) : axis, basePoint);
+            Matrix3d BaseMat = RotationFromTo(startDirection, endDirection, basePoint);
 
             Transaction tran = DBTransMrg.StartTransaction(doc.Database);
             try
@@ -364,6 +358,13 @@ namespace JalreTec
                     DBTransMrg.Dispose(tran);
             }
             return true;
+        }
+
+        // Parallel or opposite directions have no cross product: they turn about the axis square to the start direction nearest Z.
+        private static Matrix3d RotationFromTo(Vector3d startDirection, Vector3d endDirection, Point3d basePoint)
+        {
+            Vector3d axis = startDirection.CrossProduct(endDirection);
+            return Matrix3d.Rotation(startDirection.GetAngleTo(endDirection), axis.IsZeroLength() ? startDirection.GetPerpendicularVector().CrossProduct(startDirection) : axis, basePoint);
         }
 
         #endregion
