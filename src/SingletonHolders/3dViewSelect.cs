@@ -179,7 +179,7 @@ namespace SingletonHolders
         }
 
         // the stored data holds this assembly's classes, the generic collections and primitive values alone
-        private static bool IsStoredDataType(Type type)
+        internal static bool IsStoredDataType(Type type)
         {
             if (type == null)
             {

@@ -21,30 +21,11 @@ namespace App.Holders
             {
                 result = azk.lfo(Sentinel333.oty(StringLookup.dey(41282), typeName, assemblyName));
             }
-            if (!IsStoredDataType(result ?? Type.GetType(System.Reflection.Assembly.CreateQualifiedName(assemblyName, typeName))))
+            if (!SingletonHolders.SameAssemblyTypeBinder.IsStoredDataType(result ?? Type.GetType(System.Reflection.Assembly.CreateQualifiedName(assemblyName, typeName))))
             {
                 throw new SerializationException(typeName);
             }
             return result;
-        }
-
-        // the stored data holds this assembly's classes, the generic collections and primitive values alone
-        private static bool IsStoredDataType(Type type)
-        {
-            if (type == null)
-            {
-                return false;
-            }
-            if (type.IsArray)
-            {
-                return IsStoredDataType(type.GetElementType());
-            }
-            if (type.IsPrimitive || type == typeof(String) || type.Assembly == typeof(LocalAssemblyBinder).Assembly)
-            {
-                return true;
-            }
-            return type.IsGenericType && type.Namespace == typeof(System.Collections.Generic.List<>).Namespace && type.Assembly == typeof(Object).Assembly
-                && Array.TrueForAll(type.GetGenericArguments(), IsStoredDataType);
         }
     }
 
